@@ -1,0 +1,96 @@
+namespace YearAlbum.View
+{
+    partial class PageScreen0401
+    {
+        /// <summary>
+        /// 必要なデザイナー変数です。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 使用中のリソースをすべてクリーンアップします。
+        /// </summary>
+        /// <param name="disposing">マネージド リソースが破棄される場合 true、破棄されない場合は false です。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region コンポーネント デザイナーで生成されたコード
+
+        /// <summary> 
+        /// デザイナー サポートに必要なメソッドです。このメソッドの内容を 
+        /// コード エディターで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageScreen0401));
+            this.axShockwaveFlash1 = new AxShockwaveFlashObjects.AxShockwaveFlash();
+            this.ioAnalysisIndicator1 = new YearAlbum.View.IOAnalysisIndicator();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.axShockwaveFlash1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // axShockwaveFlash1
+            // 
+            this.axShockwaveFlash1.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.axShockwaveFlash1.Enabled = true;
+            this.axShockwaveFlash1.Location = new System.Drawing.Point(141, 98);
+            this.axShockwaveFlash1.Name = "axShockwaveFlash1";
+            this.axShockwaveFlash1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axShockwaveFlash1.OcxState")));
+            this.axShockwaveFlash1.Size = new System.Drawing.Size(725, 395);
+            this.axShockwaveFlash1.TabIndex = 0;
+            // 
+            // ioAnalysisIndicator1
+            // 
+            this.ioAnalysisIndicator1.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.ioAnalysisIndicator1.BackgroundImage = System.Drawing.Image.FromFile(UDE.CAMERAIMG3.Settings.IOAnalysisIndicatorSetting.Default.bg_ImagePath);
+            this.ioAnalysisIndicator1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.ioAnalysisIndicator1.Location = new System.Drawing.Point(116, 510);
+            this.ioAnalysisIndicator1.Name = "ioAnalysisIndicator1";
+            this.ioAnalysisIndicator1.Percent = 0;
+            this.ioAnalysisIndicator1.RemainingTime = 0;
+            this.ioAnalysisIndicator1.Size = new System.Drawing.Size(776, 82);
+            this.ioAnalysisIndicator1.TabIndex = 1;
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.pictureBox1.Location = new System.Drawing.Point(0, 31);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(1008, 52);
+            this.pictureBox1.TabIndex = 2;
+            this.pictureBox1.TabStop = false;
+            this.pictureBox1.WaitOnLoad = true;
+            // 
+            // PageScreen0401
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.Control;
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.ioAnalysisIndicator1);
+            this.Controls.Add(this.axShockwaveFlash1);
+            this.Name = "PageScreen0401";
+            this.Size = new System.Drawing.Size(1024, 622);
+            this.Load += new System.EventHandler(this.PageScreen0401_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.axShockwaveFlash1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private AxShockwaveFlashObjects.AxShockwaveFlash axShockwaveFlash1;
+        private IOAnalysisIndicator ioAnalysisIndicator1;
+        private System.Windows.Forms.PictureBox pictureBox1;
+    }
+}
