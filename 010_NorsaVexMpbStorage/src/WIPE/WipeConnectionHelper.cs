@@ -8,10 +8,10 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using NorsaVex.MpbStorage.Model;
 using NorsaVex.MpbStorage.ServiceReference;
-using NorsaVex.MpbStorage.Utility;
 using System.ServiceModel;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
+using EncryptionTable = ServiceApp.Common.Controller.EncryptionTable;
 
 namespace NorsaVex.MpbStorage.WIPE
 {
@@ -1371,7 +1371,7 @@ namespace NorsaVex.MpbStorage.WIPE
                 HttpWebRequest objWebRequest = (HttpWebRequest)WebRequest.Create(this.ConfigData.AppServerUrl);
                 objWebRequest.KeepAlive = false;
                 objWebRequest.Method = "POST";
-                objWebRequest.Timeout = ConfigData.TimeoutTime;
+                objWebRequest.Timeout = ConfigData.TimeoutTime * 1000; // TimeoutTime は秒、Timeout はミリ秒
                 objWebRequest.ContentType = "multipart/form-data; boundary=" + _boundary;
 
                 String proxyAddressInternal;

@@ -11,8 +11,6 @@ using RestComm.GPBOH.DataClass;
 using Spring.Http.Client;
 using Spring.Http;
 using Spring.Rest.Client;
-using Spring.Http.Converters.Json;
-using Spring.Http.Converters;
 using System.Threading;
 #endregion
 

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+
+namespace RestComm.GPBOH.DataClass
+{
+    /// <summary>
+    /// GPBOH API応答 (errorCode 0: 成功)
+    /// </summary>
+    [DataContract]
+    public class GetOriginatorUserIDResponseData
+    {
+        [DataMember(Name = "errorCode")]
+        public int errorCode { get; set; }
+        [DataMember(Name = "errorDetail")]
+        public string errorDetail { get; set; }
+    }
+}
