@@ -8,7 +8,8 @@ namespace ServiceApplication.Layout
 {
     public enum LayoutType
     {
-        Tile
+        Tile,
+        ComposeLayout = Tile
     }
 
     /// <summary>レイアウト作成機能を提供します

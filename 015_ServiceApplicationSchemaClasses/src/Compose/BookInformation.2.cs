@@ -10,8 +10,8 @@ namespace ServiceApplication.SchemaClasses.Compose
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://imaging.example/schema/compose")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://imaging.example/schema/compose", IsNullable = false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.dravonor.co.jp/imaging/schema/compose")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.dravonor.co.jp/imaging/schema/compose", IsNullable = false)]
     public partial class BookInformation : ProductBase
     {
         private Property[] bookPropertiesField;

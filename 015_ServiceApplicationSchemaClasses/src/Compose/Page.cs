@@ -7,7 +7,7 @@ namespace ServiceApplication.SchemaClasses.Compose
     /// Page描画用情報が格納されている要素
     /// </summary>
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.imaging-schema.example/imaging/schema/compose")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dravonor.co.jp/imaging/schema/compose")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]

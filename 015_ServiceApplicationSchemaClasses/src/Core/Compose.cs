@@ -300,15 +300,15 @@ namespace ServiceApplication.SchemaClasses.Compose
         /// <summary>
         /// このオブジェクトに対するDeepCopyを行います
         /// </summary>
-        public  Page DeepCopy()
+        public  Layer DeepCopy()
         {
-            Page newObj = null;
+            Layer newObj = null;
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 XmlSerializer serializer = new XmlSerializer(this.GetType());
                 serializer.Serialize(memoryStream, this);
                 memoryStream.Position = 0;
-                newObj = (Page)serializer.Deserialize( memoryStream );
+                newObj = (Layer)serializer.Deserialize( memoryStream );
             }
              return newObj;
         }

@@ -191,6 +191,8 @@ namespace ServiceApplication.SchemaClasses.Core
         MOVIE,
 
         OTHER,
+
+        RemovableMedia,
     }
 
 }

@@ -246,6 +246,8 @@ namespace ServiceApplication.SchemaClasses.General
         ORDERED,
 
         CANCELLED,
+
+        Valid = CREATED,
     }
 
 }
