@@ -1,0 +1,41 @@
+using System.Configuration;
+using System.Diagnostics;
+
+namespace YearAlbum
+{
+    /// <summary>Layout and image settings read by the screen (application-scoped defaults).</summary>
+    internal sealed class DirectionControlPanelSetting : ApplicationSettingsBase
+    {
+        private static DirectionControlPanelSetting defaultInstance = (DirectionControlPanelSetting)ApplicationSettingsBase.Synchronized(new DirectionControlPanelSetting());
+
+        public static DirectionControlPanelSetting Default
+        {
+            get { return defaultInstance; }
+        }
+
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string downBtn_Image_c { get { return (string)this["downBtn_Image_c"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string downBtn_Image_d { get { return (string)this["downBtn_Image_d"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string downBtn_Image_n { get { return (string)this["downBtn_Image_n"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string leftBtn_Image_c { get { return (string)this["leftBtn_Image_c"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string leftBtn_Image_d { get { return (string)this["leftBtn_Image_d"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string leftBtn_Image_n { get { return (string)this["leftBtn_Image_n"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string rightBtn_Image_c { get { return (string)this["rightBtn_Image_c"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string rightBtn_Image_d { get { return (string)this["rightBtn_Image_d"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string rightBtn_Image_n { get { return (string)this["rightBtn_Image_n"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string upBtn_Image_c { get { return (string)this["upBtn_Image_c"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string upBtn_Image_d { get { return (string)this["upBtn_Image_d"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string upBtn_Image_n { get { return (string)this["upBtn_Image_n"]; } }
+    }
+}

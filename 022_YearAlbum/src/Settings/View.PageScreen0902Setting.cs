@@ -1,0 +1,41 @@
+using System.Configuration;
+using System.Diagnostics;
+
+namespace YearAlbum.View
+{
+    /// <summary>Layout and image settings read by the screen (application-scoped defaults).</summary>
+    internal sealed class PageScreen0902Setting : ApplicationSettingsBase
+    {
+        private static PageScreen0902Setting defaultInstance = (PageScreen0902Setting)ApplicationSettingsBase.Synchronized(new PageScreen0902Setting());
+
+        public static PageScreen0902Setting Default
+        {
+            get { return defaultInstance; }
+        }
+
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_AddOrder_C_ImagePath { get { return (string)this["btn_AddOrder_C_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_AddOrder_D_ImagePath { get { return (string)this["btn_AddOrder_D_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_AddOrder_N_ImagePath { get { return (string)this["btn_AddOrder_N_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_GoToAppTop_C_ImagePath { get { return (string)this["btn_GoToAppTop_C_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_GoToAppTop_D_ImagePath { get { return (string)this["btn_GoToAppTop_D_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_GoToAppTop_N_ImagePath { get { return (string)this["btn_GoToAppTop_N_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_GoToOrderTop_C_ImagePath { get { return (string)this["btn_GoToOrderTop_C_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_GoToOrderTop_D_ImagePath { get { return (string)this["btn_GoToOrderTop_D_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_GoToOrderTop_N_ImagePath { get { return (string)this["btn_GoToOrderTop_N_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_Retuen_C_ImagePath { get { return (string)this["btn_Retuen_C_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_Retuen_D_ImagePath { get { return (string)this["btn_Retuen_D_ImagePath"]; } }
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        public string btn_Retuen_N_ImagePath { get { return (string)this["btn_Retuen_N_ImagePath"]; } }
+    }
+}
