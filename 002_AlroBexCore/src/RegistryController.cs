@@ -13,7 +13,12 @@ namespace AlroBex.Core
 		CURRENT_USER,
 		LOCAL_MACHINE,
 		USERS,
-		CURRENT_CONFIG
+		CURRENT_CONFIG,
+		HKEY_CURRENT_USER = CURRENT_USER,
+		CurrentUser = CURRENT_USER,
+		HKEY_LOCAL_MACHINE = LOCAL_MACHINE,
+		LocalMachine = LOCAL_MACHINE,
+		Local_Machine = LOCAL_MACHINE
 	};
 
 	public class RegistryController
@@ -69,6 +74,17 @@ namespace AlroBex.Core
 			}
 
 			return true;
+		}
+
+		/// <summary>
+		/// ReadData with the value as an out parameter: default(T) whenever the read fails.
+		/// </summary>
+		public static bool ReadData<T>(RegHKEY hkey, string path, string name, RegistryValueKind type, out T value)
+		{
+			object data = null;
+			bool result = ReadData(hkey, path, name, type, ref data);
+			value = result ? (T)data : default(T);
+			return result;
 		}
 
 		public static string[] ReadSubKey(RegHKEY hkey, string path)

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using NorsaVex.SchemaClasses;
+using ServiceApplication.SchemaClasses.Compose;
 
 namespace RenderServer.Utility
 {

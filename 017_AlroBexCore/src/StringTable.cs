@@ -41,6 +41,29 @@ namespace AlroBex.Core
 	//
 	public class StringTable
     {
+		/// <summary>文字列ID (価格情報の読込み)</summary>
+		public enum SID
+		{
+			PhotoBook = 4101,
+			Card = 4102,
+			PriceInfoIllegall = 4103,
+			PriceInfoNotExists = 4104,
+		}
+
+		/// <summary>文字列ID (サービス名)</summary>
+		public enum STRING_TABLE
+		{
+			SERVICE_NAME = 4111,
+			SERVICE_NAME_RECEIPT = 4112,
+		}
+
+		/// <summary>文字列ID (画面共通)</summary>
+		public enum EntryID
+		{
+			GeneralCommon_A4 = 6,
+			GeneralCommon_A5 = 8,
+		}
+
         // シングルトンインスタンス
 		private static volatile StringTable _instance = null;
 		private static object _lockThis = new object();
