@@ -351,12 +351,26 @@ namespace TalraLix.Controller
             PNS = 1,            // PNS 계정 체크
             Install = 2,        // 인스톨 계정 체크
             Licence = 3,
+            None = 4,
+            NONE = None,
+            Usb = USB,
+            Price = 5,
+            Time = 6,
         };
 
         public enum AccountType
         {
             PNS_LIMIT = 1,
             Marketing = 2,
+            TYPE3 = 3,
+            Usb = 4,
+            NONE = 0,
+            NoAccount = NONE,
+        };
+
+        public enum AccErrorCode
+        {
+            ERROR_SUCCESS = ACCOUNTING_ERR_SUCCESS,
         };
         #endregion
     }

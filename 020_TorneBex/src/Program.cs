@@ -8,15 +8,14 @@ using AlroBex.Utility;
 using TorneBex.Model;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.Utility;
 using TorneBex.View;
 using TorneBex.Controller;
 using ServiceApp.YAHomePC.Controller;
 using AlroBex.Core;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
-using ServiceApp.Common.Airline;
 
 namespace TorneBex
 {

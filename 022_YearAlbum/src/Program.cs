@@ -20,6 +20,8 @@ using AlroBex.Utility;
 using ServiceApp.Common.Helper;
 using ServiceApp.YAHomePC.Controller;
 using ServiceApp.Common.Screen;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
+using PageScreenBase = YearAlbum.View.PageScreenBase;
 
 namespace YearAlbum
 {

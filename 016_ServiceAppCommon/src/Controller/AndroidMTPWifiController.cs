@@ -9,6 +9,7 @@ using NorsaVex.Interfaces;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Helper;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace ServiceApp.Common.Controller
 {

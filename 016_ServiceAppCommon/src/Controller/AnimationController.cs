@@ -3,10 +3,8 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using ServiceApp.Common.Attribute;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Utility;
 
 namespace ServiceApp.Common.Controller
 {

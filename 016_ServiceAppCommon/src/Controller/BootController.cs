@@ -23,7 +23,8 @@ namespace ServiceApp.Common.Controller
             Normal = 0,
             Default = 1,
             Error = 2,
-            RegistryError = 3
+            RegistryError = 3,
+            GetOkNormal = Normal, GetOkLanguageIDNull = Default, GetFailedDefault = Error, GetFailed = RegistryError
         }
         #endregion
 

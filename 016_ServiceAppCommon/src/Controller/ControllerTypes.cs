@@ -6,7 +6,6 @@ namespace ServiceApp.Common.Controller
     using NorsaVex.Log;
     using ServiceApp.Common.Data;
     using ServiceApp.Common.Exception;
-    using ServiceApp.Common.Logic;
     using System.Windows.Forms;
 
     /// <summary>
@@ -27,7 +26,8 @@ namespace ServiceApp.Common.Controller
         /// <summary>
         /// ランダムモード
         /// </summary>
-        Random = 2
+        Random = 2,
+        Edit = None
     }
 
     /// <summary>
@@ -52,6 +52,8 @@ namespace ServiceApp.Common.Controller
         /// ボタンSE
         /// </summary>
         ButtonSE,
+        Button = ButtonSE, ButtonDown = ButtonSE, button_se = ButtonSE, CheckBoxOn = ButtonSE,
+        Flip = ButtonSE, Menu = ButtonSE, Preview = ButtonSE, SYS_DEF_SOUND = ButtonSE,
     }
 
     /// <summary>
@@ -91,7 +93,8 @@ namespace ServiceApp.Common.Controller
         /// <summary>
         /// エラー
         /// </summary>
-        ZaltabexError
+        ZaltabexError,
+        AddCart = AddOrder
     }
 
     /// <summary>
@@ -111,6 +114,12 @@ namespace ServiceApp.Common.Controller
         /// YA9999 takes -1, outside the 0-4 range used by the other screens.
         /// </summary>
         YA9999 = -1,
+        /// <summary>
+        /// 注文サイトの画面（画面名で識別する）。Null はどの画面でもない
+        /// </summary>
+        Null = -2,
+        Order = 5, OrderTop = 6, OrderList = 7, Confirm = 8, Complete = 9, UserCancel = 10,
+        Trouble = 11, NeedEditAlbum = 12, InternalErrorOccur = 13, ConnectNetworkError = 14,
     }
 
     /// <summary>

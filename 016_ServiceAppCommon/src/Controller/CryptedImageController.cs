@@ -6,6 +6,7 @@ using NorsaVex.Log;
 using AlroBex.Utility;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Helper;
 using ServiceApp.Common.Wrapper;
 

@@ -2,7 +2,6 @@ using System.IO;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using AlroBex.Core;
-using ServiceApp.Common.Logic;
 
 namespace ServiceApp.Common.Controller
 {

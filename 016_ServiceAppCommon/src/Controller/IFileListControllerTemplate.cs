@@ -2,7 +2,6 @@ namespace ServiceApp.Common.Controller
 {
     using AlroBex.Utility;
     using ServiceApp.Common.Data;
-    using ServiceApp.Common.Logic;
     using System.Collections.Generic;
 
     /// <summary>

@@ -784,7 +784,7 @@ namespace ServiceApp.Common.Controller
 
                 // Returns false without changing MetaData when the helper rejects the file against
                 // the size limits.
-                if (ServiceApp.Common.Helper.ImageHelper.GetMetaData(filePath, out metaData, this._minImageSize, this._maxImageSize))
+                if (ServiceApp.Common.Helper.ImageHelper.GetMetaData(filePath, ref metaData, this._minImageSize, this._maxImageSize))
                 {
                     LoggingMetaData(filePath, metaData);
                     image.MetaData = metaData;
@@ -2192,7 +2192,7 @@ namespace ServiceApp.Common.Controller
                 Size min = Size.Empty;
                 ServiceApp.Common.Data.MetaData metaData = new MetaData();
                 // Empty min and max sizes are passed so the metadata is read with no size limits.
-                ServiceApp.Common.Helper.ImageHelper.GetMetaData(filePath, out metaData, min, min);
+                ServiceApp.Common.Helper.ImageHelper.GetMetaData(filePath, ref metaData, min, min);
 
                 double dScale = 0.0;
                 Size resizeSize = AlroBex.Utility.ImageUtility.CalcFitSize(size, new Size(metaData.Width, metaData.Height), true, ref dScale);

@@ -2,6 +2,7 @@ using System;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Helper;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
@@ -9,6 +10,7 @@ using System.IO;
 
 namespace ServiceApp.Common.Controller
 {
+    using Exception = System.Exception;
     /// <summary>
     /// 画像制御クラス（.NET専用）
     /// </summary>

@@ -5,6 +5,7 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace ServiceApp.Common.Controller
 {

@@ -17,17 +17,17 @@ using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using AlroBex.Core;
 using AlroBex.Utility;
-using ServiceApp.Common.Config;
-using ServiceApp.Common.Core;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Helper;
 using ServiceApplication.SchemaClasses.Core;
 using ServiceApplication.SchemaClasses.General;
 
 namespace ServiceApp.Common.Controller
 {
+    using Template = ServiceApp.Common.Data.Template;
     /// <summary>
     /// 中断データ管理クラス
     /// </summary>

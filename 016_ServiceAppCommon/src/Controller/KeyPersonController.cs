@@ -7,6 +7,7 @@ using ServiceApp.Common.Data;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using System.Linq;
 
 namespace ServiceApp.Common.Controller

@@ -1,6 +1,5 @@
 using System.IO;
 
-using KEMUtility;
 using AlroBex.Core;
 
 using NorsaVex.Log;

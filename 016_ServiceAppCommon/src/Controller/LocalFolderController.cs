@@ -4,7 +4,7 @@ using System.Linq;
 using System.IO;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Logic;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 using ServiceApplication.SchemaClasses.Core;
 using ServiceApplication.SchemaClasses.Log;

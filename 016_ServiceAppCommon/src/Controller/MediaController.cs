@@ -7,6 +7,7 @@ using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using AlroBex.Utility;
 using NorsaVex.ServiceFramework.Wrapper;
 

@@ -6,18 +6,15 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using Accounting;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using AlroBex.Utility;
 using ServiceApplication.SchemaClasses.Legacy;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using TalraLix.Controller;
 
-using NorsaVexAlert;
-using NorsaVexAlert.Data;
-using TalraLix.Data;
 using TalraLix;
 
 using AlroBex.Core;

@@ -6,20 +6,17 @@ using System.Xml.Schema;
 using System.IO;
 using ServiceApplication.SchemaClasses.Core;
 using ServiceApplication.SchemaClasses.Legacy;
-using ServiceApp.Common.Apl;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Util;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Screen;
-using ServiceApp.Common.CommunicationClient;
-using ServiceApp.Common.Device;
-using ServiceApp.Common.Comm;
 using TalraLix.Controller;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 
 namespace ServiceApp.Common.Controller
 {
+    using Template = ServiceApp.Common.Data.Template;
     public partial class OrderController
     {
         /// <summary>
@@ -546,7 +543,7 @@ namespace ServiceApp.Common.Controller
                 String symbol = AlroBex.Core.StringTable.GetInstance().GetString(RECEIPT_SYMBOL);
                 int printCount = commonData.OrderInfo.PrintCount;
                 PageList<Page> pageList = commonData.PhotoBook.PageBase;
-                Page cover = commonData.PhotoBook.CoverDesign;
+                CoverDesign cover = commonData.PhotoBook.CoverDesign;
 
                 // ページ数
                 dataList.PageCount = new IntItem();

@@ -10,6 +10,7 @@ using NorsaVex.Log;
 using ServiceApplication.SchemaClasses;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using TalraLix.Controller;
 using ServiceApplication.SchemaClasses.Legacy;
 
@@ -240,7 +241,7 @@ namespace ServiceApp.Common.Controller
             {
                 foreach (Frame subItem in item.FrameList)
                 {
-                    if (subItem.Type == ObjectType.Image)
+                    if (subItem.Type == FrameType.Image)
                     {
                         if (subItem.ImageData != null)
                         {
@@ -275,7 +276,7 @@ namespace ServiceApp.Common.Controller
                 {
                     foreach (Frame subItem in item.FrameList)
                     {
-                        if (subItem.Type == ObjectType.Image)
+                        if (subItem.Type == FrameType.Image)
                         {
                             if (subItem.ImageData != null)
                             {

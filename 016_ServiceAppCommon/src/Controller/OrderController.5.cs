@@ -3,23 +3,19 @@ using System.Collections.Generic;
 using System.Text;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using System.Runtime.InteropServices;
 using System.IO;
 using NorsaVex.Interfaces;
 using System.Diagnostics;
 using ServiceApp.Common.Controller;
 using NorsaVex.Log;
-using Misc = ServiceApp.Common.Misc;
 using System.Windows.Forms;
 using ServiceApp.Common.Helper;
 using ServiceApplication.SchemaClasses;
 using ServiceApplication.ReceiptPrint;
-using XTextColor = ServiceApplication.SchemaClasses.Legacy.TextColor;
 using ErrorLevel = ServiceApp.Common.Exception.Errorlevel;
-using ABookClass = ServiceApp.Common.Data.Book;
-using LegacyGroup = ServiceApplication.SchemaClasses.Legacy.Group;
 using Legacy = ServiceApplication.SchemaClasses.Legacy;
-using Marketlog = ServiceApp.Common.Data.Marketlog;
 
 namespace ServiceApp.Common.Controller
 {

@@ -1,15 +1,15 @@
-using ComposeEngine;
-using ImageLibWrapper;
-using LayoutCreator;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using AlroBex.Core;
 using AlroBex.Utility;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApplication.SchemaClasses.Compose;
 using ServiceApplication.SchemaClasses.Core;
 using ServiceApplication.SchemaClasses.Legacy;
+using Media = ServiceApplication.SchemaClasses.Legacy.Media;
+using Page = ServiceApp.Common.Data.Page;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -45,6 +45,132 @@ namespace ServiceApp.Common.Controller
             }
 
             LogWriterCS.Instance.WriteLog(LogLevel.Debug, LogMessage.EndMethod);
+        }
+
+        /// <summary>
+        /// フォトブックから合成用のブック情報を作成する（ページは用紙サイズ[pixel]、レイヤーはフレーム順）
+        /// </summary>
+        /// <param name="outputDir">出力先フォルダ（ブック情報には含めない）</param>
+        /// <param name="photoBook">フォトブック</param>
+        /// <param name="installPath">インストールフォルダ（相対パスは合成時に呼び出し側が解決する）</param>
+        /// <param name="holidayInfoPath">祝日情報ファイル（カレンダー用。なければ null）</param>
+        protected BookInformation CreateBookInfomation(string outputDir, PhotoBook photoBook, string installPath, string holidayInfoPath)
+        {
+            LogWriterCS.Instance.WriteLog(LogLevel.Debug, LogMessage.StartMethod);
+            try
+            {
+                PhotoBookController pbController = ControllerContainer.Instance().PhotoBookController;
+                ProductData product = CommonData.GetInstance().TemplateList.ProductData;
+                BookInformation book = new BookInformation();
+                book.ProductID = product.Id;
+                book.ProductName = product.Name;
+                book.ProductionDate = DateTime.Now;
+                book.Quantity = 1;
+                if (!string.IsNullOrEmpty(holidayInfoPath))
+                {
+                    book.SetBookProperty("HolidayInfo", "string", holidayInfoPath);
+                }
+                List<PageBase> pages = new List<PageBase>();
+                foreach (Page page in photoBook.PageBase)
+                {
+                    PageDesign design = pbController.GetPageDesign(photoBook, page);
+                    ServiceApplication.SchemaClasses.Compose.Page composePage = new ServiceApplication.SchemaClasses.Compose.Page();
+                    composePage.Number = pages.Count + 1;
+                    composePage.Type = (int)page.Type;
+                    composePage.Unit = "px";
+                    composePage.BaseWidth = design.BasePaperSize.Width;
+                    composePage.BaseHeight = design.BasePaperSize.Height;
+                    composePage.BackgroundColor = design.BackGroundColorText;
+                    if (design.BackGroundImageData != null)
+                    {
+                        composePage.TemplateImage = GetUnmodifiableImagePath4Print(design.BackGroundImageData);
+                    }
+                    List<LayerBase> layers = new List<LayerBase>();
+                    foreach (Frame frame in page.FrameList)
+                    {
+                        Layer layer = new Layer();
+                        layer.ID = (uint)frame.Id;
+                        layer.Type = (int)frame.Type + 1;
+                        layer.ZIndex = layers.Count;
+                        layer.Left = frame.FrameRect.Left;
+                        layer.Top = frame.FrameRect.Top;
+                        layer.Width = frame.FrameRect.Width;
+                        layer.Height = frame.FrameRect.Height;
+                        layer.Rotation = (360 - frame.Rotateangle % 360) % 360;
+                        layer.BackgroundColor = frame.BgColorText;
+                        if (frame.Type == FrameType.Image && frame.ImageData != null && !frame.ImageData.NoImage)
+                        {
+                            ImageProperties image = new ImageProperties();
+                            image.Image = frame.ImageData.CurFilePath;
+                            image.MaskImage = frame.MaskFilePath;
+                            image.Rotation = (360 - (int)frame.ImageData.IORotationPlusAllImageRotation % 360) % 360;
+                            System.Drawing.Rectangle trim = frame.ImageData.EditData == null ? System.Drawing.Rectangle.Empty : frame.ImageData.EditData.TrimArea;
+                            if (!trim.IsEmpty)
+                            {
+                                // 切り抜き範囲 "top left width height"（合成エンジンの読み方）
+                                image.Crop = string.Format("{0} {1} {2} {3}", trim.Top, trim.Left, trim.Width, trim.Height);
+                            }
+                            layer.ImageProperties = image;
+                        }
+                        else if (frame.Type == FrameType.Stamp && frame.StampData != null)
+                        {
+                            layer.ImageProperties = new ImageProperties { Image = GetUnmodifiableImagePath4Print(frame.StampData) };
+                        }
+                        else if (frame.Type == FrameType.DesignParts && frame.DesignPartsData != null)
+                        {
+                            layer.ImageProperties = new ImageProperties { Image = GetUnmodifiableImagePath4Print(frame.DesignPartsData) };
+                        }
+                        else if (frame.Type == FrameType.Text && frame.TextData != null && frame.TextData.EditData != null)
+                        {
+                            EditTextData edit = frame.TextData.EditData;
+                            layer.TextProperties = new TextProperties
+                            {
+                                Text = frame.TextData.Type == TextType.DesignText ? pbController.GetReplacedDesignText(edit.Text) : edit.Text,
+                                Face = edit.FontName,
+                                Size = (float)edit.FontSize,
+                                Color = edit.ColorsString,
+                                Bold = (edit.FontStyle & System.Drawing.FontStyle.Bold) != 0,
+                                Italic = (edit.FontStyle & System.Drawing.FontStyle.Italic) != 0,
+                                Alignment = ToComposeAlignment(edit.Format.Alignment),
+                                VerticalAlignment = ToComposeAlignment(edit.Format.LineAlignment),
+                                Direction = frame.TextData.Direction,
+                                AntiAlias = true,
+                                Type = frame.TextData.Type.ToString(),
+                            };
+                        }
+                        else
+                        {
+                            continue;
+                        }
+                        layers.Add(layer);
+                    }
+                    composePage.Layers = layers.ToArray();
+                    pages.Add(composePage);
+                }
+                book.Pages = pages.ToArray();
+                return book;
+            }
+            catch (ServiceAppException)
+            {
+                throw;
+            }
+            catch (System.Exception ex)
+            {
+                LogWriterCS.Instance.WriteLog(LogLevel.Fatal, ex.ToString());
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.Unknown, "CreateBookInfomation error.", ex);
+            }
+            finally
+            {
+                LogWriterCS.Instance.WriteLog(LogLevel.Debug, LogMessage.EndMethod);
+            }
+        }
+
+        /// <summary>
+        /// 文字の揃えを合成用の値（0:中央 1:前 2:後）にする
+        /// </summary>
+        private static int ToComposeAlignment(System.Drawing.StringAlignment alignment)
+        {
+            return alignment == System.Drawing.StringAlignment.Near ? 1 : alignment == System.Drawing.StringAlignment.Far ? 2 : 0;
         }
 
         #endregion BookInformation Method

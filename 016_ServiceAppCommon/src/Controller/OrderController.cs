@@ -12,29 +12,21 @@ namespace ServiceApp.Common.Controller
 
     using ServiceApp.Common.Data;
     using ServiceApp.Common.Exception;
-    using ServiceApp.Common.Utility;
-    using ServiceApp.Common.ExecProcessHM;
+    using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
     using System.ServiceModel;
 
-    using NorsaVex.Service.Common.Utility;
     using NorsaVex.Log;
     using NorsaVex.Interfaces;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using GaldenexApplicationNeoClassLibrary.Printing;
     using System.Diagnostics;
     using ServiceApplication.ReceiptPrint;
-    using ServiceApplication.Controller;
     using TalraLix.Wrapper;
 
-    using ServiceApp.Common.RestMpbCommWrapper;
-    using SystemInformation.SystemManager;
     using System.ComponentModel;
-    using SystemInformation;
     using ServiceApplication.ReceiptPrint;
 
     using AlroBex.Core;
-    using ServiceApplication.Controller;
     using ServiceApplication.SchemaClasses.Legacy;
 
     using Log = NorsaVex.Log;

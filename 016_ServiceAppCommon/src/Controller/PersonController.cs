@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Extention;
 using ServiceApp.Common.Helper;
 using ServiceApplication.SchemaClasses.General;
 using ServiceApplication.Wrapper.ImageLib;

@@ -10,17 +10,14 @@ using System.Text.RegularExpressions;
 using NorsaVex.Log;
 
 using AlroBex.Core;
-using ControllerClass;
-using ControllerClassLibrary.Controller;
 
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Message;
 
-using ImageLibWrapper;
 
 namespace ServiceApp.Common.Controller
 {
+    using Exception = System.Exception;
     /// <summary>
     /// フォトブックを操作する
     /// </summary>

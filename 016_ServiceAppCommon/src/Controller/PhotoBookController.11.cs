@@ -11,6 +11,7 @@ using ServiceApplication.ComposeProcess;
 using ServiceApplication.SchemaClasses.Compose;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace ServiceApp.Common.Controller
 {

@@ -1,12 +1,13 @@
 namespace ServiceApp.Common.Controller
 {
+    using Exception = System.Exception;
     using NorsaVex.Interfaces;
     using NorsaVex.Log;
     using AlroBex.Core;
     using AlroBex.Utility;
-    using ServiceApp.Common.CommController;
     using ServiceApp.Common.Data;
     using ServiceApp.Common.Exception;
+    using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
     using ServiceApp.Common.Helper;
     using System;
     using System.Collections.Generic;
@@ -40,7 +41,7 @@ namespace ServiceApp.Common.Controller
                     // A book without this page type needs no layout, which counts as success.
                     return true;
                 }
-                List<ImageData> imageListInMiddlePage = this.GetImageListInMiddlePage(photobook);
+                List<ImageData> imageListInMiddlePage = GetImageListInMiddlePage(photobook);
                 if (imageListInMiddlePage.Count == 0)
                 {
                     // With no photos on the inner pages, the page falls back to having no photo
@@ -528,7 +529,7 @@ namespace ServiceApp.Common.Controller
                 List<int> list3 = new List<int>();
                 // Date labels are built only when there are inner-page photos to date, or when
                 // isNoImageData is not set.
-                if (!this.isNoImageData || (this.isNoImageData && (this.GetImageListInMiddlePage(photobook).Count != 0)))
+                if (!this.isNoImageData || (this.isNoImageData && (GetImageListInMiddlePage(photobook).Count != 0)))
                 {
                     this.GetColophonInfo(photobook, fit, dispDateList);
                 }

@@ -1,22 +1,19 @@
 namespace ServiceApp.Common.Controller
 {
+    using Exception = System.Exception;
+    using Template = ServiceApp.Common.Data.Template;
+    using Page = ServiceApp.Common.Data.Page;
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
 	using System.Linq;
 	using System.Threading;
 	using ServiceApp.Common.Data;
-	using ServiceApp.Common.Data.AccountingSystem.Order;
 	using ServiceApp.Common.Exception;
 	using ServiceApp.Common.Helper;
-	using ServiceApp.Common.Utility;
-	using ServiceApp.Common.Wrapper.KemWrapper;
 	using ServiceApplication.ComposeProcess;
-	using ServiceApplication.ComposeProcess.Operator;
 	using ServiceApplication.SchemaClasses;
 	using ServiceApplication.SchemaClasses.Compose;
-	using ServiceApp.Common.Wrapper.Utility;
-	using ServiceApp.Common.Utility.WpfUtility;
 
 
 	public partial class PhotoBookController
@@ -232,7 +229,7 @@ namespace ServiceApp.Common.Controller
 				// Frame objects.
 				Queue<Frame> srcComment = new Queue<Frame>(srcText.Where(x => x.TextData.Type == TextType.Comment).ToList());
 				List<Frame> distText = newFrameList.Where(x => x.Type == FrameType.Text).ToList();
-				this.AddTextFrameList(ref distText, srcText, srcComment, photobook, distPage);
+				AddTextFrameList(ref distText, srcText, srcComment, photobook, distPage);
 
 				foreach (Frame frame in distText)
 				{
@@ -250,7 +247,7 @@ namespace ServiceApp.Common.Controller
 					// the new page.
 					List<Frame> srcStampList = fromFrameList.Where(frame => frame.Type == FrameType.Stamp && !frame.IsDefaultStampFrame && frame.StampData != null).ToList();
 
-					this.AddStampFrameList(distPage.FrameList, srcStampList);
+					AddStampFrameList(distPage.FrameList, srcStampList);
 				}
 			}
 			finally {
@@ -307,7 +304,7 @@ namespace ServiceApp.Common.Controller
 				var isPersonalized = CommonData.GetInstance().ScreenData.EnablePersonalizedLayout;
 				var startYmd = CommonData.GetInstance().ScreenData.StartYMD; // 開始日
 				var endYmd = CommonData.GetInstance().ScreenData.EndYMD; // 終了日
-				var isLongTerm = this.IsLongTerm(startYmd, endYmd);
+				var isLongTerm = IsLongTerm(startYmd, endYmd);
 
 				// pageCount is cast to uint, so a negative count would wrap to a very large value;
 				// callers must pass zero or more.
@@ -706,6 +703,55 @@ namespace ServiceApp.Common.Controller
 			}
 			finally {
 				NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Info, NorsaVex.Interfaces.LogMessage.MethodOut);
+			}
+		}
+
+		/// <summary>
+		/// レイアウト変更後のページの画像のユーザー評価値を枠の深さに合わせて更新する
+		/// </summary>
+		public static void ResetUserRating4ChangeLayout(Page page)
+		{
+			foreach (Frame frame in GetImageFrameListInPage(page))
+			{
+				UpdateUserRating(frame, frame.ImageData);
+			}
+		}
+
+		/// <summary>
+		/// 人物を設定し直して、指定ページ数で始めから自動割り当てし直す
+		/// （レイアウト最適化の設定は AutoLayout が ScreenData から読む）
+		/// </summary>
+		public bool ReAutoLayout(PhotoBook photobook, List<ImageData> imageList, int pageCount, Template selectedTemplate,
+			bool isYamode, bool enablePersonalizedLayout, List<ServiceApp.Common.Data.Person> personList)
+		{
+			ImageHelper.SetPersons(personList, imageList);
+			return AutoLayout(imageList, photobook, selectedTemplate, pageCount, false, CommonData.GetInstance().OrderInfo, isYamode);
+		}
+
+		/// <summary>
+		/// ユーザー評価値をリセットする
+		/// </summary>
+		private static void ResetUserRating(ImageData imageData)
+		{
+			imageData.UserRating = 0;
+		}
+
+		/// <summary>
+		/// 期間が長期（4ヶ月以上）か判定する。開始日・終了日のどちらかが未設定なら長期ではない
+		/// </summary>
+		public static bool IsLongTerm(DateTime? startYmd, DateTime? endYmd)
+		{
+			return startYmd.HasValue && endYmd.HasValue && endYmd.Value >= startYmd.Value.AddMonths(LONG_TERM_MONTHS);
+		}
+
+		/// <summary>
+		/// ページ内の指定IDの画像フレームにフレームの深さを設定する
+		/// </summary>
+		private void SetFrameLevel(Page page, int frameId, int level)
+		{
+			foreach (Frame frame in page.FrameList.Where(x => x.Type == FrameType.Image && x.Id == frameId))
+			{
+				frame.Level = level;
 			}
 		}
 	}

@@ -16,6 +16,7 @@ using NorsaVex.Log;
 
 namespace ServiceApp.Common.Controller
 {
+    using Template = ServiceApp.Common.Data.Template;
     /// <summary>
     /// フォトブック編集用コントローラークラス
     /// </summary>
@@ -96,7 +97,7 @@ namespace ServiceApp.Common.Controller
                     DateTime? endYMD = CommonData.GetInstance().ScreenData.EndYMD;
                     // The start and end dates decide whether the stay counts as long-term. That
                     // flag goes to the layout engine alongside the per-page minimum and maximum.
-                    bool isLongTerm = this.IsLongTerm( startYMD, endYMD);
+                    bool isLongTerm = IsLongTerm( startYMD, endYMD);
 
                     //オートレイアウト実行
                     if (!ImageHelper.AutoLayout(imageList, totalPageCountNoZero, resolutionvalue, autoLayouttxtOutputFilePath, pathAutoLayoutFolder

@@ -6,18 +6,16 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using ServiceApp.Common;
-using ServiceApp.Common.Common;
 using ServiceApp.Common.Data;
 using NorsaVex.Log;
-using ServiceApp.Common.Utility;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Data.Pfc;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using NorsaVex.Interfaces;
-using ServiceApp.Client.Exception;
 
 
 namespace ServiceApp.Common.Controller
 {
+    using Template = ServiceApp.Common.Data.Template;
     public partial class PhotoBookController
     {
         /// <summary>

@@ -9,17 +9,16 @@ using NorsaVex.Interfaces;
 using AlroBex.Utility;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Component;
-using ComposeEngine;
-using ServiceApp.Common.Utility;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using System.Security.Cryptography;
-using SchemaClasses;
-using ServiceApp.Common.Service;
 
 namespace ServiceApp.Common.Controller
 {
     public partial class PhotoBookController
     {
+        /// <summary>アニメーションの進捗通知（true を返すと中断）</summary>
+        public delegate bool Progress(int current, int total);
+
         /// <summary>
         /// アニメーション
         /// </summary>
@@ -215,7 +214,7 @@ namespace ServiceApp.Common.Controller
                 int after = 0;
                 // Single-sided printing drops one printed page per page removed; double-sided
                 // drops two, since both sides of a sheet are counted.
-                if (CommonData.GetInstance().TemplateList.ProductData.PrintSide == PrintSideMode.Single)
+                if (CommonData.GetInstance().TemplateList.ProductData.PrintSide == PrintSide.One)
                 {
                     // Throws KeyNotFoundException if the reduced count is not a key of the spine
                     // width table.

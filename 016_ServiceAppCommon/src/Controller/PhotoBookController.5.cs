@@ -7,7 +7,6 @@ using System.Threading;
 using AlroBex.Core;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Interface;
 
 namespace ServiceApp.Common.Controller
 {
@@ -369,7 +368,7 @@ namespace ServiceApp.Common.Controller
                     Size imageSize = new Size(editImage.Width, editImage.Height);
                     // The image is fitted into the scaled frame keeping its aspect ratio. The
                     // returned scale is not used here.
-                    Size realSize = AlroBex.Utility.ImageUtility.CalcFitSize(frameSize, imageSize, true, out scale);
+                    Size realSize = AlroBex.Utility.ImageUtility.CalcFitSize(frameSize, imageSize, true, ref scale);
 
                     // The subtraction is integer before it becomes double, so the centre offset is
                     // truncated. A 300 px frame with a 201 px image gives 49, not 49.5.

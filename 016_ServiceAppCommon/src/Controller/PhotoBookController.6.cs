@@ -7,6 +7,7 @@ using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using AlroBex.Utility;
 
 namespace ServiceApp.Common.Controller
@@ -327,7 +328,7 @@ namespace ServiceApp.Common.Controller
                 textData.Direction = style.Direction;
                 // Vertical sets the vertical flag; every other direction clears it, so an earlier
                 // vertical setting does not stay behind.
-                switch (style.Direction)
+                switch ((TextDirection)style.Direction)
                 {
                     //縦書き
                     case TextDirection.Vertical:

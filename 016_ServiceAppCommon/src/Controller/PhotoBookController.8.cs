@@ -1,11 +1,6 @@
-using ImageLibWrapper;
-using LayoutCreator;
-using NumberControllerWrapper;
 using NorsaVex.Log;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using StringTable;
-using KEMUtility;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

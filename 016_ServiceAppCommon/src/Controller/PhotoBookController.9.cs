@@ -5,13 +5,14 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ServiceApp.Common.Base;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using NorsaVex.Utility;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using NorsaVex.Control;
+using PageType = ServiceApp.Common.Data.PageType;
 
 namespace ServiceApp.Common.Controller
 {
@@ -778,7 +779,7 @@ namespace ServiceApp.Common.Controller
                     // from the other queue only when that queue is empty. For example, 2 new
                     // landscape frames with 1 old landscape and 1 old portrait photo: the second
                     // landscape frame gets the portrait photo.
-                    if (frame.RectType == FrameRectType.Horizontal)
+                    if (frame.RectType == RectType.Horizon)
                     {
                         //横優先のフレームには横優先の古いフレームから画像を取り、無ければ縦優先の古いフレームから取る
                         Frame oldHorizonFrame = null;

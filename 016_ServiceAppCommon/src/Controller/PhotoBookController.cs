@@ -9,15 +9,12 @@ using System.Linq;
 using ServiceApp.Common;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using NorsaVex.YAPreviewSpace;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using NorsaVex.Log;
-using KEM;
 
 using AlroBex.Utility;
-using AlroBex.Utility.Date;
 using NorsaVex.Interfaces;
 using System.Drawing.Drawing2D;
-using ServiceApplication.ProductUtility;
 using ServiceApplication.Layout;
 
 namespace ServiceApp.Common.Controller
@@ -65,6 +62,18 @@ namespace ServiceApp.Common.Controller
         /// 1年あたりの月数[月]
         /// </summary>
         private const int MONTH_PER_YEAR = 12;
+        /// <summary>枠・背幅ガイド線の色（ビューアの edgeColor と同じ灰色）</summary>
+        public static readonly Color GRAYEDGE = Color.Gray;
+        /// <summary>削除予約画像に重ねる半透明の塗り色</summary>
+        private static readonly Color REMOVE_RESERVE_FILLCOLOR = Color.FromArgb(128, Color.White);
+        /// <summary>背幅1mmが見開き幅（A4見開き約430mm）に占める割合</summary>
+        private const double SpineWidthRate = 1.0 / 430.0;
+        /// <summary>デザインテキストの年の置換文字列（正規表現）</summary>
+        private const string DateFormatYearString = "YYYY";
+        /// <summary>デザインテキストの月の置換文字列（正規表現）</summary>
+        private const string DateFormatMonthString = "MM";
+        /// <summary>長期とみなす期間[月]（4ヶ月以上）</summary>
+        private const int LONG_TERM_MONTHS = 4;
         /// <summary>日時フォーマット(yyyyMMddHHmm)</summary>
         private const string DTIME_FMT_YMDHM = "yyyyMMddHHmm";
         /// <summary>合成前画像保存ルートフォルダ名</summary>

@@ -3,7 +3,7 @@ using System.Linq;
 
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.LangResources;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 using NorsaVex.Interfaces;
 using NorsaVex.Log;

@@ -1,12 +1,8 @@
 using System.IO;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using NorsaVex.Exception;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
-using KEM.Entity;
-using KEM.Utility;
-using KEM.Generic;
 using AlroBex.Core;
 
 namespace ServiceApp.Common.Controller

@@ -6,7 +6,7 @@ namespace ServiceApp.Common.Controller
     using AlroBex.Utility;
     using ServiceApp.Common.Data;
     using ServiceApp.Common.Exception;
-    using ServiceApp.Common.Logic;
+    using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

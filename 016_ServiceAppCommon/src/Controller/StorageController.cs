@@ -4,9 +4,9 @@ using System.Linq;
 using System.IO;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
-using ServiceApp.Common.Logic;
 using AlroBex.Core;
 using AlroBex.Utility;
 

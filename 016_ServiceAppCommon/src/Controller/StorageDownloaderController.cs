@@ -3,12 +3,12 @@ using System.IO;
 using NorsaVex.Log;
 using AlroBex.Utility;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Utility;
 using System.Diagnostics;
 using ServiceApp.Common;
 
 namespace ServiceApp.Common.Controller
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Writes an ini file for the external StorageDownloader.exe, runs it synchronously, and cleans
     /// up afterwards.

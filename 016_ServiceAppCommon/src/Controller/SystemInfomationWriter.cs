@@ -57,7 +57,7 @@ namespace ServiceApp.Common.Controller
                 // The Log folder under ApplicationData is not created here, so File.Create throws
                 // if it is missing and the catch below reports it as Fatal.
                 string filepath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
-                                         @"\FUJIFILM\YearAlbum\Log\SystemInfo.txt";
+                                         @"\DRAVONOR\YearAlbum\Log\SystemInfo.txt";
 
                 // Either branch leaves an empty file, so each call replaces the previous content
                 // instead of appending to it.

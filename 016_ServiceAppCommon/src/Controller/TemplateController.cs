@@ -13,11 +13,14 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Helper;
 using AlroBex.Core;
 
 namespace ServiceApp.Common.Controller
 {
+    using Template = ServiceApp.Common.Data.Template;
+    using BindingDirection = ServiceApp.Common.Data.BindingDirection;
     /// <summary>
     /// Loads the layout folders under the install path into product, category, template, design and
     /// page models, and answers page, frame and font-design lookups on the loaded models. Culture-

@@ -10,10 +10,10 @@ using AlroBex.Utility;
 using AlroBex.Core;
 using System.Windows.Forms;
 using NorsaVex.Log;
-using AccountingController;
 
 namespace ServiceApp.Common.Controller
 {
+    using Template = ServiceApp.Common.Data.Template;
     public class TextController
     {
 		/// <summary>

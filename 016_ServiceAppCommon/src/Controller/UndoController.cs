@@ -1,9 +1,9 @@
 namespace ServiceApp.Common.Controller
 {
+    using Exception = System.Exception;
     using NorsaVex.Log;
     using ServiceApp.Common.Data;
     using ServiceApp.Common.Exception;
-    using ServiceApp.Common.Logic;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

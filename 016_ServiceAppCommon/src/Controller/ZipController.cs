@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using DNZip;
 
 namespace ServiceApp.Common.Controller

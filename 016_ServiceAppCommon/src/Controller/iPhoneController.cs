@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ServiceApp.Common.Interfaces;
 using ServiceApp.Common.Data;
 using System.IO;
 using System.Xml.Serialization;
@@ -10,8 +9,6 @@ using AlroBex.Utility;
 using Microsoft.Win32.SafeHandles;
 using System.Threading;
 using ServiceApp.Common.Exception;
-using NumberControllerWrapper;
-using MpbComm;
 
 namespace ServiceApp.Common.Controller
 {

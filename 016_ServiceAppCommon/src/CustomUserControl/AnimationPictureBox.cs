@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using AlroBex.Utility;
 using NorsaVex.Log;
-using ServiceApp.Common.Resource;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Controller;
 
@@ -26,7 +25,7 @@ namespace ServiceApp.Common.CustomUserControl
         //------------------------------------------------------------------------
         // 初期化(ファイル読み)
         //------------------------------------------------------------------------
-        public void Initialize(AnimationCondition animCondition)
+        public void Initialize(AnimationConditionStorage animCondition)
         {
             LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.TRACE, NorsaVex.Interfaces.LogMessage.EnterTheApplication);
             try
@@ -194,7 +193,7 @@ namespace ServiceApp.Common.CustomUserControl
         #region クラスの定義
 
         // アニメの条件
-        public class AnimationCondition
+        public class AnimationConditionStorage
         {
             public int AnimInterval { get; set; }
             public string[] AnimImagePathArray { get; set; }
@@ -203,12 +202,12 @@ namespace ServiceApp.Common.CustomUserControl
         // アニメの条件を生成するクラス
         public class AnimationConditionCreator
         {
-            public static AnimationCondition Create(int animInterval, StringCollection animImagePaths)
+            public static AnimationConditionStorage Create(int animInterval, StringCollection animImagePaths)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.TRACE, NorsaVex.Interfaces.LogMessage.EnterTheApplication);
                 try
                 {
-                    AnimationCondition animCondition = new AnimationCondition();
+                    AnimationConditionStorage animCondition = new AnimationConditionStorage();
                     animCondition.AnimInterval = animInterval;
                     // The paths are copied into a new array, so later changes to the
                     // StringCollection do not affect the condition.

@@ -29,7 +29,8 @@ namespace ServiceApp.Common.CustomUserControl
             eWAIT,     /*ボタン状態：Enable状態（待機状態）*/
             ePUSH,     /*ボタン状態：ボタン押下状態*/
             eDISABLE,  /*ボタン状態：Disable状態*/
-            eBLINK     /*ボタン状態：点滅状態*/
+            eBLINK,    /*ボタン状態：点滅状態*/
+            Wait = eWAIT, BUTTON_NORMAL = eWAIT, Pushed = ePUSH, BUTTON_DOWN = ePUSH, Disable = eDISABLE
         };
         #endregion
 

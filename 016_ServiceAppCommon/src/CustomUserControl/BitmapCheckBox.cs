@@ -268,7 +268,8 @@ namespace ServiceApp.Common.CustomUserControl
             eUNCHECK_DISABLE = 2,
             eCHECK_WAIT = 3,
             eCHECK_PUSH = 4,
-            eCHECK_DISABLE = 5
+            eCHECK_DISABLE = 5,
+            UNCHECKED = eUNCHECK_WAIT, BC_UNCHECKED_WAIT = eUNCHECK_WAIT, WAIT = eUNCHECK_WAIT, Disable = eUNCHECK_DISABLE
         }
         #endregion
 

@@ -22,7 +22,8 @@ namespace ServiceApp.Common.CustomUserControl
 			eRADIO_DISABLE,             // 無効
 			eRADIOCHECK_WAIT,           // 選択通常
 			eRADIOCHECK_PUSH,           // 選択プッシュ
-			eRADIOCHECK_DISABLE         // 選択無効
+			eRADIOCHECK_DISABLE,        // 選択無効
+			NONSELECTIVE = eRADIO_WAIT, NON_SELECTIVE = eRADIO_WAIT
 		}
 
 		#region 定数

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using NorsaVex.Exceptions;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 

@@ -40,6 +40,22 @@ namespace ServiceApp.Common.CustomUserControl
             }
         }
 
+        /// <summary>
+        /// 初期化の開始（ISupportInitialize.BeginInit）
+        /// </summary>
+        public void BeginInit()
+        {
+            ((ISupportInitialize)this).BeginInit();
+        }
+
+        /// <summary>
+        /// 初期化の終了（ISupportInitialize.EndInit）
+        /// </summary>
+        public void EndInit()
+        {
+            ((ISupportInitialize)this).EndInit();
+        }
+
         #region コンポーネント デザイナで生成されたコード
 
         protected override void Dispose( bool disposing )

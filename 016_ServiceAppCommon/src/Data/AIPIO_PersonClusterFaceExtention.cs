@@ -4,6 +4,7 @@ using ServiceApplication.Wrapper.ImageLib;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using System.Collections.Generic;
 using System.IO;
 

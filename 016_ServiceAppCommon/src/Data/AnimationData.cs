@@ -29,6 +29,7 @@ namespace ServiceApp.Common.Data
             Low,
             Normal,
             Hi,
+            None,
         }
 
         /// <summary>

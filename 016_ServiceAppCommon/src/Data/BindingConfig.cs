@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SchemaClasses.Config.Binding;
 using AlroBex.Utility;
 
 namespace ServiceApp.Common.Data

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Interfaces;
-using AccountingController;
 
 namespace ServiceApp.Common.Data
 {
@@ -82,7 +80,10 @@ namespace ServiceApp.Common.Data
             ContinueOrder,
             StaffOperation,
             Resume,
-            Reorder
+            Reorder,
+            OFFLINE,
+            REAL_TIME,
+            COMMERCIAL
         };
 
         /// <summary>

@@ -5,14 +5,10 @@ using System.Net.Security;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Xml.Serialization;
-using StringTable;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
-using ConfigAccessor;
-using MpbComm;
 using ServiceApplication.SchemaClasses.General;
-using ServiceApplication.SchemaClasses.Order;
 using ServiceApp.Common.Controller;
 
 namespace ServiceApp.Common.Data

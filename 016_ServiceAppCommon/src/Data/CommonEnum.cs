@@ -26,7 +26,7 @@ namespace ServiceApp.Common.Data
         Android = 5,
         //i-base对应
         iBase = 99,
-        
+        IPHONE = iPhone, SINGLE_DISC = RemovableMedia,
     }
     /// <summary>
     /// 页面种类定义
@@ -44,7 +44,17 @@ namespace ServiceApp.Common.Data
         //Top              薄前表封面
         ThinTop,                 
         //BackCover        薄表封底
-        ThinBack
+        ThinBack,
+
+        #region 別名・追加（各画面での呼び方）
+        Cover = Front, COVER = Front, Top = Front, FrontCover = Front, COVER_FRONT = Front,
+        Back = Title, BackCover = Title, COVER_BACK = Title, MiddleTitle = Title,
+        Inner = Middle, INNER = Middle, InnerPage = Middle, INNERPAGE = Middle, InsidePage = Middle, Internal = Middle,
+        Content = Middle, ContentPage = Middle, Normal = Middle, PAGE = Middle, Portrait = Middle, Font = Middle,
+        ANNUAL_ALBUM = Middle, EDIT = Middle, InnerPage_ImageFrame = Middle,
+        End = Colophon, InnerPage_TextFrame = Colophon,
+        Photo = 6, Middle2 = 7, Middle3 = 8, OneSide = 9, DoubleSide = 10, SPINE = 11
+        #endregion
     }
 
     /// <summary>
@@ -73,7 +83,9 @@ namespace ServiceApp.Common.Data
         /// <summary>
         /// 未分类客户（可以当做低来用）
         /// </summary>
-        Unclustered = 31
+        Unclustered = 31,
+        MAIN = Main, PERSON = Main, MainPerson = Main, PERSON_KEY1 = Priority1, PriorityPerson = Priority1,
+        PERSON_KEY2 = Priority2, IgnorePerson = Priority2, NormalPerson = Other
     };
 
     /// <summary>
@@ -88,6 +100,36 @@ namespace ServiceApp.Common.Data
         Sort_DateTime_Asc,      //创建日期正序
         Sort_DateTime_Desc,     //创建日期倒许
         Sort_FileName_Asc,      //文件名正序
+        DateTimeOriginal = Sort_DateTime_Asc, CreateDate = Sort_DateTime_Asc, Timestamp = Sort_DateTime_Asc, SORT_TYPE_DEFUALT = Sort_DateTime_Asc,
+        DateTimeOriginalReverse = Sort_DateTime_Desc, FROM_LATE = Sort_DateTime_Desc,
+        FileName = Sort_FileName_Asc,
+        Uploaded = 3,
+    }
+
+    /// <summary>
+    /// 設定ファイルのサムネールソート種別（ScreenData.Initialize で SortType に変換する）
+    /// </summary>
+    public enum ThumbnailSortTypeEnum
+    {
+        SORT_ASC_BY_DATETIME = 0,
+        SORT_DESC_BY_DATETIME = 1,
+        SORT_ASC_BY_FILENAME = 2
+    }
+
+    /// <summary>
+    /// 設定ファイルの日付表示可否
+    /// </summary>
+    public enum CanDrawDateEnum
+    {
+        YES = 1
+    }
+
+    /// <summary>
+    /// 設定ファイルのファイル名表示可否
+    /// </summary>
+    public enum CanDrawFileNameEnum
+    {
+        YES = 1
     }
 
     public enum ReceiptReceiveType
@@ -119,7 +161,8 @@ namespace ServiceApp.Common.Data
         /// Horizon is 0 and is the default value of an unset RectType field.
         /// </summary>
         Horizon,
-        Vertical
+        Vertical,
+        Normal = Horizon
     }
     #region 文字编辑用列举元素定义
 
@@ -135,7 +178,9 @@ namespace ServiceApp.Common.Data
         //Frow纵/Chara纵_System 展望：纵　文字：同相　2
         FrowVirtical_CharaSystemVirtical,
         //Frow纵/Chara横　展望：纵　文字：横　3 
-        FrowVirtical_CharaHorizontal
+        FrowVirtical_CharaHorizontal,
+        HolizontalLeftRight = FrowHorizontal_CharaHorizontal, Vertical = FrowVirtical_CharaVirtical,
+        HolizontalRightLeft = 4
     }
 
     /// <summary>
@@ -156,7 +201,11 @@ namespace ServiceApp.Common.Data
         OrderNumber,
         ReceiptNumber,
         DesignText,
-        OnePointDesign
+        OnePointDesign,
+        TITLE = Title, MainTitle = Title, Hyoushi = Title, SUBTITLE = SubTitle, SUB_TITLE = SubTitle, SPINE = Spine,
+        COMMENT = Comment, ONEPOINT = OnePointDesign, ONE_POINT = OnePointDesign,
+        MonthPart = Date, YearPart = Date, YearAndMonth = Date,
+        Super = 10, Oomidashi = Super, Balloon = 11, RUBY = 12, Text = 13, FreeWrite = 14, Face = 15, Caption = 16
     }
 
     #endregion
@@ -168,6 +217,8 @@ namespace ServiceApp.Common.Data
     {
         Small,
         Large,
+        SMALL = Small, SizeSmall = Small, LARGE_SIZE = Large, SizeBig = Large,
+        Middle = 2, Normal = 3, Single = 4, Double = 5, _300_450 = 6, _400_600 = 7
     }
 
     /// <summary>
@@ -178,7 +229,8 @@ namespace ServiceApp.Common.Data
         //编辑中的　页变化
         Page = 0,
         //from editpage to order
-        PageWithNewEditData
+        PageWithNewEditData,
+        ALL_PAGEMODEL = Page, CurrentOnly = Page, PaintAdjust = Page, Undo = Page
     }
     
     /// <summary>
@@ -200,12 +252,20 @@ namespace ServiceApp.Common.Data
         /// Period_YYYY, not as either of these.
         /// </summary>
         None,
-        InitialState
+        InitialState,
+        IN_PERIOD1 = Period_YYYY, IN_PERIOD2 = Period_YYYY2YYYY, IN_PERIOD3 = Period_YY, IN_PERIOD4 = Period_YY2YY,
+        DotPeriodRight = Period_YYYY, BearPeriodRight = Period_YYYY2YYYY, PlantPeriodRight = Period_YY, LeafPeriodRight = Period_YY2YY,
+        Period_Icon = Period_YYYY, Period_J = Period_YY2YY,
+        IN_NUMBER4 = Number_DOT, IN_NUMBER5 = Number_BEAR, IN_NUMBER6 = Number_POT, Number_Circle = Number_DOT,
+        DotNumberRight = Number_DOT, BearNumberRight = Number_BEAR, PlantNumberRight = Number_POT,
+        EMPTY = None, Nothing = None, ONE_POINT_STYLE_NON = None, UNDEFINED = InitialState,
+        Music = 9, Book = 10
     }
     public enum OnePointDesignType
     {
         YearText,
-        Icon
+        Icon,
+        NUMBER = Icon
     }
     public enum NumberType
     {
@@ -226,6 +286,7 @@ namespace ServiceApp.Common.Data
         /// </summary>
         Quality = 0,
         Speed = 1,
+        Image = Quality,
     }
 
     public enum OutputRegion
@@ -249,6 +310,8 @@ namespace ServiceApp.Common.Data
         None = -1,
         MyPhotoBox = 1,
         FaceBook = 2,
+        ABSOLUTE_CONTAIN_EXTENSION = MyPhotoBox,
+        OPERATION = 3, THUMBNAIL = 4, UserAlbumInfo = 5,
     }
 
     /// <summary>
@@ -263,7 +326,10 @@ namespace ServiceApp.Common.Data
         Phone,          //イメージ取得元が「ケイタイ」の場合
         CD,             //イメージ取得元が「CD」の場合
         MyPhotoBox,     //イメージ取得元が「MyPhotoBox」の場合
-        Facebook        // イメージ取得元为「Facebook」的场合
+        Facebook,       // イメージ取得元为「Facebook」的场合
+        YAPCSelectMediaType_PC = PC, LocalFixed = PC, YAPCSelectMediaType_MEMCARD = MemoryCard, Removable = MemoryCard,
+        YAPCSelectMediaType_CD = CD, CdRom = CD, YAPCSelectMediaType_MYPHOTOBOX = MyPhotoBox, Myphotobox = MyPhotoBox,
+        IMAGE = 6, USABLE_ALBM = 7
     }
 
     public enum PrintSide
@@ -272,7 +338,9 @@ namespace ServiceApp.Common.Data
         /// One is 0, so an unset PrintSide means single-sided.
         /// </summary>
         One = 0,
-        Both = 1
+        Both = 1,
+        Simplex = One, Front = One,
+        None = -1, Cover = 2, D0 = 3
     }
 
 }

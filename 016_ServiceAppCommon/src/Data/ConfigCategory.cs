@@ -23,6 +23,14 @@ namespace ServiceApp.Common.Data
             Monitor
         }
 
+        /// <summary>
+        /// 価格表示切替（PriceShowValue）の値
+        /// </summary>
+        public enum PriceShowEnum
+        {
+            ShowPrice = 1
+        }
+
         #region リソース定義
         /// <summary>
         /// Fields with no initializer start at zero, false or null. DesignVisible, DesignHide,

@@ -13,7 +13,9 @@ namespace ServiceApp.Common.Data
         /// <summary> ソフトカバー </summary>
         Soft,
         /// <summary> リングタイプ </summary>
-        Ring
+        Ring,
+        /// <summary> 中綴じ </summary>
+        Stitch
     }
 
     /// <summary>
@@ -24,7 +26,8 @@ namespace ServiceApp.Common.Data
         /// <summary> 左とじ </summary>
         Left,
         /// <summary> Topとじ </summary>
-        Top
+        Top,
+        Horizontal = Top, D0 = Top
     }
 
     /// <summary>
@@ -41,7 +44,14 @@ namespace ServiceApp.Common.Data
         /// <summary> DesignParts（おきかえパーツや背景以外のパーツ）</summary>
         DesignParts,
         /// <summary> カレンダー </summary>
-        Calendar
+        Calendar,
+
+        IMAGE = Image, Photo = Image, Picture = Image, FRAME = Image, Plain = Image, VIEWER = Image, Mask = Image,
+        TEXT = Text, EDITTEXT = Text, Textbox = Text,
+        STAMP = Stamp, Comment = Stamp,
+        UNMODIFIABLE_IMAGE = DesignParts,
+        /// <summary> 背景・広告プレート・バーコード（自動選択などの対象外）</summary>
+        BACKGROUND = 5, AdPlate = 6, Barcode = 7
     }
 
     /// <summary>
@@ -56,7 +66,8 @@ namespace ServiceApp.Common.Data
         /// <summary> スタンプ・画像をタイル状に並べて表示する</summary>
         Tile,
         /// <summary> ContentsListOnlineで読み込んだ画像に対し、インデックスを付与して表示する</summary>
-        Index
+        Index,
+        SIZEFIT = Fit, FIT = Fit
     }
 
     /// <summary>
@@ -103,7 +114,14 @@ namespace ServiceApp.Common.Data
         /// <summary>
         /// 画像編集削除
         /// </summary>
-        Remove
+        Remove,
+
+        ADD = Add, ADDRESERVE = Add, AddImage = Add, Reserve = Add, EDIT = Add, EDIT_RESERVED = Add,
+        Delete = Remove,
+        /// <summary>
+        /// プレビュー用の仮選択
+        /// </summary>
+        Preview = 3
     }
 
     /// <summary>

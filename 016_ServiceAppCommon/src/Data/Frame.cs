@@ -4,10 +4,7 @@ using System.Xml.Serialization;
 using ServiceApp.Common.Exception;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
-using Utility = AlroBex.Utility.Util;
-using ServiceApp.Common.Resource;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.Utility;
 
 namespace ServiceApp.Common.Data
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using ImageLibWrapper;
 using ServiceApp.Common.Template;
 
 namespace ServiceApp.Common.Data

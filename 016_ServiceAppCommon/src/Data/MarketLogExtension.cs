@@ -6,6 +6,7 @@ using ServiceApp.Common.Data;
 
 namespace ServiceApp.Common.Data
 {
+    using Exception = System.Exception;
     /// <summary>
     /// ログ情報のクラス
     /// </summary>

@@ -5,6 +5,7 @@ using ServiceApp.Common.Exception;
 
 namespace ServiceApp.Common.Data
 {
+    using Exception = System.Exception;
     /// <summary>
     /// Extension helpers for PersonCluster records. Every public method logs TRACE on entry and
     /// exit and turns any failure into a Fatal ServiceAppException, so callers only need to handle

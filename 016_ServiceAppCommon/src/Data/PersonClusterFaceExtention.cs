@@ -7,6 +7,7 @@ using NorsaVex.Interfaces;
 
 using ServiceApp.Common.Helper;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 using ServiceApplication.SchemaClasses.General;
 

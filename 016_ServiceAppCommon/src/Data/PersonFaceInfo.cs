@@ -3,6 +3,7 @@ using System.Drawing;
 
 namespace ServiceApp.Common.Data
 {
+    using Exception = System.Exception;
     /// <summary>
     /// 顔画像印刷用の顔画像情報
     /// </summary>
@@ -16,6 +17,15 @@ namespace ServiceApp.Common.Data
         /// 顔画像サイズタイプ
         /// </summary>
         public int FaceSizeType { get; set; }
+
+        /// <summary>
+        /// FaceSizeType の値
+        /// </summary>
+        public static class SHOWING_SIZE_ENUM
+        {
+            /// <summary>顔画像なし</summary>
+            public const int SIZE_NONE = -1;
+        }
 
         /// <summary>
         /// 画像サイズタイプをセットする

@@ -2,7 +2,6 @@ namespace ServiceApp.Common.Data
 {
     using System;
 
-    using KEMCLib;
     /// <summary>
     /// プレビュー用のデータを扱うクラス
     /// </summary>

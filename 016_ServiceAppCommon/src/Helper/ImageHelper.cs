@@ -9,11 +9,13 @@ using System.Text;
 using System.Threading;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApplication.Wrapper.ImageLib;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using NorsaVex.Utility;
 using ServiceApplication.SchemaClasses.General;
+using PersonClass = ServiceApp.Common.Data.PersonClass;
 
 namespace ServiceApp.Common.Helper
 {

@@ -33,6 +33,10 @@ namespace ServiceApp.Common.Screen
         /// Previous is 0 and is the default for an unset flow direction.
         /// </summary>
         Previous,
-        Next
+        Next,
+        past = Previous,
+        Back = Previous,
+        future = Next,
+        GoTo = Next
     }
 }

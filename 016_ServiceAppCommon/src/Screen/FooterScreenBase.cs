@@ -9,7 +9,6 @@ namespace ServiceApp.Common.Screen
 
     using ServiceApp.Common.Controller;
     using ServiceApp.Common.CustomUserControl;
-    using ServiceApp.Common.Utility;
 
     /// <summary>
     /// フッター部共通画面ベースクラス
@@ -49,7 +48,13 @@ namespace ServiceApp.Common.Screen
             /// <summary>
             /// 「上書き保存」ボタン表示
             /// </summary>
-            BtnTempSaveVisible = 0x20
+            BtnTempSaveVisible = 0x20,
+
+            None = BtnAllUnvisible, nextvisible = BtnNextVisible, Back = BtnBackVisible,
+            Back2Top = BtnStopOrderVisible, Save = BtnTempSaveVisible,
+            // 以下は派生画面が自前で持つボタン（基底の6ボタンには影響しない）
+            ORDER = 0x40, Preview = 0x80, Next2 = 0x100, BackInfo = 0x200, Info = 0x400, Help = 0x800,
+            PageGuide = 0x1000, NextPreviousPage = 0x2000, FavoritePrint = 0x4000, AnytimeOrder = 0x8000
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace ServiceApp.Common.Screen
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using NorsaVex.Config;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 
@@ -18,13 +17,18 @@ namespace ServiceApp.Common.Screen
             Back,
             Suspend,
             Complete,
-            Back2Top
+            Back2Top,
+            ERROR = Error, InitialError = Error, AbortSystem = Error, STK_EXIT_FAIL = Error, NULL = Error, None = Error, WarningExit = Error,
+            OKAtCancel = Cancel, STK_EXIT_CANCEL = Cancel, Default = Cancel,
+            Normal = Complete,
+            Force = 6, ForceOKAtCancelOrder = 7, Home = 8, Setting = 9
         }
 
         public enum FormState
         {
             Moving,
-            MovingEnd 
+            MovingEnd,
+            Processing = Moving
         }
 
         #region メッセージ処理定義

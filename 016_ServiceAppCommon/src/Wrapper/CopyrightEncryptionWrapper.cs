@@ -5,10 +5,12 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using System.IO;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 
 namespace ServiceApp.Common.Wrapper
 {
+    using Exception = System.Exception;
     /// <summary>
     /// CopyrightEncryptionD7クラスラッパー
     /// </summary>

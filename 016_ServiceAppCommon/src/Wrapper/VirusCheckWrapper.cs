@@ -3,6 +3,7 @@ using System.Text;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace ServiceApp.Common.Wrapper
 {

@@ -6,6 +6,7 @@ using NorsaVex.Interfaces;
 using ServiceApp.Common.Data;
 using System.Security.Cryptography.X509Certificates;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using TorneBex.Model;
 
 namespace TorneBex.Controller

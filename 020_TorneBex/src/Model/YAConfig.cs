@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using StringTable;
-using ConfigAccessor;
 
 namespace TorneBex.Model {
     public class YAConfig {

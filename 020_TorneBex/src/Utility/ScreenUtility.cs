@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Utility;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.CustomUserControl;
 
@@ -12,8 +11,6 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Screen;
 using ServiceApp.Common.Template;
-using ServiceApp.ExecBase.Controller.Print;
-using ServiceApp.ExecBase.Screen;
 
 using ServiceApp.Common;
 

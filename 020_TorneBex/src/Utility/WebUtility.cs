@@ -1,6 +1,7 @@
 using System.Net;
 using System.Diagnostics;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Data;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;

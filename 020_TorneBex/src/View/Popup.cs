@@ -9,7 +9,6 @@ using TorneBex.Model;
 
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.LogWriter;
 using ServiceApp.Common.Screen;
 
 namespace TorneBex.View

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 using System.Drawing;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Action;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Screen;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
@@ -13,8 +13,6 @@ using TorneBex.Model;
 using TorneBex.Utility;
 using TorneBex.Controller;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Data.Animation;
-using ServiceApp.Common.CommonCanvas;
 
 namespace TorneBex.View
 {

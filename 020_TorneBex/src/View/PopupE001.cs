@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using ServiceApp.Common.Screen;
 using ServiceApp.Common.Controller;
 using NorsaVex.Log;

@@ -9,6 +9,7 @@ using AlroBex.Core;
 using ServiceApp.YAHomePC.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 

@@ -10,7 +10,6 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Screen;
-using ServiceApp.ExecBase.Screen;
 
 namespace TorneBex.View
 {

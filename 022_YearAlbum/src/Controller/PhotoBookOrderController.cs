@@ -11,6 +11,7 @@ using ServiceApp.Common.Exception;
 using TalraLix.Controller;
 using YearAlbum.Model;
 using static TalraLix.Controller.AccountingController;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {

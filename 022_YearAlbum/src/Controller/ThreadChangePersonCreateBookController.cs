@@ -3,6 +3,11 @@ using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using YearAlbum.Model;
+using NorsaVex.Interfaces;
+using NorsaVex.Log;
+using CommonLogMessage = NorsaVex.Interfaces.LogMessage;
+using ThreadWaitMillisecond = System.Threading.Timeout;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {
@@ -259,5 +264,12 @@ namespace YearAlbum.Controller
         }
 
         #endregion private
+
+        /// <summary>LogWriterCS への書き出し</summary>
+        private static class LogWriter
+        {
+            internal static void Log(LogMessage message) { LogWriterCS.Instance.WriteLog(message); }
+            internal static void Log(LogLevel level, string message) { LogWriterCS.Instance.WriteLog(level, message); }
+        }
     }
 }

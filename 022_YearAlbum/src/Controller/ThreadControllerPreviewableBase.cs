@@ -5,6 +5,7 @@ using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using YearAlbum.Controller;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {

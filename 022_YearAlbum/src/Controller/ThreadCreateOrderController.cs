@@ -4,6 +4,7 @@ using NorsaVex.Log;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Exception;
 using ServiceApp.YAHomePC.Controller;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {

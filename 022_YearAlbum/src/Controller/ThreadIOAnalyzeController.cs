@@ -9,6 +9,7 @@ using System.Threading;
 using ServiceApp.Common.Controller;
 using NorsaVex.Interfaces;
 using LogWriter = NorsaVex.Log.LogWriterCS;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {

@@ -68,7 +68,7 @@ namespace YearAlbum.Controller
             if (imageCount < imageCountMinTotal)
             {
                 // boot006 is read here but never used in this branch.
-                SchemaClasses.Schema006 boot006 = Model.ServiceData.GetInstance().CommonData.BootData;
+                BootData boot006 = Model.ServiceData.GetInstance().CommonData.BootData;
                 //写真が足りないよ！
                 ShowInformationDialog(YearAlbum.View.PopupI001.InformationType.Info001);
                 return PageCountCheckResultValue.PageRangeOver;

@@ -5,6 +5,7 @@ using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {

@@ -16,6 +16,7 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using Microsoft.Win32;
 using System.Threading;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {

@@ -9,6 +9,7 @@ using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Wrapper;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller
 {

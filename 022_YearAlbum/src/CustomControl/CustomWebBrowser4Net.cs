@@ -3,18 +3,19 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
-using Com;
+using static YearAlbum.CustomControl.Com;
 using ServiceApp.Common.Exception;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.CustomControl
 {
     /// <summary>
     /// Web Browser用カスタムクラス
     /// </summary>
-    public class CustomWebBrowser4Net : System.Windows.Forms.WebBrowser, IAuthenticate, IOleClientSite, Com.IServiceProvider, IDocHostUIHandler
+    public class CustomWebBrowser4Net : System.Windows.Forms.WebBrowser, IAuthenticate, IOleClientSite, IServiceProvider, IDocHostUIHandler
     {
         #region 定数
 

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 using ServiceApp.Common;
 
-using Main;
 
 namespace YearAlbum.CustomControl
 {

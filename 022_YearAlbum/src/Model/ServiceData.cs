@@ -3,9 +3,9 @@ using System.Xml.Serialization;
 
 using TalraLix.Controller;
 using ServiceApp.Common;
-using ServiceApp.Common.Config;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
+using AlroBex.Core;
 
 // アプリケーションに対応したデータ保持クラス
 namespace YearAlbum.Model

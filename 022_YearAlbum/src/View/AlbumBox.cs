@@ -4,16 +4,12 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using MpbComm.Bean;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Image;
-using ServiceApp.Common.Message;
 using ServiceApp.Common.Exception;
-using ServiceApp.SoundController.Model;
-using ServiceApp.SoundController.Enum;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -1,10 +1,7 @@
 namespace YearAlbum.View
 {
-    using AccountingController;
     using NorsaVex.Interfaces;
-    using NorsaVex.IO;
     using NorsaVex.Log;
-    using ServiceApp.Common.Attribute;
     using ServiceApp.Common.Data;
     using ServiceApp.Common.Exception;
     using ServiceApp.Common.Screen;
@@ -17,9 +14,8 @@ namespace YearAlbum.View
     using System.Windows.Forms;
     using YearAlbum;
     using YearAlbum.Controller;
-    using YearAlbum.Style;
     using YearAlbum.Utility;
-    using YearAlbum.View.Controls;
+    using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
     public class AlbumSelector : ThumbnailSelector
     {

@@ -5,7 +5,6 @@ using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Resource;
 using ServiceApp.Common.Screen;
 
 namespace YearAlbum.View

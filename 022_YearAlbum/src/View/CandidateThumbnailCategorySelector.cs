@@ -11,6 +11,7 @@ using ServiceApp.Common.Exception;
 
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

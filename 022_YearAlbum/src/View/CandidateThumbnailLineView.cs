@@ -8,8 +8,6 @@ using NorsaVex.Log;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Interface;
-using ServiceApp.PhotobookEditor.View.CustomForm;
 using AlroBex.Core;
 
 namespace YearAlbum.View {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceApp.Common;
-using ServiceApp.Common.CustomUserControl.CustomScrollbar;
+using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 
 namespace YearAlbum.View

@@ -5,7 +5,6 @@ using System;
 using System.Windows.Forms;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Screen;
-using YearAlbum.Control;
 
 namespace YearAlbum.View
 {

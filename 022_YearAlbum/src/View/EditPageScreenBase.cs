@@ -1,6 +1,5 @@
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Utility;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
@@ -14,6 +13,7 @@ using YearAlbum.Controller;
 using YearAlbum.Controller.Command;
 using YearAlbum.Model;
 using LogWriter = NorsaVex.Log.LogWriterCS;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 namespace YearAlbum.View
 {
 	/// <summary>

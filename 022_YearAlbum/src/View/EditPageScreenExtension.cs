@@ -3,7 +3,6 @@ using NorsaVex.Log;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Logic;
 using System;
 using System.Collections.Generic;
 using System.Linq;

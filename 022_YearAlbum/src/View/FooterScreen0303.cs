@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using NORSAVEX.YearAlbum.Properties;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Exceptions;
 using ServiceApp.Common.Screen;
-using ServiceApp.Common.Utility;
 using YearAlbum.Controller;
-using YearAlbum.Interface;
 using YearAlbum.Model;
 
 namespace YearAlbum.View

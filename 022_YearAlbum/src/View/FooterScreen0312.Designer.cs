@@ -2,7 +2,6 @@ using System;
 
 using ServiceApp.Common.Screen;
 
-using YearAlbum.Common;
 using ServiceApp.Common.CustomUserControl;
 namespace YearAlbum.View
 {

@@ -4,14 +4,13 @@ using System.Windows.Forms;
 using ServiceApp.Common;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Model;
 using ServiceApp.Common.Screen;
 
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 
-using YearAlbum.Common;
 using ServiceApp.Common.CustomUserControl;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 namespace YearAlbum.View
 {
     //***************************************

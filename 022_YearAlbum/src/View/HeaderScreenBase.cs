@@ -9,6 +9,7 @@ using YearAlbum.Utility;
 using YearAlbum.Model;
 using ServiceApp.Common.Data;
 using YearAlbum.View;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

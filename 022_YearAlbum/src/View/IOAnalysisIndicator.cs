@@ -1,9 +1,5 @@
-using AlroBex.LogWriter;
-using AlroBex.LogWriter.LogLevel;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Entity;
-using ServiceApp.Common.Entity.Message;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -7,10 +7,8 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 
 using ServiceApp.Common.Screen;
-using ServiceApp.Common.Structure;
 
 using YearAlbum.Model;
-using YearAlbum.Util;
 
 namespace YearAlbum.View
 {

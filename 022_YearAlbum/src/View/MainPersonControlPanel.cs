@@ -14,6 +14,8 @@ using ServiceApp.Common.Data;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.CustomUserControl;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
+using PersonClusterFace = ServiceApplication.SchemaClasses.General.PersonClusterFace;
 
 namespace YearAlbum.View
 {

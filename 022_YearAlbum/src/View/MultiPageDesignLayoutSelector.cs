@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Controller;
-using SchemaClass;
-using YAPreviewControl.Control;
 using NorsaVex.Log;
 
 namespace YearAlbum.View

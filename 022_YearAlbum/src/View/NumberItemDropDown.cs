@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Screen;
 using System.Drawing;
-using AppSettingRefServiceApp = global::ServiceApp.Common.Properties.Settings;
 using NorsaVex.Log;
-using ServiceApp.Common.Settings;
 
 namespace YearAlbum.View
 {

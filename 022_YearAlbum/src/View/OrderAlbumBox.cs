@@ -2,14 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using MobilePhoto.Utility.CustomUserControl;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
-using YearAlbum.Constant;
-using YearAlbum.Entity;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Controller;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

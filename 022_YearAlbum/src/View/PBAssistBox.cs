@@ -12,6 +12,7 @@ using AlroBex.Utility;
 using YearAlbum.Model;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -18,6 +18,7 @@ using ServiceApp.Common.Helper;
 using System.Drawing;
 using ServiceApplication.SchemaClasses.Core;
 using Cursors = System.Windows.Forms.Cursors;
+using WebUtility = YearAlbum.Utility.WebUtility;
 
 namespace YearAlbum.View
 {
@@ -1164,7 +1165,7 @@ namespace YearAlbum.View
                         {
                             // The loaded image is copied into a new Bitmap. The Image.FromFile
                             // object is not kept.
-                            bmp = new Bitmap(Image.FromFile(AlbumBox.Default.pic_unableAlbumImageFile));                                                        
+                            bmp = new Bitmap(Image.FromFile(YearAlbum.AlbumBox.Default.pic_unableAlbumImageFile));                                                        
                         }
                        
                         pic_Edit_Sample.Image = bmp;

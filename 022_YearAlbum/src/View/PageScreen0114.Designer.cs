@@ -8,7 +8,6 @@ using ServiceApp.Common.Data;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using YearAlbum.Model;
-using YearAlbum.View.CustomControl;
 
 namespace YearAlbum.View
 {

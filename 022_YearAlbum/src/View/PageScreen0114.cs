@@ -9,8 +9,8 @@ using ServiceApp.Common.Data;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using YearAlbum.Model;
-using YearAlbum.View.CustomControl;
 using System.IO;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -24,6 +24,7 @@ using ServiceApp.Common.Exception;
 using YearAlbum.Controller;
 using YearAlbum.Utility;
 using ServiceApp.Common.Helper;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

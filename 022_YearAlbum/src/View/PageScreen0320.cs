@@ -12,16 +12,14 @@ using System.Windows.Forms.VisualStyles;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Log;
 using ServiceApp.Common.Screen;
 using YearAlbum.Model;
 using YearAlbum.Controller;
 using AxShockwaveFlashObjects;
-using YearAlbum.Style;
 using YearAlbum.Utility;
 using NorsaVex.Log;
-using ServiceApplication.Data;
-using ServiceApp.Common.Window.ThumbnailWindow;
+using NorsaVex.Interfaces;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -4,22 +4,16 @@ namespace YearAlbum.View
 	using ServiceApp.Common.Controller;
 	using ServiceApp.Common.Data;
 	using ServiceApp.Common.Exception;
-	using ServiceApp.Common.Utility;
-	using ServiceApplication.ServiceUtil.Log;
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;
 	using System.Linq;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
-	using UDE.NEO.Utility;
 	using UDE.CAMERAIMG3.Settings;
 	using YearAlbum.Controller;
     using ServiceApp.Common.Screen;
-    using ServiceApp.Common.Screen.ServicePopup;
     using YearAlbum.Model;
-    using MpbAccountingControllerCS;
-	using YearAlbum.ServiceConstant;
 	using ServiceApplication.SchemaClasses.Log;
 
 	/// <summary>

@@ -11,11 +11,11 @@ using ServiceApp.Common.Controller;
 using YearAlbum.Model;
 using System.IO;
 using YearAlbum.Controller;
-using YearAlbum.Common;
 using YearAlbum.Utility;
 using AlroBex.Utility;
 using System.ComponentModel;
 using System.Drawing;
+using BindingDirection = ServiceApp.Common.Data.BindingDirection;
 
 namespace YearAlbum.View
 {

@@ -8,13 +8,13 @@ using NorsaVex.Interfaces;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Screen;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Core;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 
 using YearAlbum.Model;
 using YearAlbum.Controller;
 using YearAlbum.Utility;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -6,24 +6,15 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-using YearAlbum.Common.Extension;
-using YearAlbum.Common.Util;
 using NorsaVex.Log;
 using AlroBex.Core;
 
-using YearAlbum.Model.DesignParts;
-using YearAlbum.Model.PagePaintStrategy;
-using YearAlbum.Model.Util.XML.Data;
-using YearAlbum.Viewer;
-using YearAlbum.View.UIUtil;
 
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.ExtraAttribute;
 using ServiceApp.Common.Template;
-using ServiceApp.Common.Painter;
 using YearAlbum.Controller;
 using YearAlbum.Controller.Command;
 using YearAlbum.Model;

@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using AxShockwaveFlashObjects;
 using NorsaVex.Log;
-using YearAlbum.Mpb;
 using YearAlbum.Controller;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Data;
@@ -16,10 +15,10 @@ using ServiceApp.Common.Controller;
 using YearAlbum.Model;
 using YearAlbum.Controller.Command;
 using ServiceApp.Common.Screen;
-using ServiceApp.Common.Enum;
 using AlroBex.Utility;
 using NorsaVex.Interfaces;
 using YAPreviewControl;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {
@@ -141,9 +140,9 @@ namespace YearAlbum.View
             {
                 this.SuspendPageScreen();
 
-                Page currentPage;
-                Frame selectedFrame;
-                DialogResult dlgResult = this.ShowPupup0850( PageSeeker.Instance.CurrenrtPage, _photoBookViewer.CurrentSelectedFrame, out currentPage, out selectedFrame );
+                Page currentPage = null;
+                Frame selectedFrame = null;
+                DialogResult dlgResult = this.ShowPupup0850( PageSeeker.Instance.CurrenrtPage, _photoBookViewer.CurrentSelectedFrame, ref currentPage, ref selectedFrame );
                 
                 // The selected frame is updated only on OK; on cancel only the page is refreshed.
                 if ( dlgResult == DialogResult.OK )
@@ -200,10 +199,10 @@ namespace YearAlbum.View
 
             try
             {
-                Frame changedFrame;
+                Frame changedFrame = null;
                 // Navigates to screen 0807 only when AddComment reports success, after first
                 // storing the frame it changed.
-                bool moveOk = this.AddComment( out changedFrame, false );
+                bool moveOk = this.AddComment( ref changedFrame, false );
                 if ( moveOk )
                 {
                     this.StoreCurrentFrame( changedFrame );
@@ -1121,7 +1120,7 @@ namespace YearAlbum.View
                         double resizeRatio = 0;
                         // The thumbnail is fitted inside 124x124 and centred; e.g. a fitted size
                         // of 124x93 gives X = 0 and Y = (124-93)/2 = 15.
-                        imageRect.Size = ImageUtility.CalcFitSize( _draggingBmpSize, imageSize, true, out resizeRatio );
+                        imageRect.Size = ImageUtility.CalcFitSize( _draggingBmpSize, imageSize, true, ref resizeRatio );
                         imageRect.X = ( _draggingBmpSize.Width - imageRect.Width ) / 2;
                         imageRect.Y = ( _draggingBmpSize.Height - imageRect.Height ) / 2;
 

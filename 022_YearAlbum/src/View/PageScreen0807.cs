@@ -1,7 +1,5 @@
 namespace YearAlbum.View
 {
-    using AccountingController;
-    using ConfigAccessor.Setting;
     using NorsaVex.Interfaces;
     using NorsaVex.Log;
     using AlroBex.Core;
@@ -210,7 +208,7 @@ namespace YearAlbum.View
             {
                 LogWriterCS.Instance.WriteLog(LogLevel.ERROR, ex.ToString());
 
-                throw new ServiceAppException(Errorlevel.ERROR, global::YearAlbum.Model.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
+                throw new ServiceAppException(Errorlevel.ERROR, global::ServiceApp.Common.Exception.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
             }
             finally
             {
@@ -549,7 +547,7 @@ namespace YearAlbum.View
             }
             catch (Exception ex)
             {
-                throw new ServiceAppException(Errorlevel.ERROR, global::YearAlbum.Model.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
+                throw new ServiceAppException(Errorlevel.ERROR, global::ServiceApp.Common.Exception.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
             }
             finally
             {
@@ -816,7 +814,7 @@ namespace YearAlbum.View
             {
                 LogWriterCS.Instance.WriteLog(LogLevel.ERROR, ex.ToString());
 
-                throw new ServiceAppException(Errorlevel.ERROR, global::YearAlbum.Model.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
+                throw new ServiceAppException(Errorlevel.ERROR, global::ServiceApp.Common.Exception.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
             }
             finally
             {
@@ -933,7 +931,7 @@ namespace YearAlbum.View
             {
                 LogWriterCS.Instance.WriteLog(LogLevel.ERROR, ex.ToString());
 
-                throw new ServiceAppException(Errorlevel.ERROR, global::YearAlbum.Model.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
+                throw new ServiceAppException(Errorlevel.ERROR, global::ServiceApp.Common.Exception.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
             }
             finally
             {
@@ -990,7 +988,7 @@ namespace YearAlbum.View
             {
                 LogWriterCS.Instance.WriteLog(LogLevel.ERROR, ex.ToString());
 
-                throw new ServiceAppException(Errorlevel.ERROR, global::YearAlbum.Model.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
+                throw new ServiceAppException(Errorlevel.ERROR, global::ServiceApp.Common.Exception.ErrorCode.SYSTEM_ERROR, ex.Message, ex);
             }
         }
 

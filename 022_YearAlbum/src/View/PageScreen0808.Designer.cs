@@ -1,5 +1,4 @@
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.CustomUserControl.PhotoBookViewer;
 
 namespace YearAlbum.View
 {

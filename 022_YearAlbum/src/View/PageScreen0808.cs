@@ -7,19 +7,15 @@ using NorsaVex.Log;
 using NorsaVex.Interfaces;
 
 using ServiceApp.Common;
-using ServiceApp.Common.Placer.Layout;
 
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Base;
-using ServiceApp.Common.Util;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.CustomUserControl.PhotoBookViewer;
-using ServiceApp.Common.CustomUserControl.PhotoBookViewer.Event;
 using ServiceApp.Common.Controller;
 
 using YearAlbum.Model;
 using YearAlbum.Controller;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -15,9 +15,11 @@ using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Picks;
 using ServiceApp.Common.Screen;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
+using BindingDirection = ServiceApp.Common.Data.BindingDirection;
+using PreviewMode = NorsaVex.Control.PreviewMode;
 
 namespace YearAlbum.View
 {

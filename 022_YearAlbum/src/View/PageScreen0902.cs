@@ -7,16 +7,13 @@ using ServiceApp.Common.CustomUserControl;
 using System.Net.NetworkInformation;
 using YearAlbum.CustomControl;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Model.UDUpdServiceModel;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
-using PhotoBook;
 using YearAlbum.Controller;
 using YearAlbum.CustomControl;
 using YearAlbum.Model;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.ExceptionHandle;
-using ServiceApp.Common.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

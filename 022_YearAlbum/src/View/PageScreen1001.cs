@@ -8,8 +8,6 @@ using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Factory;
-using ServiceApp.Common.Model;
 using ServiceApp.YAHomePC.Controller;
 using NorsaVex.Log;
 using YearAlbum.Controller;

@@ -22,6 +22,7 @@ using YearAlbum.Controller;
 using ServiceApp.YAHomePC.Controller;
 using ServiceApp.YAHomePC.Data;
 using System.IO;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

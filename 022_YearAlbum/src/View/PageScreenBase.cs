@@ -10,6 +10,9 @@ using ServiceApp.Common.Data;
 using AlroBex.Core;
 using YearAlbum.Model;
 using YearAlbum.Controller;
+using NorsaVex.Interfaces;
+using Logger = NorsaVex.Log.LogWriterCS;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {
@@ -137,7 +140,7 @@ namespace YearAlbum.View
                 // container.
                 if(exitCode == ServiceFormBase.ExitCode.ForceOKAtCancelOrder)
                 {
-                    using (Popup pp = new Popup(ScreenID.INFORMATION_DIALOG_1))
+                    using (Popup pp = new Popup(YearAlbum.View.ScreenID.INFORMATION_DIALOG_1))
                     {
                         ((PopupI001)pp.CurrentScreen).Information = PopupI001.InformationType.Info001;
                         ((PopupI001)pp.CurrentScreen).Button = PopupI001.ButtonType.OkCancel;
@@ -148,7 +151,7 @@ namespace YearAlbum.View
                             PhotoBookController.DeleteUnuseOriginalImage();
                             StopOrderStart();
                             ClearData();
-                            GotoScreen(ScreenID.START_SCREEN_0);
+                            GotoScreen(YearAlbum.View.ScreenID.START_SCREEN_0);
                         }
                         // It returns whether or not the user confirmed, so this mode never falls
                         // through to the cancel below.
@@ -169,7 +172,7 @@ namespace YearAlbum.View
                         // so it does not prompt a second time after the error popup.
                         if (exitCode != ServiceFormBase.ExitCode.InitialError)
                         {
-                            using (Popup pp = new Popup(ScreenID.INFORMATION_DIALOG_1))
+                            using (Popup pp = new Popup(YearAlbum.View.ScreenID.INFORMATION_DIALOG_1))
                             {
                                 ((PopupI001)pp.CurrentScreen).Information = PopupI001.InformationType.Info001;
                                 ((PopupI001)pp.CurrentScreen).Button = PopupI001.ButtonType.OkCancel;
@@ -303,7 +306,7 @@ namespace YearAlbum.View
                     throw new ServiceAppException(ServiceApp.YAHomePC.APLException.ERRORLEVEL, (ErrorCode)ServiceApp.YAHomePC.APLException.ErrorCode.ERROR_CODE_FORM_CLOSE_ERROR, msg);
                 }  
 
-                using (Popup pp = new Popup(ScreenID.ERROR_DIALOG_1))
+                using (Popup pp = new Popup(YearAlbum.View.ScreenID.ERROR_DIALOG_1))
                 {
                     (pp.CurrentScreen as PopupE001).SetErrorCode(errCode);
                     pp.ShowDialog(ParentForm);
@@ -343,7 +346,7 @@ namespace YearAlbum.View
                 // ClosePleaseWaitPopup restarts it.
                 if (mf != null) { mf.StopTimeOutTimer(); }
 
-                string screenID = isAutoLayout ? ScreenID.PLEASE_WAIT_AUTOLAYOUT : ScreenID.LOADING_1;
+                string screenID = isAutoLayout ? YearAlbum.View.ScreenID.PLEASE_WAIT_AUTOLAYOUT : YearAlbum.View.ScreenID.LOADING_1;
                 Popup pp = new Popup(screenID);
                 // The popup is modeless and owned by the caller, who must pass it to
                 // ClosePleaseWaitPopup.
@@ -396,7 +399,7 @@ namespace YearAlbum.View
             {
                 Logger.Instance.WriteLog(LogLevel.INFO, LogMessage.START);
 
-                string screenID = isAutoLayout ? ScreenID.PLEASE_WAIT_AUTOLAYOUT : ScreenID.LOADING_1;
+                string screenID = isAutoLayout ? YearAlbum.View.ScreenID.PLEASE_WAIT_AUTOLAYOUT : YearAlbum.View.ScreenID.LOADING_1;
 
                 return ShowPleaseWaitPopupControl(screenID);
             }
@@ -586,7 +589,7 @@ namespace YearAlbum.View
             {
                 if (isCheckDuplicate && File.Exists(intermediateFilePath))
                 {
-                    using (Popup pp = new Popup(ScreenID.INFORMATION_DIALOG_1))
+                    using (Popup pp = new Popup(YearAlbum.View.ScreenID.INFORMATION_DIALOG_1))
                     {
                         PopupI001 pi001 = (PopupI001)pp.CurrentScreen;
                         pi001.Information = PopupI001.InformationType.Info045;
@@ -751,7 +754,7 @@ namespace YearAlbum.View
                         if (needRetry)
                         {
                             //リトライ要求
-                            using (Popup pp = new Popup(ScreenID.ERROR_DIALOG_1))
+                            using (Popup pp = new Popup(YearAlbum.View.ScreenID.ERROR_DIALOG_1))
                             {
                                 PopupE001 pe001 = pp.CurrentScreen as PopupE001;
                                 pe001.ErrorMessage = PopupE001.ErrorMessageType.Error007;
@@ -805,7 +808,7 @@ namespace YearAlbum.View
         {
             try
             {
-                using (Popup pp = new Popup(ScreenID.INFORMATION_DIALOG_1))
+                using (Popup pp = new Popup(YearAlbum.View.ScreenID.INFORMATION_DIALOG_1))
                 {
                     PopupI001 pi001 = (PopupI001)pp.CurrentScreen;
                     pi001.Information = PopupI001.InformationType.Info038;
@@ -910,7 +913,7 @@ namespace YearAlbum.View
                         {
                             if (frame.Type == FrameType.Image && frame.ImageData != null && frame.ImageData.NoImage == true)
                             {
-                                using (Popup pp = new Popup(ScreenID.INFORMATION_DIALOG_1))
+                                using (Popup pp = new Popup(YearAlbum.View.ScreenID.INFORMATION_DIALOG_1))
                                 {
                                     PopupI001 pi001 = (PopupI001)pp.CurrentScreen;
 
@@ -966,7 +969,7 @@ namespace YearAlbum.View
         public override void GotoScreen(string screenID)
         {
             //ページ選択画面と編集選択画面以外でページ選択画面へ遷移する場合はスクリーンデータがリセットされる
-            if (ScreenID != ScreenID.PAGE_SELECT_SCREEN_SEL && ScreenID != ScreenID.PAGE_SELECT_SCREEN_BLANK && screenID == ScreenID.PAGE_SELECT_SCREEN_0)
+            if (ScreenID != YearAlbum.View.ScreenID.PAGE_SELECT_SCREEN_SEL && ScreenID != YearAlbum.View.ScreenID.PAGE_SELECT_SCREEN_BLANK && screenID == YearAlbum.View.ScreenID.PAGE_SELECT_SCREEN_0)
             {
                 CommonData.GetInstance().ImageDataList.ClearReserveState();
                 UndoController.ClearUndoStack(ServiceData.GetInstance().CommonData.PhotoBook, false);

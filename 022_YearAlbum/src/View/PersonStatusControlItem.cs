@@ -9,6 +9,7 @@ using NorsaVex.Log;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApplication.SchemaClasses.General;
+using PersonClass = ServiceApp.Common.Data.PersonClass;
 
 namespace YearAlbum.View
 {

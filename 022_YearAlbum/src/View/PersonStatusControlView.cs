@@ -8,10 +8,6 @@ using System.Drawing;
 using ServiceApp.Common.CustomUserControl;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
-using NorsaVex.Elements;
-using YearAlbum.Models;
-using NorsaVex.Elements.App;
-using NorsaVex.Elements.App.Util;
 
 namespace YearAlbum.View
 {

@@ -193,7 +193,12 @@ namespace YearAlbum.View
     /// <summary>
     /// 表示条件
     /// </summary>
-    public enum PageViewItem { Overview, Edit }
+    public enum PageViewItem { Overview, Edit, PhotoBook = Overview }
+
+    /// <summary>
+    /// 本画像確認用サムネイルが ThumbnailBoxParts から使う背景の位置
+    /// </summary>
+    public enum ThumbnailBoxBookImgConfirmPartsEnum { ThumbnailBoxParts = 0 }
 
     /// <summary>
     /// 表示範囲初期位置
@@ -232,6 +237,7 @@ namespace YearAlbum.View
         /// <summary>
         /// FontSize implicitly takes the value 2.
         /// </summary>
+        None = 0,
         PureNumeric = 1,
         FontSize
     }
@@ -275,7 +281,8 @@ namespace YearAlbum.View
         None,
         Left,
         Middle,
-        Right
+        Right,
+        Initialize = None
     }
 
     /// <summary>

@@ -9,8 +9,6 @@ using SA = ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Screen;
 using ServiceApp.Common.CustomUserControl;
-using YearAlbum.View.Properties;
-using ServiceApp.Util;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using YearAlbum.Model;

@@ -2,18 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ProcessItem = ServiceApp.Common.Data.BasisInformation.ImageInformation.DpiProcessItem;
-using GalneNia.YearAlbum.DataWrapper.Photobook;
-using GalneNia.YearAlbum.DataWrapper;
-using GalneNia.YearAlbum.DataWrapper.Printing;
-using GalneNia.YearAlbum.DataWrapper.View.Image;
-using GalneNia.YearAlbum.DataWrapper.View;
-using ServiceApp.Common.Data.BasisInformation.ImageInformation;
-using ServiceApp.Common.Data.Configuration;
 using ServiceApp.Common.Data;
 using ServiceApp.Common;
 
-using HSDraw;
 
 namespace YearAlbum.View
 {

@@ -1,19 +1,10 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using NorsaVex.Logic.Component;
-using NorsaVex.Logic;
-using NorsaVex.Data.Commons.Model.Manager;
-using NorsaVex.Logic.Mediator.Converter;
-using NorsaVex.Data.Commons;
-using NorsaVex.Consts;
 using YearAlbum.Properties;
 using NorsaVex.Log;
-using ool.gui.controls;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Const;
-using ServiceApp.Common.Setting;
 
 namespace YearAlbum.View
 {

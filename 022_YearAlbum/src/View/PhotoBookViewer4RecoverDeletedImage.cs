@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using System.Drawing;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Control;
 using YearAlbum.Controller.Command;
-using YearAlbumOnPhotobook.Controller.Utility;
-using YearAlbumOnPhotobook;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.Data.Dao.StoredProcedure;
 
 namespace YearAlbum.View
 {

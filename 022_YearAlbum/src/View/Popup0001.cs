@@ -1,6 +1,3 @@
-using ServiceApp.Common.Controller.KeyManager;
-using ServiceApp.Common.Core.UtilityCommon;
-using ServiceApp.Logging;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -10,9 +7,8 @@ using ServiceApp.Common.CustomUserControl;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Data.Logging;
 using ServiceApp.Common.Screen;
-using YearAlbum.Data.DataManager;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

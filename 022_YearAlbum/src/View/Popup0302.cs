@@ -13,6 +13,7 @@ using NorsaVex.Log;
 using ServiceApp.YAHomePC.Data;
 using YearAlbum.Controller.Command;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -6,14 +6,13 @@ using System.Windows.Forms;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Render;
-using ServiceApp.Common.Util;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using ServiceApp.Common.Screen;
 using ServiceApp.Common.Controller;
 using YearAlbum.Utility;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -4,19 +4,15 @@ using System.Windows.Forms;
 using ServiceApp.Common.Data;
 using YearAlbum.Controller;
 using System.Drawing;
-using FennovelVer3.YearAlbum.Common;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
-using Fennovel.Bellerio.Dynamic.MyCustomBoard;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Controller;
 using Point = System.Drawing.Point;
-using ServiceApp.Common.Functions;
-using YearAlbum.Controller.ApplyControl;
-using YearAlbum.Common;
 using YearAlbum.Model;
 using System.Linq;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {
@@ -386,7 +382,7 @@ namespace YearAlbum.View
         private System.ComponentModel.IContainer components = null;
         private SoundButton btnLeft;
 
-        private ThumbnailSelector _thumbSelector;
+        private ThumbnailSelector4FullScreen _thumbSelector;
 
         List<ImageData> _imageDataList;
 

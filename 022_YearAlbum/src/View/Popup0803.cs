@@ -4,14 +4,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
-using ServiceApp.Common.Attribute;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.Layout;
 using ServiceApp.Common.Screen;
-using ServiceApp.Common.Utility;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -11,14 +11,11 @@ using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
-using ServiceApp.Common.TextData;
 
 using System.IO;
 using System.Drawing;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
-using YearAlbum.Common.CustomUserControl;
-using YearAlbum.Common.Exception;
-using ShelfDataManager;
 
 
 
@@ -363,8 +360,8 @@ namespace YearAlbum.View
                 // the template controller can build the layout list for those counts.
                 ControllerContainer.Instance().PhotoBookController.CountImageDirection(
                     _currentPage, 
-                    out imageUnitCount_Virtical,
-                    out imageUnitCount_Holizontal);
+                    ref imageUnitCount_Virtical,
+                    ref imageUnitCount_Holizontal);
 
                 List<LayoutChange> lst = ControllerContainer.Instance().TemplateController.CreateLayoutChangeList(
                     _currentPage.Type, 

@@ -11,7 +11,6 @@ using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Screen;
-using ServiceApp.Common.Utility;
 using YearAlbum.Controller;
 using ServiceApp.Common.CustomUserControl;
 

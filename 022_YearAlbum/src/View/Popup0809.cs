@@ -9,13 +9,12 @@ using System.IO;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using AlroBex.Core;
-using AlroBex.Definition.Data.CommonData.Page;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.Data.Render;
 using ServiceApp.Common.Exception;
 using YearAlbum.Controller;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

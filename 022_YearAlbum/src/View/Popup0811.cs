@@ -9,6 +9,7 @@ using NorsaVex.Interfaces;
 using NorsaVex.Control;
 using ServiceApp.Common.CustomUserControl;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -8,7 +8,6 @@ using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Screen;
 using YearAlbum.Model;
-using YearAlbum.View.Popup;
 using YearAlbum.View.SubPopup;
 
 namespace YearAlbum.View
@@ -217,7 +216,7 @@ namespace YearAlbum.View
                         if (stampData.ImageData != null)
                         {
                             stampData.ImageData.Dispose();
-                            stampData.ImageData = (Image)null;
+                            stampData.ImageData = null;
                         }
                     }
                 }
@@ -284,7 +283,7 @@ namespace YearAlbum.View
             // whatever the answer.
             if (this._selectedStampData == null)
             {
-                using (YearAlbum.View.Popup.Popup popup = new YearAlbum.View.Popup.Popup("I001"))
+                using (Popup popup = new Popup("I001"))
                 {
                     PopupI001 currentScreen = popup.CurrentScreen as PopupI001;
                     currentScreen.Information = PopupI001.InformationType.Info029;

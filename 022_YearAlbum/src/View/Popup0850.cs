@@ -6,24 +6,12 @@ using System.Windows.Forms;
 
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Data.Variable;
 using ServiceApp.Common.Exception;
 
-using YearAlbum.EventArgs;
-using NorsaVex.Controller;
-using NorsaVex.Data;
 using NorsaVex.Log;
 using ServiceApp.Common.CustomUserControl;
 using YearAlbum.Model;
-using YearAlbum.Model.ConstantServiceData;
-using YearAlbum.TextData;
-using YearAlbum.Model.Constant;
-using YearAlbum.Common.TEXNO;
-using ServiceApp.Common.Utilities;
-using YearAlbum.Common.Render.EconomyPrintCSV;
-using ServiceApp.Common.Constants;
 using ServiceApp.Common.Screen;
-using YearAlbum.Common;
 
 
 

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Screen;
 
-using YearAlbum.Common; 
 
 namespace YearAlbum.View
 {

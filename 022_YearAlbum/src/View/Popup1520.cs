@@ -7,7 +7,6 @@ using NorsaVex.Control;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Screen;
 
-using YearAlbum.Common;
 
 namespace YearAlbum.View
 {

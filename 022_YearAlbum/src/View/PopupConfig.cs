@@ -17,7 +17,6 @@ using System.IO;
 using System.Text;
 using System.Diagnostics;
 using System.Collections.Generic;
-using ServiceApp.Common.Util;
 using AlroBex.Utility;
 using System.Linq;
 using ServiceApp.Common.Controller;

@@ -6,9 +6,9 @@ using ServiceApp.Common.Screen;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ServiceApp.Common.Util;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

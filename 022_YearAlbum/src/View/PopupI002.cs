@@ -10,7 +10,6 @@ using YearAlbum.Controller;
 using ServiceApp.Common.CustomUserControl;
 using System.IO;
 using NorsaVex;
-using ServiceApp.Common.Utility;
 
 namespace YearAlbum.View
 {

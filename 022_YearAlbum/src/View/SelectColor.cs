@@ -1,17 +1,10 @@
-using DragImageManager;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
-using ServiceApp.Common.CustomUserControl.DragImageManager;
-using ServiceApp.Common.Property;
-using ServiceApp.Common.Property.Layout.ImageManager;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using YearAlbum.Component.Common;
-using YearAlbum.Component.Utils;
-using YearAlbum.Properties.Settings.SelectColor;
 
 namespace YearAlbum.View
 {

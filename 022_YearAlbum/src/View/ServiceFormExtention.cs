@@ -182,7 +182,7 @@ namespace YearAlbum.View
         /// </summary>
         /// <param name="form">The form.</param>
         /// <param name="isEndApplication">if set to <c>true</c> [is end application].</param>
-        public static void ShowMediaEjectPopup(Form form, bool isEndApplication, Action<Popup> beforeShowDialogAction)
+        public static void ShowMediaEjectPopup(this Form form, bool isEndApplication, Action<Popup> beforeShowDialogAction)
         {
             // It returns early when there is no controller, when the media is already removed, or
             // for an AndroidController, so no eject prompt is shown in those cases.

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Utility;
-using EntityInfo=NorsaVex.Database.Schema.Entity;
 
 namespace YearAlbum.View
 {

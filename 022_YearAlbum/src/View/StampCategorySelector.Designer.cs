@@ -1,4 +1,4 @@
-namespace YearAlbum.View
+namespace YearAlbum.View.SubPopup
 {
     internal partial class StampCategorySelector
     {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using ServiceApp.Common.Controller;
 using System.Drawing;
 
-namespace YearAlbum.View
+namespace YearAlbum.View.SubPopup
 {
     internal partial class StampCategorySelector : ServiceApp.Common.CustomUserControl.ServiceCommonControlBase
     {

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Property;
 using YearAlbum.Properties;
-using ServiceApp.Common.Property.Layout.ImageManager;
-using YearAlbum.Properties.Settings.StampEditControlPanel;
 
 namespace YearAlbum.View
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ServiceApp.Common.Property;
 
 namespace YearAlbum.View
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Object;
 using ServiceApp.Common.Controller;
 
 namespace YearAlbum.View

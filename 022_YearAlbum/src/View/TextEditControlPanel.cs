@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceApp.Common.CustomUserControl;
-using ServiceApp.Common.Object;
 using ServiceApp.Common.Controller;
 
 namespace YearAlbum.View

@@ -5,12 +5,12 @@ using System.Drawing;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 
-using ServiceApp.Common.Vo;
 using ServiceApp.Common.Exception;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Controller;
 
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using ServiceApp.Common.ViewModel;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.Controller.Paging;
 using NorsaVex.Interfaces;
 
 namespace YearAlbum.View

@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime;
-using ServiceApp.Common.Action;
-using SystemApp.Common.CustomControl;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Controller;
 using AlroBex.Utility;
-using YearAlbum.Import.FileExplorer;
-using YearAlbum.Common;
 using ServiceApp.Common;
 using ServiceApp.Common.Screen;
 

@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Model;
-using ServiceApp.Common.Utility;
 using YearAlbum.Model;
 using AlroBex.Utility;
 

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Model;
-using ServiceApp.Common.Utility;
 using YearAlbum.Model;
 using AlroBex.Utility;
 

@@ -18,6 +18,7 @@ namespace YearAlbum.View
     using System.Windows.Forms;
     using YearAlbum.Controller;
     using YearAlbum.Model;
+    using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
     public class ThumbnailSelector : ServiceCommonControlBase
     {

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceApp.Common.Data;
-using MpbComm;
-using AccountingController;
 
 namespace YearAlbum.View
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ServiceApp.Common.Exception;
-using ServiceApp.Log;
 using ServiceApp.Common.Data;
 
 namespace YearAlbum.View

@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using GalneNia.YearAlbum.DataWrapper.View.Image;
 using System.Drawing;
 using ServiceApp.Common.Data;
-using ProcessItem = ServiceApp.Common.Data.BasisInformation.ImageInformation.DpiProcessItem;
-using GalneNia.YearAlbum.DataWrapper.View;
-using GalneNia.YearAlbum.DataWrapper.Printing;
-using GalneNia.YearAlbum.DataWrapper.Photobook;
 using ServiceApp.Common;
 
 namespace YearAlbum.View

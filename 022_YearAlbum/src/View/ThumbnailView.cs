@@ -15,6 +15,7 @@ using ServiceApp.Common.Exception;
 using ServiceApp.Common.Template;
 using ServiceApp.Common.CustomUserControl;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

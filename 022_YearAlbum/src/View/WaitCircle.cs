@@ -6,6 +6,7 @@ using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using AlroBex.Utility;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.View
 {

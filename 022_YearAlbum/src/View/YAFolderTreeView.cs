@@ -10,12 +10,10 @@ using ServiceApp.Common.Exception;
 using ServiceApp.Common.CustomUserControl;
 using AlroBex.Core;
 using ServiceApp.Common.Screen;
-using ServiceApp.YAHomePC.Api;
 using ServiceApp.Common.Controller;
 using NorsaVex.MpbStorage;
 using NorsaVex.Log;
 using YearAlbum.Model;
-using MpbComm.Dmain.MpbCom.ResultMessage;
 
 namespace YearAlbum.View
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using YearAlbum.Model;
-using NorsaVex.Logic;
 
 namespace YearAlbum.View
 {

@@ -25,6 +25,9 @@ namespace ServiceApp.PBOrderHelperProviderService {
         
         private bool reOrderFlagField;
         
+        [XmlElement(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=7)]
+        public long bookID { get; set; }
+        
         [XmlElement("additionalOrderParamList", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=true, Order=0)]
         public additionalOrderParam[] additionalOrderParamList {
             get {

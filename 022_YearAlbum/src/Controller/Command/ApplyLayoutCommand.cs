@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using YearAlbum.AxImpl.Impl;
-using YearAlbum.Controller.Accounting;
-using ServiceApp.Common.Const;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Utility; 
 using NorsaVex.Log;
 
 namespace YearAlbum.Controller.Command

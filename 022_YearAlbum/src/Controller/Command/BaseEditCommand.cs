@@ -4,7 +4,6 @@ using NorsaVex.Interfaces;
 
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.Info;
 
 namespace YearAlbum.Controller.Command {
     /// <summary>

@@ -1,9 +1,6 @@
-using CabinetInterface;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common;
-using YearAlbum.Controller.Utility;
-using YearAlbumOnPhotobook;
 
 namespace YearAlbum.Controller.Command
 {

@@ -11,6 +11,7 @@ namespace YearAlbum.Controller.Command
     using YearAlbum.Controller;
     using YearAlbum.Model;
     using YearAlbum.View;
+    using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
     /// <summary>
     /// 画像変更(使用画像)のコマンドクラス

@@ -11,5 +11,6 @@ namespace YearAlbum.Controller.Command
         Left = 270,
         /// <summary>右回転（時計回り）</summary>
         Right = 90,
+        R90 = Right, R270 = Left,
     }
 }

@@ -6,6 +6,7 @@ namespace YearAlbum.Controller.Command
     using ServiceApp.Common.Data;
     using ServiceApp.Common.Exception;
     using System.Linq;
+    using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
     /// <summary>
     ///  使用画像の回転(AutoLayout変更あり、回転角加算方式)コマンドクラス

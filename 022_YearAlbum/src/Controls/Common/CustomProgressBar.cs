@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace YearAlbum.Controls.Common
+namespace YearAlbum.View
 {
     /// <summary>表示用プログレスバークラス</summary>
     public class CustomProgressBar : ProgressBar

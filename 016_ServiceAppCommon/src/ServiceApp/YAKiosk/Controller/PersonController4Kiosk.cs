@@ -1,42 +1,14 @@
 using System.IO;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
-using NorsaVex.AppServ;
-using NorsaVex.Image.Common;
-using NorsaVex.KeyGen;
-using TalraLix.PhotoBook.Common;
 using TalraLix.Wrapper;
-using TalraLix.Util;
-using TalraLix.Print.Common;
-using TalraLix.DataStore;
 using System.Web;
-using ImageLibWrapper;
 using System.Runtime.Serialization.Json;
-using TalraLix.Util.Impl;
-using TalraLix.YAService.Common;
 using System.Device.Location;
-using TalraLix.PreferenceStore;
-using TalraLix.CustomContent.Common;
-using TalraLix.Localize.Common;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.OutputObject.PhotoBook;
-using ComposeEngine;
-using ServiceApp.Common.OutputObject;
-using ServiceApp.Common.DataGenerator;
-using ServiceApp.Common.View;
 
-using ServiceApp.Common.Utility;
-using NorsaVex.Device.WpdZipStorage;
-using NorsaVex.FileUtils;
-using TalraLix.ExternalService;
-using TalraLix.Wrapper.ComposeEngineWrapper;
-using TalraLix.Service;
-using TalraLix.Service.Common;
 
-using ServiceApp.Common.Serializer;
 using ServiceApp.Common.Controller;
-using ServiceApp.Common.Facade;
-using ServiceApp.Common.Logic;
 
 namespace ServiceApp.YAKiosk.Controller
 {

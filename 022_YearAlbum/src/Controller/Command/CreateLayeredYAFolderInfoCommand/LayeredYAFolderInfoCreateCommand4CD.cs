@@ -8,6 +8,7 @@ using AlroBex.Core;
 using ServiceApp.Common.Exception;
 using YearAlbum.Model;
 using YearAlbum.Utility;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller.Command.CreateLayeredYAFolderInfoCommand
 {

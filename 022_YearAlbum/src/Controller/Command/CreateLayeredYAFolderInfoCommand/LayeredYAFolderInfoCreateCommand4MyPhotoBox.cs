@@ -5,6 +5,7 @@ using AlroBex.Core;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller.Command.CreateLayeredYAFolderInfoCommand
 {

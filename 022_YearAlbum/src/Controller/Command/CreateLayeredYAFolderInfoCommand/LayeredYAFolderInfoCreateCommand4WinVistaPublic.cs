@@ -4,9 +4,9 @@ using Microsoft.Win32;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using AlroBex.Core;
-using AlroBex.Core.Combination;
 using ServiceApp.Common.Exception;
 using YearAlbum.Model;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller.Command.CreateLayeredYAFolderInfoCommand
 {

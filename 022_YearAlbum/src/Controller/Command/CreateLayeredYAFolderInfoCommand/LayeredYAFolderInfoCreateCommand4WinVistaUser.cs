@@ -3,6 +3,7 @@ using YearAlbum.Model;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
 using ServiceApp.Common.Exception;
+using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace YearAlbum.Controller.Command.CreateLayeredYAFolderInfoCommand
 {

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+
+namespace ServiceApp.Common.Screen
+{
+    /// <summary>
+    /// 自動スケーリングを行わず、デザイン時のピクセル配置を保つフォーム
+    /// </summary>
+    public class FixedAutoScaleForm : Form
+    {
+        /// <summary>
+        /// デザイナからの設定に関わらず常に None（フォントや DPI による拡大縮小をしない）
+        /// </summary>
+        public new AutoScaleMode AutoScaleMode
+        {
+            get { return base.AutoScaleMode; }
+            set { base.AutoScaleMode = AutoScaleMode.None; }
+        }
+    }
+}
