@@ -310,14 +310,14 @@ namespace ServiceApp.Common.Exception
 
         #region 別名（同じエラーの別表記）
         OK = Success,
-        ERROR_SYSTEM = System, ERR_SYSTEM = System, SYS_ERROR = System, S_SYSTEM_ERROR = System, ERROR_CODE_SYSTEM_ERROR = System, SYSTEM_EXCEPTION = System,
+        ERROR_SYSTEM = System, ERR_SYSTEM = System, SYS_ERROR = System, S_SYSTEM_ERROR = System, ERROR_CODE_SYSTEM_ERROR = System, SYSTEM_EXCEPTION = System, SYSTEM_ERROR = System,
         UNKNOWN = Unknown, ERROR_UNKNOWN = Unknown, RESULT_UNKNOWN = Unknown, UNKNOWN_ERROR = Unknown, X_Unknown = Unknown, S_UNKNOWN_ERR = Unknown, FAILURE_UNKNOWN = Unknown, UNKNOW_CODE = Unknown, UNDEFINED = Unknown, Undefined = Unknown,
         ERR_ARGUMENT = Argument, ARGUMENT_ERROR = Argument, InvalidArgument = Argument,
-        PARAM_ERROR = Parameter, INPUT_PARAM_ERROR = Parameter, INVALID_INPUT_PARAM = Parameter, InvalidParameter = Parameter,
+        PARAM_ERROR = Parameter, INPUT_PARAM_ERROR = Parameter, INVALID_INPUT_PARAM = Parameter, InvalidParameter = Parameter, PARAMETER_CHECK_FAILED = Parameter,
         OUT_OF_MEMORY = OutOfMemory,
         NOT_ENOUGH_DISKSPACE = DiskFull, NotEnoughDiskSpaceError = DiskFull,
-        RESULT_FILE_NOT_FOUND = FileNotFound, FileNothingFound = FileNotFound,
-        E9_IOFailure = IO,
+        RESULT_FILE_NOT_FOUND = FileNotFound, FileNothingFound = FileNotFound, FILE_NOT_FOUND = FileNotFound,
+        E9_IOFailure = IO, FILEIO_FAILED = IO, FILE_READ_FAILED = IO,
         UPLOAD_FAIL = Upload,
         UploadCancelled = UploadCancel,
         #endregion

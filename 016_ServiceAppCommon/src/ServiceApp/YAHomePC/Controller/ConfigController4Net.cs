@@ -14,5 +14,13 @@ namespace ServiceApp.YAHomePC.Controller
         public override void Initialize(CommonData commonData)
         {
         }
+
+        /// <summary>
+        /// レジストリのルート（.NET版の設定は HKLM\SOFTWARE\(RetailerID)\... にある）
+        /// </summary>
+        public override string GetRegistryRoot
+        {
+            get { return "SOFTWARE"; }
+        }
     }
 }

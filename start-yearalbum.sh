@@ -1,0 +1,28 @@
+#!/bin/bash
+# Starts YearAlbum.exe under Mono as its launcher does, with the four arguments (price-info XML,
+# existing folder for the order ZIP, order file name, ZIP password): the samples of
+# 022_YearAlbum/samples unless four arguments are given. Each run gets a fresh folder holding a
+# copy of the registry seed (stubs/registry: LocalMachine -> MONO_REGISTRY_PATH, CurrentUser ->
+# $HOME/.mono/registry), the home folder (Documents, log) and the order folder.
+# Runs under xvfb-run when there is no DISPLAY.
+set -euo pipefail
+here="$(cd "$(dirname "$0")" && pwd)"
+out="${YA_OUT:-$here/022_YearAlbum/bin/Debug/net48}"
+run="$(mktemp -d "${TMPDIR:-/tmp}/yearalbum-run.XXXXXX")"
+mkdir -p "$run/registry" "$run/home/.mono/registry" "$run/order"
+cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"
+cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
+export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
+# Windows path stand-in (backslash separators in native file calls), when the build provides it.
+if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
+# The program changes to its own folder first, so the two paths are passed absolute.
+if [ $# -eq 4 ]; then
+    args=("$(realpath "$1")" "$(realpath "$2")" "$3" "$4")
+else
+    args=("$here/022_YearAlbum/samples/PriceInfo.xml" "$run/order" "YA0000000001" "sample-password")
+fi
+echo "YearAlbum run folder: $run (log: $run/home/.config/DRAVONOR/YearAlbum/Log)"
+if [ -n "${DISPLAY:-}" ]; then
+    exec mono "$out/YearAlbum.exe" "${args[@]}"
+fi
+exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/YearAlbum.exe" "${args[@]}"
