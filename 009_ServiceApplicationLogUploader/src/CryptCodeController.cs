@@ -7,7 +7,7 @@ namespace ServiceApplication.LogUploader
     /// <summary>
     /// ログヘッダの符号化: Base64 with a randomly chosen row of EncryptionTable as its alphabet
     /// </summary>
-    internal class CryptCodeController
+    public class CryptCodeController
     {
         /// <summary>符号化する</summary>
         /// <param name="plainText">元の文字列</param>

@@ -25,8 +25,8 @@ namespace Tests.Preview
     public class YAPreviewControlTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-        private readonly Form _form = new Form();
-        private readonly PreviewControl _preview = new PreviewControl();
+        private readonly Form _form;
+        private readonly PreviewControl _preview;
         private readonly List<int> _shown = new List<int>();
         private int _calls;
 
@@ -38,6 +38,10 @@ namespace Tests.Preview
 
         public YAPreviewControlTests()
         {
+            // A Windows Forms context on xunit's thread would take xunit's own continuations and stall.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            _form = new Form();
+            _preview = new PreviewControl();
             // The movie and its settings file live under CommonApplicationData; here a temp folder.
             Directory.CreateDirectory(Path.Combine(_dir, "YAPreview"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "YAPreview/PageFlipping.swf"), Path.Combine(_dir, "YAPreview/PageFlipping.swf"));
@@ -49,6 +53,7 @@ namespace Tests.Preview
         public void Dispose()
         {
             _form.Dispose();
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             Directory.Delete(_dir, true);
         }
 
@@ -100,11 +105,11 @@ namespace Tests.Preview
             Assert.Equal(calls, _calls);
         }
 
-        /// <summary>Turns as the prev / next buttons do (their message flush needs user32); five calls answer it.</summary>
-        private void Turn(string flip)
+        /// <summary>Clicks a button; a turn is answered by five calls from the movie.</summary>
+        private void Click(string button)
         {
             int before = _calls;
-            typeof(PreviewControl).GetMethod(flip, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_preview, null);
+            Find<ImageButton>(_preview, button).PerformClick();
             Pump(before + 5);
             Assert.Equal(_shown.Last(), (int) typeof(PreviewControl).GetField("_currentPage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_preview));
         }
@@ -114,11 +119,11 @@ namespace Tests.Preview
         {
             Open(PreviewMode.Book, Page("front.png", PageType.FrontLeft, false), Page("m1.png", PageType.Middle, true), Page("back.png", PageType.Back, false));
 
-            Turn("FlipNextPage");
-            Turn("FlipNextPage");
-            Turn("FlipNextPage");
-            Turn("FlipPrevPage");
-            Turn("FlipPrevPage");
+            Click("_nextButton");
+            Click("_nextButton");
+            Click("_nextButton");
+            Click("_prevButton");
+            Click("_prevButton");
 
             Assert.Equal(new[] { 0, 1, 2, 0, 2, 1 }, _shown);
         }
@@ -128,11 +133,11 @@ namespace Tests.Preview
         {
             Open(PreviewMode.Auto, Page("m1.png", PageType.Middle, true), Page("m2.png", PageType.Middle, true), Page("m3.png", PageType.Middle, true));
 
-            Turn("FlipNextPage");
-            Turn("FlipNextPage");
+            Click("_nextButton");
+            Click("_nextButton");
 
             Assert.False(Find<ImageButton>(_preview, "_nextButton").Enabled);
-            Turn("FlipPrevPage");
+            Click("_prevButton");
             Assert.Equal(new[] { 1, 2, 3, 2 }, _shown);
             Assert.True(Find<ImageButton>(_preview, "_nextButton").Enabled);
         }

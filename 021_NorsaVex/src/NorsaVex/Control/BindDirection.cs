@@ -7,5 +7,10 @@ namespace NorsaVex.Control
     {
         Horizontal,
         Vertical,
+        Right,
+        Center = Horizontal,
+        Left = Vertical,
+        D0 = Horizontal,
+        D1 = Vertical,
     }
 }

@@ -1,17 +1,5 @@
 namespace NorsaVex.Control
 {
-    /// <summary>
-    /// Body is first, so it has value 0 and is the Type of any default or unset PageInfo.
-    /// </summary>
-    public enum PageType
-    {
-        Body,
-        FrontCover,
-        BackCover,
-        FrontCoverBack,
-        BackCoverBack
-    }
-
     public struct PageInfo
     {
         /// <summary>The name (includes full path) of the page file.</summary>

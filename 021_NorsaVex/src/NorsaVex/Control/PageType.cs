@@ -12,5 +12,11 @@ namespace NorsaVex.Control
         BackCover,
         ThinPaper,
         Spine,
+        Front = FrontCover,
+        FrontLeft = FrontCover,
+        Back = BackCover,
+        BackFront = BackCover,
+        MiddleTitle = Middle,
+        Thin = ThinPaper,
     }
 }

@@ -8,5 +8,10 @@ namespace NorsaVex.Control
         Default,
         Auto,
         Manual,
+        Unknown = Default,
+        None = Default,
+        DoublePage = Manual,
+        Book = Manual,
+        Sample = Manual,
     }
 }
