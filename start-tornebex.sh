@@ -1,0 +1,37 @@
+#!/bin/bash
+# Starts TorneBex.exe (the launcher / web-order program) under Mono. Each run gets a fresh folder
+# holding a copy of the registry seed (stubs/registry: LocalMachine -> MONO_REGISTRY_PATH,
+# CurrentUser -> $HOME/.mono/registry) and the home folder (log under .config/DRAVONOR/YearAlbum/Log).
+# Without a DISPLAY it runs itself under xvfb-run, with the window-activation stand-in of
+# stubs/WindowManager (built with gcc into the run folder): Mono's Form.Activated, which the wait
+# animation waits for, needs it on a bare Xvfb.
+# Its start ends at the licensee-key check (ReadSpwebInfo, SERVICE_ERR_9002) with an error popup
+# that waits for OK; nothing closes it under Xvfb, so the run is ended after TORNEBEX_TIMEOUT seconds
+# (default 60; 0 = no limit) and the script exits with the program's exit code (124 when ended so).
+set -euo pipefail
+here="$(cd "$(dirname "$0")" && pwd)"
+if [ -z "${DISPLAY:-}" ]; then
+    exec env TORNEBEX_XVFB=1 xvfb-run -a -s "-screen 0 1280x1024x24" "$0" "$@"
+fi
+out="${TB_OUT:-$here/020_TorneBex/bin/Debug/net48}"
+run="$(mktemp -d "${TMPDIR:-/tmp}/tornebex-run.XXXXXX")"
+mkdir -p "$run/registry" "$run/home/.mono/registry"
+cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"
+cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
+export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
+# Windows path stand-in (backslash separators in native file calls), when the build provides it.
+if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
+echo "TorneBex run folder: $run (log: $run/home/.config/DRAVONOR/YearAlbum/Log)"
+if [ -n "${TORNEBEX_XVFB:-}" ]; then
+    gcc -O2 -o "$run/activate" "$here/stubs/WindowManager/activate.c" -lX11
+    "$run/activate" &
+    activate=$!
+    trap 'kill $activate' EXIT
+fi
+limit="${TORNEBEX_TIMEOUT:-60}"
+cmd=(mono "$out/TorneBex.exe")
+if [ "$limit" != 0 ]; then cmd=(timeout "$limit" "${cmd[@]}"); fi
+rc=0
+"${cmd[@]}" || rc=$?
+echo "TorneBex exit code: $rc"
+exit $rc
