@@ -2,9 +2,8 @@
 # Starts TorneBex.exe (the launcher / web-order program) under Mono. Each run gets a fresh folder
 # holding a copy of the registry seed (stubs/registry: LocalMachine -> MONO_REGISTRY_PATH,
 # CurrentUser -> $HOME/.mono/registry) and the home folder (log under .config/DRAVONOR/YearAlbum/Log).
-# Without a DISPLAY it runs itself under xvfb-run, with the window-activation stand-in of
-# stubs/WindowManager (built with gcc into the run folder): Mono's Form.Activated, which the wait
-# animation waits for, needs it on a bare Xvfb.
+# Without a DISPLAY it runs itself under xvfb-run, with the openbox window manager: Mono raises
+# Form.Activated, which the wait animation waits for, only when a window manager activates the window.
 # Its start ends at the licensee-key check (ReadSpwebInfo, SERVICE_ERR_9002) with an error popup
 # that waits for OK; nothing closes it under Xvfb, so the run is ended after TORNEBEX_TIMEOUT seconds
 # (default 60; 0 = no limit) and the script exits with the program's exit code (124 when ended so).
@@ -23,10 +22,9 @@ export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
 if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
 echo "TorneBex run folder: $run (log: $run/home/.config/DRAVONOR/YearAlbum/Log)"
 if [ -n "${TORNEBEX_XVFB:-}" ]; then
-    gcc -O2 -o "$run/activate" "$here/stubs/WindowManager/activate.c" -lX11
-    "$run/activate" &
-    activate=$!
-    trap 'kill $activate' EXIT
+    openbox &
+    wm=$!
+    trap 'kill $wm' EXIT
 fi
 limit="${TORNEBEX_TIMEOUT:-60}"
 cmd=(mono "$out/TorneBex.exe")
