@@ -1,5 +1,5 @@
 // Stands in for the web services the programs call, on http://127.0.0.1:<port> only: the MyPhotoBox
-// storage "WIPE" (SOAP 1.1) with the photo files it hands out, and the log upload.
+// storage "WIPE" (SOAP 1.1) with the photo files it hands out.
 //
 // Endpoints (client setting that names it -> what this server answers):
 //   010 NorsaVexMpbStorage.dll.config "EndpoindAddress" = http://127.0.0.1:8731/wipe
@@ -8,16 +8,15 @@
 //          (022 screens 0320 and YATreeView).
 //   thumbnail, album-top and hi-res URLs handed out by /wipe
 //       -> GET /photo/<album>[/<photo>]?size=ss|sm|vga|or (JPEG; "or" = the file's own bytes).
-//   009 LogUploader constant REOEDER_UPLOAD_ADDRESS (https://upload.example/romanage/services/logging/*,
-//       no setting names it yet) -> POST /romanage/services/logging/* (multipart; stored under logs/).
 // Not served: 010 "AppServerUrl" (/upload) and soCreateItem (no job uploads photos or creates albums),
-// "ConnectionCheckURLs" (no job checks), the order/cart and web-order registry values under Storage
+// "ConnectionCheckURLs" (no job checks), the log upload (009 names a fixed address, and its header
+// encoding needs the hidden EncryptionTable rows, so no upload leaves the client), the order/cart and web-order registry values under Storage
 // (EndpointAddressZaltabex, EndpointAddressGPboh, EndpointAddressGSpweb, OrderUploadAddress,
 // OrderSplitUploadAddress, OrderSplitUploadCompletionAddress: their client OrderIFController is not
 // in the code), 014 RestComm (no job calls it), version check (in-process stand-in VupCommWrapper).
 //
 // Usage: mono Server.exe [port, default 8731] [data folder, default ServerData beside the exe]
-// Data folder: users.txt ("account password" a line), albums/<album>/<photo>.jpg, logs/ (uploads).
+// Data folder: users.txt ("account password" a line), albums/<album>/<photo>.jpg.
 using System;
 using System.IO;
 using System.Net;
@@ -45,12 +44,10 @@ namespace Server
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly Wipe _wipe;
-        private readonly string _logs;
 
         public StandInServer(int port, string dataFolder)
         {
             _wipe = new Wipe(dataFolder);
-            _logs = Path.Combine(dataFolder, "logs");
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
@@ -86,10 +83,6 @@ namespace Server
                 else if (!post && path.StartsWith("/photo/"))
                 {
                     _wipe.Photo(ctx, Uri.UnescapeDataString(path.Substring("/photo/".Length)));
-                }
-                else if (post && path.StartsWith("/romanage/services/logging/"))
-                {
-                    LogUpload.Store(ctx, _logs);
                 }
                 else
                 {
