@@ -4,9 +4,15 @@
 # 022_YearAlbum/samples unless four arguments are given. Each run gets a fresh folder holding a
 # copy of the registry seed (stubs/registry: LocalMachine -> MONO_REGISTRY_PATH, CurrentUser ->
 # $HOME/.mono/registry), the home folder (Documents, log) and the order folder.
-# Runs under xvfb-run when there is no DISPLAY.
+# Without a DISPLAY it runs itself under xvfb-run, with the openbox window manager: Mono raises
+# Form.Activated, which the start-up wait animation waits for, only when a window manager activates
+# the window (on a display of your own, your window manager does). The first screen is 0141; closing the window (or its
+# Back button) asks whether to stop the order, and OK ends the program (exit code 1: order cancelled).
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
+if [ -z "${DISPLAY:-}" ]; then
+    exec env YEARALBUM_XVFB=1 xvfb-run -a -s "-screen 0 1280x1024x24" "$0" "$@"
+fi
 out="${YA_OUT:-$here/022_YearAlbum/bin/Debug/net48}"
 run="$(mktemp -d "${TMPDIR:-/tmp}/yearalbum-run.XXXXXX")"
 mkdir -p "$run/registry" "$run/home/.mono/registry" "$run/order"
@@ -22,7 +28,12 @@ else
     args=("$here/022_YearAlbum/samples/PriceInfo.xml" "$run/order" "YA0000000001" "sample-password")
 fi
 echo "YearAlbum run folder: $run (log: $run/home/.config/DRAVONOR/YearAlbum/Log)"
-if [ -n "${DISPLAY:-}" ]; then
-    exec mono "$out/YearAlbum.exe" "${args[@]}"
+if [ -n "${YEARALBUM_XVFB:-}" ]; then
+    openbox &
+    wm=$!
+    trap 'kill $wm' EXIT
 fi
-exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/YearAlbum.exe" "${args[@]}"
+rc=0
+mono "$out/YearAlbum.exe" "${args[@]}" || rc=$?
+echo "YearAlbum exit code: $rc"
+exit $rc
