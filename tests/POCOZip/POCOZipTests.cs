@@ -7,16 +7,6 @@ namespace Tests.POCOZip
 {
     public class POCOZipTests
     {
-        /// <summary>xunit runs a shadow copy of POCOZip.dll: the native stand-in must sit beside it before a test method is compiled.</summary>
-        public POCOZipTests()
-        {
-            string lib = Path.Combine(Path.GetDirectoryName(typeof(global::POCOZip.POCOZip).Assembly.Location), "libZipCompression.so");
-            if (!File.Exists(lib))
-            {
-                File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "libZipCompression.so"), lib);
-            }
-        }
-
         [Fact]
         public void OrderFolderIsZippedBesideItWithItsContentsAtTheRoot()
         {
