@@ -21,6 +21,9 @@ cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
 export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
 # Windows path stand-in (backslash separators in native file calls), when the build provides it.
 if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
+# The page-flip preview (0501, 0901) reads its movie from CommonApplicationData/YAPreview, where the
+# installer puts it: /usr/share/YAPreview under Mono (left out when that folder cannot be written).
+mkdir -p /usr/share/YAPreview 2>/dev/null && cp "$out/YAPreview/PageFlipping.swf" /usr/share/YAPreview/ 2>/dev/null || true
 # The program changes to its own folder first, so the two paths are passed absolute.
 if [ $# -eq 4 ]; then
     args=("$(realpath "$1")" "$(realpath "$2")" "$3" "$4")

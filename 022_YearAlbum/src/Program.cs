@@ -202,6 +202,9 @@ namespace YearAlbum
                         };
                     }
 
+                    // The UI thread's context is installed before WaitCircle's thread builds the first control:
+                    // Mono keeps one context for all threads, on the thread of the first control.
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     waitCircle = new WaitCircle(MainInit);
                     waitCircle.Execute(null);
 

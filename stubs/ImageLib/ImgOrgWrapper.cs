@@ -63,8 +63,11 @@ namespace ServiceApplication.Wrapper.ImageLib
         {
             Session s;
             if (!_sessions.TryGetValue(handle, out s) || !File.Exists(filePath)) return SDKCResultCode.PARAMETER;
-            imageId = (uint)s.Images.Count + 1;
-            s.Images[imageId] = new Entry { File = filePath, Exif = exif };
+            lock (s.Images)   // the analysis threads register on one handle at once
+            {
+                imageId = (uint)s.Images.Count + 1;
+                s.Images[imageId] = new Entry { File = filePath, Exif = exif };
+            }
             return SDKCResultCode.NO_ERROR;
         }
 
@@ -276,6 +279,7 @@ namespace ServiceApplication.Wrapper.ImageLib
                 if (s.Sheets.Count == 0) return SDKCResultCode.NO_DATA;
                 return Gdi.Run(() =>
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                     using (var w = XmlWriter.Create(filePath, new XmlWriterSettings { Indent = true }))
                     {
                         w.WriteStartElement("layout");
@@ -489,7 +493,12 @@ namespace ServiceApplication.Wrapper.ImageLib
 
         private int WithImage(IntPtr handle, uint imageId, Func<Session, Entry, int> action)
         {
-            return With(handle, s => s.Images.ContainsKey(imageId) ? action(s, s.Images[imageId]) : SDKCResultCode.PARAMETER);
+            return With(handle, s =>
+            {
+                Entry e;
+                lock (s.Images) { if (!s.Images.TryGetValue(imageId, out e)) return SDKCResultCode.PARAMETER; }
+                return action(s, e);
+            });
         }
 
         private class Session

@@ -1,5 +1,6 @@
 // Stands in for the web services the programs call, on http://127.0.0.1:<port> only: the MyPhotoBox
-// storage "WIPE" (SOAP 1.1) with the photo files it hands out.
+// storage "WIPE" (SOAP 1.1) with the photo files it hands out, and the photo-book order helper with its
+// uploads and order site.
 //
 // Endpoints (client setting that names it -> what this server answers):
 //   010 NorsaVexMpbStorage.dll.config "EndpoindAddress" = http://127.0.0.1:8731/wipe
@@ -8,15 +9,25 @@
 //          (022 screens 0320 and YATreeView).
 //   thumbnail, album-top and hi-res URLs handed out by /wipe
 //       -> GET /photo/<album>[/<photo>]?size=ss|sm|vga|or (JPEG; "or" = the file's own bytes).
+//   YearAlbum registry Storage\IPS "OrderIFEndpointAddress" = http://127.0.0.1:8731/pboh
+//       -> POST /pboh: loadProperty (login), getBookEditAndHistoryList, getCartItemList, getBookStatus,
+//          deleteCartItems, getNewBookID, addCartItem. Called by 016 OrderIFController (022 screens 0112,
+//          0114, 0902, 1215 and login popup 0201).
+//   "OrderIFUploadAddress" / "OrderIFUploadThumbnailAddress" = http://127.0.0.1:8731/pboh/upload, /pboh/thumbnail
+//       -> POST (multipart: sessionId, bookId, file): the file is stored under uploads/<bookId>/.
+//   history thumbnail and intermediate-data URLs handed out by /pboh -> GET /books/<bookID>/{Front.jpg,album.yad}.
+//   "SpwebEndpointAddress" / "SpwebPreviewEndpointAddress" = http://127.0.0.1:8731/spweb/OrderTop, /spweb/Order
+//       -> GET or POST /spweb/<screen>: a plain HTML page named as the screen the clients look for.
 // Not served: 010 "AppServerUrl" (/upload) and soCreateItem (no job uploads photos or creates albums),
 // "ConnectionCheckURLs" (no job checks), the log upload (009 names a fixed address, and its header
-// encoding needs the hidden EncryptionTable rows, so no upload leaves the client), the order/cart and web-order registry values under Storage
-// (EndpointAddressZaltabex, EndpointAddressGPboh, EndpointAddressGSpweb, OrderUploadAddress,
-// OrderSplitUploadAddress, OrderSplitUploadCompletionAddress: their client OrderIFController is not
-// in the code), 014 RestComm (no job calls it), version check (in-process stand-in VupCommWrapper).
+// encoding needs the hidden EncryptionTable rows, so no upload leaves the client), TorneBex's web-order
+// values under Storage (EndpointAddressZaltabex, EndpointAddressGPboh, EndpointAddressGSpweb,
+// OrderUploadAddress, OrderSplitUploadAddress, OrderSplitUploadCompletionAddress: TorneBex stops at its
+// key check before any of them), 014 RestComm (no job calls it), version check (in-process stand-in VupCommWrapper).
 //
 // Usage: mono Server.exe [port, default 8731] [data folder, default ServerData beside the exe]
-// Data folder: users.txt ("account password" a line), albums/<album>/<photo>.jpg.
+// Data folder: users.txt ("account password" a line), albums/<album>/<photo>.jpg; books.txt, books/, cart.txt
+// (see OrderHelper.cs).
 using System;
 using System.IO;
 using System.Net;
@@ -44,10 +55,12 @@ namespace Server
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly Wipe _wipe;
+        private readonly OrderHelper _order;
 
         public StandInServer(int port, string dataFolder)
         {
             _wipe = new Wipe(dataFolder);
+            _order = new OrderHelper(dataFolder, _wipe);
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
@@ -74,6 +87,7 @@ namespace Server
         {
             string path = ctx.Request.Url.AbsolutePath;
             bool post = ctx.Request.HttpMethod == "POST";
+            Console.WriteLine("{0:HH:mm:ss} {1} {2}", DateTime.Now, ctx.Request.HttpMethod, path);
             try
             {
                 if (post && path == "/wipe")
@@ -83,6 +97,22 @@ namespace Server
                 else if (!post && path.StartsWith("/photo/"))
                 {
                     _wipe.Photo(ctx, Uri.UnescapeDataString(path.Substring("/photo/".Length)));
+                }
+                else if (post && path == "/pboh")
+                {
+                    _order.Soap(ctx);
+                }
+                else if (post && (path == "/pboh/upload" || path == "/pboh/thumbnail"))
+                {
+                    _order.Upload(ctx);
+                }
+                else if (!post && path.StartsWith("/books/"))
+                {
+                    _order.BookFile(ctx, path.Substring("/books/".Length));
+                }
+                else if (path.StartsWith("/spweb/"))
+                {
+                    OrderHelper.Page(ctx, path.Substring("/spweb/".Length));
                 }
                 else
                 {

@@ -43,6 +43,13 @@ namespace Server
             }
         }
 
+        /// <summary>Whether the account exists with this password (the order helper shares the accounts).</summary>
+        public bool CheckPassword(string account, string password)
+        {
+            string known;
+            return _passwords.TryGetValue(account ?? "", out known) && known == password;
+        }
+
         public void Soap(HttpListenerContext ctx)
         {
             XElement op = XDocument.Load(ctx.Request.InputStream).Root.Element(Env + "Body").Elements().First();

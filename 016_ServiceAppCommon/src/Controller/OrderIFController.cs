@@ -6,6 +6,7 @@ using System.Net;
 using System.Reflection;
 using System.ServiceModel;
 using System.Text;
+using System.Threading;
 using NorsaVex.Interfaces;
 using NorsaVex.Log;
 using ServiceApp.Common.Data;
@@ -58,20 +59,20 @@ namespace ServiceApp.Common.Controller
         #region ログイン
 
         /// <summary>
-        /// MyPhotoBox のアカウントでログインする
+        /// MyPhotoBox のアカウントでログインする（拒否は ERROR_NO_E038、通信エラーは ERROR_NO_E036。
+        /// 画面のログイン状態 ScreenData.IsLogin は呼び出し元が持つ）
         /// </summary>
         public void Login()
         {
             LogWriterCS.Instance.WriteLog(LogLevel.Trace, LogMessage.StartFunction);
             try
             {
-                string session = Call(client => client.loadProperty(MyPhotoBox.UserId, MyPhotoBox.PassWord));
+                string session = Call(client => client.loadProperty(MyPhotoBox.UserId, MyPhotoBox.PassWord), ErrorCode.ERROR_NO_E036);
                 if (string.IsNullOrEmpty(session))
                 {
-                    throw new ServiceAppException(Errorlevel.ERROR, ErrorCode.Login, "OrderIF login failed.");
+                    throw new ServiceAppException(Errorlevel.ERROR, ErrorCode.ERROR_NO_E038, "OrderIF login failed.");
                 }
                 _sessionID = session;
-                Data.ScreenData.IsLogin = true;
             }
             finally
             {
@@ -93,7 +94,6 @@ namespace ServiceApp.Common.Controller
         public void Logout()
         {
             _sessionID = null;
-            Data.ScreenData.IsLogin = false;
         }
 
         #endregion
@@ -202,7 +202,8 @@ namespace ServiceApp.Common.Controller
         /// <summary>注文サイト（国内）を開くPOSTデータ</summary>
         public string GetOpenScreenPostData(AlbumSummary albumSummary, int dpi)
         {
-            return BuildPostData("sessionId", _sessionID, "bookId", albumSummary.BookID, "productId", albumSummary.ProductID, "dpi", dpi.ToString());
+            return BuildPostData("sessionId", _sessionID, "bookId", albumSummary == null ? null : albumSummary.BookID,
+                "productId", albumSummary == null ? null : albumSummary.ProductID, "dpi", dpi.ToString());
         }
 
         /// <summary>注文サイト（海外）のURL</summary>
@@ -342,12 +343,15 @@ namespace ServiceApp.Common.Controller
             {
                 string message = string.Format("OrderIF error. code:{0} message:{1}", result.code, result.message);
                 LogWriterCS.Instance.WriteLog(LogLevel.Error, message);
-                throw new ServiceAppException(Errorlevel.ERROR, ErrorCode.Network, message);
+                throw new ServiceAppException(Errorlevel.ERROR, ErrorCode.Server, message);
             }
             return result;
         }
 
-        private T Call<T>(Func<PBOrderHelperProviderPortTypeClient, T> call)
+        /// <summary>
+        /// 注文ヘルパーサービスのクライアントで呼び出す（通信エラーは failure のエラーコードにする）
+        /// </summary>
+        private T Call<T>(Func<PBOrderHelperProviderPortTypeClient, T> call, ErrorCode failure = ErrorCode.SERVER_CONNECTION_ERROR)
         {
             BasicHttpBinding binding = new BasicHttpBinding(MyPhotoBox.OrderIFEndpointAddress.StartsWith("https", StringComparison.OrdinalIgnoreCase) ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None);
             binding.Name = MyPhotoBox.OrderIFBasicHttpBindingName;
@@ -358,6 +362,10 @@ namespace ServiceApp.Common.Controller
                 binding.ProxyAddress = new Uri(string.Format("http://{0}:{1}", Data.Proxy.Address, Data.Proxy.Port));
             }
             PBOrderHelperProviderPortTypeClient client = new PBOrderHelperProviderPortTypeClient(binding, new EndpointAddress(MyPhotoBox.OrderIFEndpointAddress));
+            // 画面スレッドから呼ばれる。Mono の WCF は応答を呼び出し元の SynchronizationContext に戻すため、
+            // 待っている画面スレッドとデッドロックする。呼び出しの間だけ外す
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 T result = call(client);
@@ -373,7 +381,11 @@ namespace ServiceApp.Common.Controller
             {
                 client.Abort();
                 LogWriterCS.Instance.WriteLog(LogLevel.Error, ex.ToString());
-                throw new ServiceAppException(Errorlevel.ERROR, ErrorCode.Network, "OrderIF communication error.", ex);
+                throw new ServiceAppException(Errorlevel.ERROR, failure, "OrderIF communication error.", ex);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 

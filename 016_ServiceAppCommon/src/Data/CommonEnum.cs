@@ -53,7 +53,8 @@ namespace ServiceApp.Common.Data
         Content = Middle, ContentPage = Middle, Normal = Middle, PAGE = Middle, Portrait = Middle, Font = Middle,
         ANNUAL_ALBUM = Middle, EDIT = Middle, InnerPage_ImageFrame = Middle,
         End = Colophon, InnerPage_TextFrame = Colophon,
-        Photo = 6, Middle2 = 7, Middle3 = 8, OneSide = 9, DoubleSide = 10, SPINE = 11
+        OneSide = Front, DoubleSide = Middle,
+        Photo = 6, Middle2 = 7, Middle3 = 8, SPINE = 11
         #endregion
     }
 
@@ -218,7 +219,8 @@ namespace ServiceApp.Common.Data
         Small,
         Large,
         SMALL = Small, SizeSmall = Small, LARGE_SIZE = Large, SizeBig = Large,
-        Middle = 2, Normal = 3, Single = 4, Double = 5, _300_450 = 6, _400_600 = 7
+        Double = Large, _300_450 = Large,
+        Middle = 2, Normal = 3, Single = 4, _400_600 = 7
     }
 
     /// <summary>

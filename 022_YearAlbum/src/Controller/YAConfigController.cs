@@ -729,7 +729,7 @@ namespace YearAlbum.Controller
                 ReadProxyData(serviceData.CommonData);
 
                 // A new MyPhotoBox is created on every Read, so values from an earlier read are
-                // not carried over. ReadIPSInfo fills only the retry count and the timeout.
+                // not carried over. ReadIPSInfo fills the retry count, the timeouts and the order addresses.
                 serviceData.CommonData.MyPhotoBox = new MyPhotoBox();
                 // IPS
                 ReadIPSInfo(serviceData.CommonData.MyPhotoBox, serviceData.CommonData.ConfigCategoryList);
@@ -2774,6 +2774,18 @@ namespace YearAlbum.Controller
                     IPS, TIMEOUTTIME, RegistryValueKind.DWord, ref obj))
                 {
                     myPhotoBox.TimeoutTime = (int)obj;
+                }
+
+                // 注文IF・注文サイトのアドレスとアップロードのタイムアウト時間
+                string[] names = { ORDER_IF_ENDPOINT_ADDRESS, ORDER_IF_BASIC_HTTP_BINDING_NAME, ORDER_IF_UPLOAD_ADDRESS,
+                    ORDER_IF_UPLOAD_THUMBNAIL_ADDRESS, SPWEB_ENDPOINT_ADDRESS, SPWEB_PREVIEW_ENDPOINT_ADDRESS, UPLOADTIMEOUTTIME };
+                foreach (string name in names)
+                {
+                    if (RegistryController.ReadData(RegHKEY.HKEY_LOCAL_MACHINE, IPS, name,
+                        name == UPLOADTIMEOUTTIME ? RegistryValueKind.DWord : RegistryValueKind.String, ref obj))
+                    {
+                        typeof(MyPhotoBox).GetProperty(name).SetValue(myPhotoBox, obj, null);
+                    }
                 }
 
                 // IPSのproductIDの取得

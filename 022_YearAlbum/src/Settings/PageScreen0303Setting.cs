@@ -16,7 +16,7 @@ namespace YearAlbum
 
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0")]
         public int autoLayoutImageCount_Offset { get { return (int)this["autoLayoutImageCount_Offset"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\bg_0303.png")]
         public string bg_0303 { get { return (string)this["bg_0303"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("4, 56")]
         public Point bg_0303Course1Point { get { return (Point)this["bg_0303Course1Point"]; } }
@@ -30,7 +30,7 @@ namespace YearAlbum
         public Point bg_0303Course5Point { get { return (Point)this["bg_0303Course5Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("196, 494")]
         public Size bg_0303Size { get { return (Size)this["bg_0303Size"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\book.png")]
         public string book { get { return (string)this["book"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("22, 64")]
         public Point bookCourse1Point { get { return (Point)this["bookCourse1Point"]; } }
@@ -44,17 +44,17 @@ namespace YearAlbum
         public Point bookCourse5Point { get { return (Point)this["bookCourse5Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("160, 150")]
         public Size bookSize { get { return (Size)this["bookSize"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\btn_page_c.png")]
         public string btn_page_c { get { return (string)this["btn_page_c"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\btn_page_d.png")]
         public string btn_page_d { get { return (string)this["btn_page_d"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\btn_page_n.png")]
         public string btn_page_n { get { return (string)this["btn_page_n"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\btn_pageA4_c.png")]
         public string btn_pageA4_c { get { return (string)this["btn_pageA4_c"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\btn_pageA4_d.png")]
         public string btn_pageA4_d { get { return (string)this["btn_pageA4_d"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\btn_pageA4_n.png")]
         public string btn_pageA4_n { get { return (string)this["btn_pageA4_n"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("104, 494")]
         public Point btnCourse1A4Point { get { return (Point)this["btnCourse1A4Point"]; } }
@@ -98,7 +98,7 @@ namespace YearAlbum
         public Point chargeCourse5A4Point { get { return (Point)this["chargeCourse5A4Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("860, 406")]
         public Point chargeCourse5Point { get { return (Point)this["chargeCourse5Point"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\dotline.png")]
         public string dotline { get { return (string)this["dotline"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8, 52")]
         public Point dotlinePoint { get { return (Point)this["dotlinePoint"]; } }
@@ -156,7 +156,7 @@ namespace YearAlbum
         public Size lblShowTaxTextSize { get { return (Size)this["lblShowTaxTextSize"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0")]
         public int maxImageCount_Offset { get { return (int)this["maxImageCount_Offset"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\picnumber.png")]
         public string picnumber { get { return (string)this["picnumber"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("12, 222")]
         public Point picnumberCourse1Point { get { return (Point)this["picnumberCourse1Point"]; } }
@@ -170,7 +170,7 @@ namespace YearAlbum
         public Point picnumberCourse5Point { get { return (Point)this["picnumberCourse5Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("180, 60")]
         public Size picnumberSize { get { return (Size)this["picnumberSize"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\price.png")]
         public string price { get { return (string)this["price"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("12, 442")]
         public Point priceCourse1A4Point { get { return (Point)this["priceCourse1A4Point"]; } }
@@ -194,13 +194,13 @@ namespace YearAlbum
         public Point priceCourse5Point { get { return (Point)this["priceCourse5Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("180, 36")]
         public Size priceSize { get { return (Size)this["priceSize"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\subtitle.png")]
         public string subtitle { get { return (string)this["subtitle"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8, 30")]
         public Point subtitlePoint { get { return (Point)this["subtitlePoint"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("600, 20")]
         public Size subtitleSize { get { return (Size)this["subtitleSize"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0303\\title.png")]
         public string title { get { return (string)this["title"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8, 4")]
         public Point titlePoint { get { return (Point)this["titlePoint"]; } }

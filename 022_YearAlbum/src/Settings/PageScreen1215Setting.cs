@@ -13,23 +13,23 @@ namespace YearAlbum
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_add_order_c.png")]
         public string btn_AddOrder_C_ImagePath { get { return (string)this["btn_AddOrder_C_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_add_order_d.png")]
         public string btn_AddOrder_D_ImagePath { get { return (string)this["btn_AddOrder_D_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_add_order_n.png")]
         public string btn_AddOrder_N_ImagePath { get { return (string)this["btn_AddOrder_N_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_app_top_c.png")]
         public string btn_GoToAppTop_C_ImagePath { get { return (string)this["btn_GoToAppTop_C_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_app_top_d.png")]
         public string btn_GoToAppTop_D_ImagePath { get { return (string)this["btn_GoToAppTop_D_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_app_top_n.png")]
         public string btn_GoToAppTop_N_ImagePath { get { return (string)this["btn_GoToAppTop_N_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_order_top_c.png")]
         public string btn_GoToOrderTop_C_ImagePath { get { return (string)this["btn_GoToOrderTop_C_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_order_top_d.png")]
         public string btn_GoToOrderTop_D_ImagePath { get { return (string)this["btn_GoToOrderTop_D_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1215\\btn_order_top_n.png")]
         public string btn_GoToOrderTop_N_ImagePath { get { return (string)this["btn_GoToOrderTop_N_ImagePath"]; } }
     }
 }

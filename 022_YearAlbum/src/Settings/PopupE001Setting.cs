@@ -14,7 +14,7 @@ namespace YearAlbum
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PopupE001\\bg_error.png")]
         public string bg_Error_ImagePath { get { return (string)this["bg_Error_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("496, 300")]
         public Size bg_PopupScreen_Size { get { return (Size)this["bg_PopupScreen_Size"]; } }
@@ -28,13 +28,13 @@ namespace YearAlbum
         public Point btn_DoubleLeft_Location { get { return (Point)this["btn_DoubleLeft_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("264, 230")]
         public Point btn_DoubleRight_Location { get { return (Point)this["btn_DoubleRight_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PopupE001\\btn_ok_c.png")]
         public string btn_Ok_CImagePath { get { return (string)this["btn_Ok_CImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PopupE001\\btn_ok_d.png")]
         public string btn_Ok_DImagePath { get { return (string)this["btn_Ok_DImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("180, 230")]
         public Point btn_Ok_Location { get { return (Point)this["btn_Ok_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PopupE001\\btn_ok_n.png")]
         public string btn_Ok_NImagePath { get { return (string)this["btn_Ok_NImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("136, 46")]
         public Size btn_Ok_Size { get { return (Size)this["btn_Ok_Size"]; } }

@@ -15,9 +15,9 @@ namespace YearAlbum.View
 
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.ico")]
         public string icon_ya_path { get { return (string)this["icon_ya_path"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Sample\\Edit\\")]
         public string sample_edit_path { get { return (string)this["sample_edit_path"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Sample\\Order\\")]
         public string sample_order_path { get { return (string)this["sample_order_path"]; } }
     }
 }

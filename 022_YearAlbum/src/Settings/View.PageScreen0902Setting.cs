@@ -13,29 +13,29 @@ namespace YearAlbum.View
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_add_order_c.png")]
         public string btn_AddOrder_C_ImagePath { get { return (string)this["btn_AddOrder_C_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_add_order_d.png")]
         public string btn_AddOrder_D_ImagePath { get { return (string)this["btn_AddOrder_D_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_add_order_n.png")]
         public string btn_AddOrder_N_ImagePath { get { return (string)this["btn_AddOrder_N_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_app_top_c.png")]
         public string btn_GoToAppTop_C_ImagePath { get { return (string)this["btn_GoToAppTop_C_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_app_top_d.png")]
         public string btn_GoToAppTop_D_ImagePath { get { return (string)this["btn_GoToAppTop_D_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_app_top_n.png")]
         public string btn_GoToAppTop_N_ImagePath { get { return (string)this["btn_GoToAppTop_N_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_order_top_c.png")]
         public string btn_GoToOrderTop_C_ImagePath { get { return (string)this["btn_GoToOrderTop_C_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_order_top_d.png")]
         public string btn_GoToOrderTop_D_ImagePath { get { return (string)this["btn_GoToOrderTop_D_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_order_top_n.png")]
         public string btn_GoToOrderTop_N_ImagePath { get { return (string)this["btn_GoToOrderTop_N_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_return_c.png")]
         public string btn_Retuen_C_ImagePath { get { return (string)this["btn_Retuen_C_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_return_d.png")]
         public string btn_Retuen_D_ImagePath { get { return (string)this["btn_Retuen_D_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0902\\btn_return_n.png")]
         public string btn_Retuen_N_ImagePath { get { return (string)this["btn_Retuen_N_ImagePath"]; } }
     }
 }

@@ -341,8 +341,9 @@ namespace YearAlbum.View
             try
             {
                 // The completion event comes from the loader thread; re-enter on the UI thread so
-                // the popup and form closing run there.
-                if (base.InvokeRequired)
+                // the popup and form closing run there. A selector whose handle is gone (its screen
+                // was left) has no UI thread to re-enter: Mono still reports InvokeRequired there.
+                if (base.InvokeRequired && base.IsHandleCreated)
                 {
                     base.BeginInvoke(new EventHandler(this.ThreadComplete));
                 }

@@ -580,7 +580,7 @@ namespace YearAlbum.View {
             // thread before the image list or the painting is touched, and the loaded ImageData is
             // passed as the sender.
             if (base.InvokeRequired) {
-                base.BeginInvoke(new EventHandler(_thLtc_LoadTask), sender);
+                base.BeginInvoke(new EventHandler(_thLtc_LoadTask), sender, e);
                 return;
             }
 

@@ -499,7 +499,7 @@ namespace YearAlbum.View
             // control is touched.
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new EventHandler(_thLtc_LoadTask), new object[] { sender });
+                this.BeginInvoke(new EventHandler(_thLtc_LoadTask), new object[] { sender, e });
                 return;
             }
 

@@ -542,7 +542,6 @@ namespace YearAlbum.View
         /// </summary>
         void CustomScrollbarForTree_Disposed(object sender, System.EventArgs e)
         {
-            base.Dispose(true);
             if (moStartArrowImage != null)
             {
                 moStartArrowImage.Dispose();

@@ -305,7 +305,7 @@ namespace YearAlbum.View
 				{
 					// Progress events come from the analysis thread and are re-posted to the UI
 					// thread before any control is touched.
-					this.BeginInvoke(new EventHandler(AnalyzeTaskComplete), sender);
+					this.BeginInvoke(new EventHandler(AnalyzeTaskComplete), sender, e);
 					return;
 				}
 				if (this.HasThreadException(analyzeCtrl.ThreadError))
@@ -376,7 +376,7 @@ namespace YearAlbum.View
 				NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Debug, NorsaVex.Interfaces.LogMessage.START);
 				if (this.InvokeRequired == true)
 				{
-					this.BeginInvoke(new EventHandler(AnalyzeThreadComplete), sender);
+					this.BeginInvoke(new EventHandler(AnalyzeThreadComplete), sender, e);
 					NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Debug, "Event Invoked");
 					return;
 				}

@@ -750,7 +750,7 @@ namespace YearAlbum.View
 				// without blocking the worker.
 				if (this.InvokeRequired)
 				{
-					this.BeginInvoke(new EventHandler(ShowPreviewEvent));
+					this.BeginInvoke(new EventHandler(ShowPreviewEvent), this, EventArgs.Empty);
 					return;
 				}
 

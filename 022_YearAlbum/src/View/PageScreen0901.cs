@@ -645,7 +645,7 @@ namespace YearAlbum.View
                 {
                     // Called from the worker thread on the first page; the call is re-posted to
                     // the UI thread and this invocation does nothing more.
-                    this.BeginInvoke(new EventHandler(ShowPreviewEvent));
+                    this.BeginInvoke(new EventHandler(ShowPreviewEvent), this, EventArgs.Empty);
                     return;
                 }
 

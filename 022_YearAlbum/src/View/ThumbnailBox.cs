@@ -1181,7 +1181,7 @@ namespace YearAlbum.View
                         return;
                     }
 
-                    BeginInvoke(new EventHandler(_imageSource_RecommendedHandler_UI), new object[] { sender });
+                    BeginInvoke(new EventHandler(_imageSource_RecommendedHandler_UI), new object[] { sender, e });
                 }
                 finally
                 {
@@ -1244,7 +1244,7 @@ namespace YearAlbum.View
                         return;
                     }
 
-                    BeginInvoke(new EventHandler(_imageSource_RecommendedHandler_UI), new object[] { sender });
+                    BeginInvoke(new EventHandler(_imageSource_RecommendedHandler_UI), new object[] { sender, e });
                 }
                 finally
                 {
@@ -1330,7 +1330,7 @@ namespace YearAlbum.View
                         return;
                     }
 
-                    BeginInvoke(new EventHandler(_imageSource_ThumbnailLoadedHandler), new object[] { sender });
+                    BeginInvoke(new EventHandler(_imageSource_ThumbnailLoadedHandler), new object[] { sender, e });
                 }
                 finally
                 {
@@ -1391,7 +1391,7 @@ namespace YearAlbum.View
             // スレッドからの呼び出しかどうかチェック
             if (InvokeRequired)
             {
-                BeginInvoke(new EventHandler(_imageSource_SelectChangedHandler), new object[] { sender });
+                BeginInvoke(new EventHandler(_imageSource_SelectChangedHandler), new object[] { sender, e });
                 return;
             }
 

@@ -386,7 +386,7 @@ namespace YearAlbum.View
                 // touched.
                 if (this.InvokeRequired)
                 {
-                    BeginInvoke(new EventHandler(this.ThreadComplete));
+                    BeginInvoke(new EventHandler(this.ThreadComplete), this, EventArgs.Empty);
                     return;
                 }
 
@@ -509,7 +509,7 @@ namespace YearAlbum.View
         {
             if (this.InvokeRequired)
             {
-                BeginInvoke(new EventHandler(this._thLtc_LoadTask), new object[] { sender });
+                BeginInvoke(new EventHandler(this._thLtc_LoadTask), new object[] { sender, e });
                 return;
             }
 

@@ -452,7 +452,7 @@ namespace YearAlbum.View
                 // the UI thread.
                 if (base.InvokeRequired == true)
                 {
-                    base.BeginInvoke(new EventHandler(_thLoadThumbnail_ThreadCompleted));
+                    base.BeginInvoke(new EventHandler(_thLoadThumbnail_ThreadCompleted), this, EventArgs.Empty);
                     return;
                 }
 

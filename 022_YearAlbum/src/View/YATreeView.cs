@@ -208,7 +208,6 @@ namespace YearAlbum.View
                 }
             }
 
-            e.Graphics.Dispose();
             base.OnDrawNode(e);
             // Layout stays suspended from the click handler until the last visible node, found by
             // getLastVisibleNote or getAllChildNodeCount, has been drawn.
@@ -279,7 +278,6 @@ namespace YearAlbum.View
                 {
                     try
                     {
-                        Directory.GetAccessControl(((YATreeNode)(e.Node)).YaFolderInfo.PhysicalPathName);
                         DirectoryInfo di = new DirectoryInfo(((YATreeNode)(e.Node)).YaFolderInfo.PhysicalPathName);
                         di.GetDirectories();
                     }
@@ -741,6 +739,8 @@ namespace YearAlbum.View
             this.nodeCheckedImageChecked = Image.FromFile(FolderTreeViewSetting.Default.box_normal_check);
             this.nodePlusMinusIconMinus = Image.FromFile(FolderTreeViewSetting.Default.btn_arrow_open);
             this.nodePlusMinusIconPlus = Image.FromFile(FolderTreeViewSetting.Default.btn_arrow_close);
+            // Windows draws the nodes while expanding them, before AfterExpand measures with this icon; Mono does not.
+            this.plusMinusIcon = this.nodePlusMinusIconPlus;
         }
 
         /// <summary>

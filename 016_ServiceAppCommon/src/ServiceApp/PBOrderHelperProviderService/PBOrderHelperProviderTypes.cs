@@ -2,7 +2,7 @@ using System.CodeDom.Compiler;
 using System.Xml.Serialization;
 
 namespace ServiceApp.PBOrderHelperProviderService {
-    // PBOrderHelperProvider のデータ型 (呼び出し元はメンバを使わないため型のみ)
+    // PBOrderHelperProvider のデータ型 (呼び出し元が使うメンバのみ)
 
     [XmlType(Namespace="http://orderservice.example/pborderhelper")]
     [GeneratedCodeAttribute("System.Xml", "2.0.50727.5476")]

@@ -1,0 +1,162 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Ionic.Zip;
+using Xunit;
+
+namespace Tests.YearAlbum
+{
+    /// <summary>The main route as a user drives it, from 0141 to the order ZIP on 1001 (same display rules as the start test).</summary>
+    [Collection("YearAlbumStart")]
+    public class YearAlbumRouteTests : IDisposable
+    {
+        private readonly string _tmp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        private string _log, _window, _popup = string.Empty;
+
+        public YearAlbumRouteTests()
+        {
+            Directory.CreateDirectory(Path.Combine(_tmp, "order"));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_tmp, true);
+        }
+
+        [Fact]
+        public void RouteFromPeriodToOrderWritesTheOrderZipWithTheGivenPassword()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "start-yearalbum.sh")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            string order = Path.Combine(_tmp, "order");
+            var start = new ProcessStartInfo("bash", string.Join(" ", Path.Combine(root, "start-yearalbum.sh"),
+                Path.Combine(root, "022_YearAlbum/samples/PriceInfo.xml"), order, "YA1234567890", "route-pass")) { UseShellExecute = false };
+            start.EnvironmentVariables["TMPDIR"] = _tmp;
+            using (Process app = Process.Start(start))
+            {
+                try
+                {
+                    Assert.True(WaitFor(() => Directory.GetDirectories(_tmp, "yearalbum-run.*").Length == 1, 10));
+                    string run = Directory.GetDirectories(_tmp, "yearalbum-run.*")[0];
+                    _log = Path.Combine(run, "home/.config/DRAVONOR/YearAlbum/Log");
+
+                    // 0141 -> 0301 (period: the default last twelve months) -> 0312.
+                    Screen("0141", 910, 630);
+                    Screen("0301", 910, 630);
+                    Screen("0312");
+                    PopupClick(248, 367, 496, 408);            // first-visit hint (I001 Info052): OK
+                    // The sample photos in the user's Desktop folder: PC, then the folder choice (0302) ticks Desktop.
+                    string photos = Path.Combine(run, "home/Desktop/photos");
+                    Directory.CreateDirectory(photos);
+                    foreach (string f in Directory.GetFiles(Path.Combine(root, "022_YearAlbum/samples/photos")))
+                    {
+                        File.Copy(f, Path.Combine(photos, Path.GetFileName(f)));
+                    }
+                    Click(196, 229);
+                    Click(804, 78);
+                    PopupClick(44, 129, 910, 626);
+                    PopupClick(534, 578, 910, 626, true);
+                    // Read (0320), then the course (0303): A5, 16 pages; automatic layout (0401) ends on the preview (0501).
+                    Click(928, 659);
+                    Screen("0303", 56, 517);
+                    Screen("0501", 910, 630, 180);
+                    PopupClick(329, 281, 496, 408);            // save first (I001 Info038): Save as..., Mono's folder dialog: OK (Desktop)
+                    string dialog = null;
+                    Assert.True(WaitFor(() => (dialog = Run("xdotool", "search --name \"^OK$\"")) != string.Empty, 30), ReadLog());
+                    Run("xdotool", "mousemove --window " + dialog.Split('\n').Last() + " 10 8 click 1");
+                    Assert.True(WaitFor(() => File.Exists(Path.Combine(run, "home/Desktop/album.yad")), 60), ReadLog());
+                    // Page select (0601) -> confirmation (0901), going on without a cover title (I001 Info010: OK).
+                    Screen("0601", 910, 630);
+                    PopupClick(331, 367, 496, 408);
+                    Screen("0901", 928, 659);                  // Order
+                    PopupClick(331, 367, 496, 408);            // I001 Info039: OK
+                    PopupClick(167, 281, 496, 408);            // I001 Info038: Save
+                    Screen("1001");
+
+                    string zip = Path.Combine(order, "YA1234567890.zip");
+                    Assert.True(WaitFor(() => File.Exists(Path.Combine(order, "YA1234567890.complete")), 120), ReadLog());
+                    using (ZipFile file = ZipFile.Read(zip))
+                    {
+                        Assert.Contains(file.Entries, e => e.FileName == "BookInformation.xml");
+                        Assert.Throws<BadPasswordException>(() => file.First().Extract(Stream.Null));
+                        file.Password = "route-pass";
+                        foreach (ZipEntry e in file)
+                        {
+                            e.Extract(Stream.Null);
+                        }
+                    }
+                    Assert.DoesNotContain("\tERROR\t", ReadLog().Substring(ReadLog().IndexOf("\t0312\t\tDisplayed")));
+                }
+                finally
+                {
+                    if (!app.HasExited)
+                    {
+                        Run("pkill", "-P " + app.Id);   // mono, started by the script
+                        app.Kill();
+                    }
+                }
+            }
+        }
+
+        /// <summary>Waits for the screen to show, then clicks (x, y) in the main window when given.</summary>
+        private void Screen(string id, int x = -1, int y = -1, int seconds = 60)
+        {
+            Assert.True(WaitFor(() => ReadLog().Contains("\t" + id + "\t\tDisplayed"), seconds), ReadLog());
+            Thread.Sleep(3000);
+            _window = Run("xdotool", "search --name \"Year Album\"").Split('\n')[0];
+            if (x >= 0)
+            {
+                Click(x, y);
+            }
+        }
+
+        private void Click(int x, int y)
+        {
+            Run("xdotool", string.Format("mousemove --window {0} {1} {2} click 1", _window, x, y));
+            Thread.Sleep(1500);
+        }
+
+        /// <summary>Clicks (x, y) in the next popup's screen, or the same one's (w x h, centred in the 1008 x 686 popup form).</summary>
+        private void PopupClick(int x, int y, int w, int h, bool same = false)
+        {
+            string popup = _popup;
+            if (!same)
+            {
+                Assert.True(WaitFor(() => (popup = Run("xdotool", "search --name NorsaVexPhotoBookPopup").Split('\n').Last()) != string.Empty && popup != _popup, 60), ReadLog());
+                Thread.Sleep(2000);
+                _popup = popup;
+            }
+            Run("xdotool", string.Format("mousemove --window {0} {1} {2} click 1", popup, (1008 - w) / 2 + x, (686 - h) / 2 + y));
+            Thread.Sleep(1500);
+        }
+
+        private string ReadLog()
+        {
+            return Directory.Exists(_log) ? string.Concat(Directory.GetFiles(_log).Select(File.ReadAllText)) : string.Empty;
+        }
+
+        private static bool WaitFor(Func<bool> done, int seconds)
+        {
+            for (int i = 0; i < seconds * 4; i++, Thread.Sleep(250))
+            {
+                if (done()) return true;
+            }
+            return false;
+        }
+
+        private static string Run(string tool, string args)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo(tool, args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = p.StandardOutput.ReadToEnd().Trim();
+                p.WaitForExit();
+                return output;
+            }
+        }
+    }
+}
