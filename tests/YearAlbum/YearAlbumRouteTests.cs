@@ -67,8 +67,11 @@ namespace Tests.YearAlbum
                     Screen("0501", 910, 630, 180);
                     PopupClick(329, 281, 496, 408);            // save first (I001 Info038): Save as..., Mono's folder dialog: OK (Desktop)
                     string dialog = null;
-                    Assert.True(WaitFor(() => (dialog = Run("xdotool", "search --name \"^OK$\"")) != string.Empty, 30), ReadLog());
-                    Run("xdotool", "mousemove --window " + dialog.Split('\n').Last() + " 10 8 click 1");
+                    Assert.True(WaitFor(() => (dialog = Run("xdotool", "search --name \"Browse For Folder\"")) != string.Empty, 30), ReadLog());
+                    Thread.Sleep(2000);
+                    Run("xdotool", "mousemove --window " + dialog + " 80 72 click 1");
+                    Thread.Sleep(1000);
+                    Run("xdotool", "mousemove --window " + Run("xdotool", "search --name \"^OK$\"").Split('\n').Last() + " 10 8 click 1");
                     Assert.True(WaitFor(() => File.Exists(Path.Combine(run, "home/Desktop/album.yad")), 60), ReadLog());
                     // Page select (0601) -> confirmation (0901), going on without a cover title (I001 Info010: OK).
                     Screen("0601", 910, 630);

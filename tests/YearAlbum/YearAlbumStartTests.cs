@@ -69,6 +69,7 @@ namespace Tests.YearAlbum
                 {
                     if (!app.HasExited)
                     {
+                        Run("pkill", "-P " + app.Id);   // mono, started by the script
                         app.Kill();
                     }
                 }
