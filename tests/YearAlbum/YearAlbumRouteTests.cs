@@ -111,7 +111,7 @@ namespace Tests.YearAlbum
         {
             Assert.True(WaitFor(() => ReadLog().Contains("\t" + id + "\t\tDisplayed"), seconds), ReadLog());
             Thread.Sleep(3000);
-            _window = Run("xdotool", "search --name \"Year Album\"").Split('\n')[0];
+            _window = Run("xdotool", "search --name \"^Year Album$\"").Split('\n')[0];
             if (x >= 0)
             {
                 Click(x, y);

@@ -52,7 +52,7 @@ namespace Tests.YearAlbum
                     // Closing the window asks whether to stop the order (PopupI001 Info001); OK stops it.
                     // As a user would: after the form's Shown handling (TopMost toggle, DoEvents) is over.
                     Thread.Sleep(2000);
-                    Run("wmctrl", "-c \"Year Album\"");
+                    Run("wmctrl", "-F -c \"Year Album\"");   // exactly: TorneBex's test window is "Year Album Launcher"
                     string popup = null;
                     Assert.True(WaitFor(() => (popup = Run("xdotool", "search --name NorsaVexPhotoBookPopup")) != string.Empty, 30), ReadLog(log));
                     Thread.Sleep(2000);
