@@ -39,9 +39,9 @@ namespace YearAlbum
         public Size pic_Animate_Size { get { return (Size)this["pic_Animate_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.swf")]
         public string pic_Animate_SwfPath { get { return (string)this["pic_Animate_SwfPath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("204, 260")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("116, 260")]
         public Point progressIndicator_Location { get { return (Point)this["progressIndicator_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("600, 20")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("776, 82")]
         public Size progressIndicator_Size { get { return (Size)this["progressIndicator_Size"]; } }
     }
 }
