@@ -50,11 +50,12 @@ namespace ServiceApp.Common.Screen
             /// </summary>
             BtnTempSaveVisible = 0x20,
 
-            None = BtnAllUnvisible, nextvisible = BtnNextVisible, Back = BtnBackVisible,
+            None = BtnAllUnvisible, Back = BtnBackVisible,
             Back2Top = BtnStopOrderVisible, Save = BtnTempSaveVisible,
             // 以下は派生画面が自前で持つボタン（基底の6ボタンには影響しない）
             ORDER = 0x40, Preview = 0x80, Next2 = 0x100, BackInfo = 0x200, Info = 0x400, Help = 0x800,
-            PageGuide = 0x1000, NextPreviousPage = 0x2000, FavoritePrint = 0x4000, AnytimeOrder = 0x8000
+            PageGuide = 0x1000, NextPreviousPage = 0x2000, FavoritePrint = 0x4000, AnytimeOrder = 0x8000,
+            nextvisible = 0x10000
         }
 
         /// <summary>

@@ -286,7 +286,8 @@ namespace YearAlbum.View
                     localController.IgnoreFolderList = config.IgnoreFolders;
                     localController.IgnoreFolderTypeList = config.IgnoreAttributes;
 
-                    // Read this once. Both the fallback below and the cancel flags depend on it.
+                    // Read before the fallback below, and again after it: the gate and the cancel
+                    // flags see the read list the fallback builds.
                     Boolean isCreateLocalThumbnailList = localController.HasMedia();
                     Boolean isCheckiPhone = false;
 
@@ -329,6 +330,7 @@ namespace YearAlbum.View
                                 tempReadImageList.Add(tempReadImagePath, SearchOption.AllDirectories);
                             }
                             localController.ReadImagePathList = tempReadImageList;
+                            isCreateLocalThumbnailList = localController.HasMedia();
                         }
                     }
 
