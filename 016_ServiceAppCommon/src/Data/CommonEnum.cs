@@ -103,8 +103,7 @@ namespace ServiceApp.Common.Data
         Sort_FileName_Asc,      //文件名正序
         DateTimeOriginal = Sort_DateTime_Asc, CreateDate = Sort_DateTime_Asc, Timestamp = Sort_DateTime_Asc, SORT_TYPE_DEFUALT = Sort_DateTime_Asc,
         DateTimeOriginalReverse = Sort_DateTime_Desc, FROM_LATE = Sort_DateTime_Desc,
-        FileName = Sort_FileName_Asc,
-        Uploaded = 3,
+        FileName = Sort_FileName_Asc, Uploaded = Sort_FileName_Asc,
     }
 
     /// <summary>
@@ -206,7 +205,7 @@ namespace ServiceApp.Common.Data
         TITLE = Title, MainTitle = Title, Hyoushi = Title, SUBTITLE = SubTitle, SUB_TITLE = SubTitle, SPINE = Spine,
         COMMENT = Comment, ONEPOINT = OnePointDesign, ONE_POINT = OnePointDesign,
         MonthPart = Date, YearPart = Date, YearAndMonth = Date,
-        Super = 10, Oomidashi = Super, Balloon = 11, RUBY = 12, Text = 13, FreeWrite = 14, Face = 15, Caption = 16
+        Oomidashi = SubTitle, Super = 10, Balloon = 11, RUBY = 12, Text = 13, FreeWrite = 14, Face = 15, Caption = 16
     }
 
     #endregion

@@ -54,14 +54,14 @@ namespace ServiceApp.Common.Screen
             /// </summary>
             None,
 
-            OK = Ok, OneButton = Ok, Normal = Ok, END = End, Close = End, ONLY_CLOSE = End,
+            OK = Ok, OneButton = Ok, Normal = Ok, RadioButton = Ok, END = End, Close = End, ONLY_CLOSE = End,
             YESNO = YesNo, CancelOK = OkCancel, CancelOk = OkCancel, TwoPieces = OkCancel,
             CancelAddImage = AddImageCancel, NONE = None, NoButton = None,
             /// <summary>
             /// 派生画面が自前で制御するボタン構成
             /// </summary>
             WorkAddImageCancel = 7, DOUBLE_RIGHT = 8, DoubleRightBtn = DOUBLE_RIGHT, MODE_SINGLE_LEFT = 9,
-            RadioButton = 10, Select = 11, menu = 12
+            Select = 11, menu = 12
         }
 
         // コントロールインスタンス

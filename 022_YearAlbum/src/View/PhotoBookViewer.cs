@@ -1010,8 +1010,8 @@ namespace YearAlbum.View
             SA.ProductData ProductInfo = ServiceData.GetInstance().CommonData.TemplateList.ProductData;
             SA.Binding BindingInfo = ServiceData.GetInstance().CommonData.TemplateList.Binding;
             // The spine is skipped only for single-sided stitch binding; every other combination
-            // draws it.
-            if ((ProductInfo.PrintSide != SA.PrintSide.Simplex) || (BindingInfo.Type != SA.BindingType.Stitch))
+            // draws it. Mono may paint before RefreshPage has loaded the spine image: nothing to draw yet.
+            if (_spline != null && ((ProductInfo.PrintSide != SA.PrintSide.Simplex) || (BindingInfo.Type != SA.BindingType.Stitch)))
             {
                 g.DrawImage(_spline, _splineRec, new Rectangle(0, 0, _spline.Width, _spline.Height), GraphicsUnit.Pixel);
             }

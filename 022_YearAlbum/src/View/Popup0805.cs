@@ -67,6 +67,10 @@ namespace YearAlbum.View
         {
             InitializeComponent();
 
+            // The layout selector reaches into the footer area, so the footer and its OK button are
+            // brought back on top, as in Popup0803.
+            this.picPopupFooter.BringToFront();
+
             this.Button = ButtonType.RadioButton;
             // The no-layout image is loaded once when the popup is created and drawn in every
             // empty slot. It is released in OnDisposed.
