@@ -1108,6 +1108,9 @@ namespace YearAlbum.View
 				WaitCircle wc = new WaitCircle (action);
 				wc.Execute (this.ParentForm);
 				//現ページのプレビューを作る（ここまで）
+				// The screen is left next; Mono may repaint the viewer before the queued screen change,
+				// so painting stops before the page images are released.
+				_photoBookViewer.StopOnPaint = true;
 				ControllerContainer.Instance().PhotoBookController.DeletePageImages (PageSeeker.Instance.CurrenrtPage);
 			} finally {
 				LogWriter.Instance.WriteLog (LogLevel.Trace, LogMessage.END_METHOD);

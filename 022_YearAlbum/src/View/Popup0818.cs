@@ -44,7 +44,9 @@ namespace YearAlbum.View
         public Popup0818()
         {
             this.InitializeComponent();
-            this.Button = ButtonType.YesNo;
+            // OK / Cancel: the base handler of YesNo turned the OK set by btnDoubleRight_Click into Yes,
+            // which the caller (ShowPopup0818) takes as a cancel.
+            this.Button = ButtonType.OkCancel;
             this.PopupTitleNamePicPath = Popup0818Setting.Default.pic_TxtTitle_ImagePath;
             this.InitializeStampMatrixView();
             this.InitializeStampCategorySelector();
