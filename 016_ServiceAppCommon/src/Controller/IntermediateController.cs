@@ -110,7 +110,8 @@ namespace ServiceApp.Common.Controller
                 //また、アルバムデータはアルバムフォルダ以下に保存する
                 //例） outputDirに、C:\PBOX\Temp が渡され、アルバムフォルダ名が 20081225103045 の場合、
                 //保存ファイルパスは、C:\PBOX\Temp\20081225103045\album.yad となる
-                string outPathTemp = Path.Combine(outputDir, photoBook.CurrentAlbumSummary.AlbumName) + @"\";
+                // The system's separator (Mono: "/"), so the album's image folder matches its images' folder and their URIs are saved relative.
+                string outPathTemp = Path.Combine(outputDir, photoBook.CurrentAlbumSummary.AlbumName) + Path.DirectorySeparatorChar;
                 string filePath = Path.Combine(outPathTemp, intermediateFileName);
 
                 //中断データファイルが既存か確認し、新規作成か上書きか判断する。
@@ -2820,6 +2821,8 @@ namespace ServiceApp.Common.Controller
             {
                 return false;
             }
+            // Mono: the saved ID keeps Windows separators, the template list holds this system's.
+            pageXML = pageXML.Replace('\\', Path.DirectorySeparatorChar);
 
             TemplateList templateList = CommonData.GetInstance().TemplateList;
             foreach (Template t in templateList.TemplateDataList)
@@ -2864,6 +2867,8 @@ namespace ServiceApp.Common.Controller
                 LogWriterCS.Instance.WriteLog(LogLevel.ERROR, "Argument error.");
                 return false;
             }
+            // Mono: as in FindPageFromTemplateList.
+            designXML = designXML.Replace('\\', Path.DirectorySeparatorChar);
 
             TemplateList templateList = CommonData.GetInstance().TemplateList;
             foreach (Design d in template.DesignList)
@@ -2903,6 +2908,8 @@ namespace ServiceApp.Common.Controller
             {
                 return false;
             }
+            // Mono: as in FindPageFromTemplateList.
+            filePath = filePath.Replace('\\', Path.DirectorySeparatorChar);
 
             foreach (StampCategory category in design.StampCategoryList)
             {
