@@ -3,10 +3,12 @@
 // page-flip settings file beside it (same name, ".xml", root PageflippingSetting) is answered as the
 // page-flip book: pageForward / pageBack turn through the pages it lists, wrapping at the ends of its
 // StartPage..EndPage range (to the spine first when ShowSpine is 1), and the movie's calls come back
-// one a frame through FlashCall, as ExternalInterface requests.
+// one a frame through FlashCall, as ExternalInterface requests. The open view's page images (FileName)
+// are drawn side by side, fitted into the control, in place of the movie's page turning.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -37,6 +39,7 @@ namespace AxShockwaveFlashObjects
         private int _view;
         private bool _hasSpine;
         private bool _spineShown;
+        private List<string>[] _files = new List<string>[0];
 
         public AxShockwaveFlash()
         {
@@ -96,6 +99,9 @@ namespace AxShockwaveFlashObjects
                     open = !spread;
                 }
             }
+            _files = new List<string>[viewOf[pages.Count - 1] + 1];
+            for (int i = 0; i < pages.Count; i++)
+                (_files[viewOf[i]] = _files[viewOf[i]] ?? new List<string>()).Add(((XmlElement) pages[i]).GetAttribute("FileName"));
             Func<string, int> view = name => viewOf[Math.Max(0, Math.Min(pages.Count - 1, XmlConvert.ToInt32(settings.GetAttribute(name))))];
             _first = view("StartPage");
             _last = view("EndPage");
@@ -150,8 +156,40 @@ namespace AxShockwaveFlashObjects
         {
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!_book || _spineShown || _view >= _files.Length)
+                return;
+            List<Image> images = new List<Image>();
+            try
+            {
+                foreach (string file in _files[_view])
+                    if (File.Exists(file))
+                        images.Add(Image.FromFile(file));
+                float width = 0, height = 1;
+                foreach (Image image in images)
+                {
+                    width += image.Width;
+                    height = Math.Max(height, image.Height);
+                }
+                float scale = Math.Min(Width / Math.Max(1, width), Height / height);
+                float x = (Width - width * scale) / 2;
+                foreach (Image image in images)
+                {
+                    e.Graphics.DrawImage(image, x, (Height - image.Height * scale) / 2, image.Width * scale, image.Height * scale);
+                    x += image.Width * scale;
+                }
+            }
+            finally
+            {
+                images.ForEach(image => image.Dispose());
+            }
+        }
+
         private void Post(string name, params int[] args)
         {
+            Invalidate();
             string xml = "<invoke name=\"" + name + "\" returntype=\"xml\"><arguments>";
             foreach (int arg in args)
                 xml += "<number>" + arg + "</number>";
