@@ -15,15 +15,15 @@ namespace NORSAVEX.YearAlbum.Properties
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0806\\pic_RadioBtn_NoLauout_ImagePath.png")]
         public string pic_RadioBtn_NoLauout_ImagePath { get { return (string)this["pic_RadioBtn_NoLauout_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles pic_RadioBtnDesignContainer_Anchor { get { return (AnchorStyles)this["pic_RadioBtnDesignContainer_Anchor"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("17, 56")]
         public Point pic_RadioBtnDesignContainer_Location { get { return (Point)this["pic_RadioBtnDesignContainer_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0806\\pic_TxtTitle_ImageFrontPath.png")]
         public string pic_TxtTitle_ImageFrontPath { get { return (string)this["pic_TxtTitle_ImageFrontPath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0806\\pic_TxtTitle_ImageMiddlePath.png")]
         public string pic_TxtTitle_ImageMiddlePath { get { return (string)this["pic_TxtTitle_ImageMiddlePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("160, 24")]
         public Size pic_TxtTitle_Size { get { return (Size)this["pic_TxtTitle_Size"]; } }

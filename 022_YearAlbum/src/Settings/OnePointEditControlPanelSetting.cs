@@ -14,25 +14,25 @@ namespace YearAlbum
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\btnRadio_ImagePath_a.png")]
         public string btnRadio_ImagePath_a { get { return (string)this["btnRadio_ImagePath_a"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\btnRadio_ImagePath_c.png")]
         public string btnRadio_ImagePath_c { get { return (string)this["btnRadio_ImagePath_c"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\btnRadio_ImagePath_d.png")]
         public string btnRadio_ImagePath_d { get { return (string)this["btnRadio_ImagePath_d"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\btnRadio_ImagePath_n.png")]
         public string btnRadio_ImagePath_n { get { return (string)this["btnRadio_ImagePath_n"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\downBtn_ImagePath_c.png")]
         public string downBtn_ImagePath_c { get { return (string)this["downBtn_ImagePath_c"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\downBtn_ImagePath_d.png")]
         public string downBtn_ImagePath_d { get { return (string)this["downBtn_ImagePath_d"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\downBtn_ImagePath_n.png")]
         public string downBtn_ImagePath_n { get { return (string)this["downBtn_ImagePath_n"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\icoBearSelected_ImagePath.png")]
         public string icoBearSelected_ImagePath { get { return (string)this["icoBearSelected_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\icoDotSelected_ImagePath.png")]
         public string icoDotSelected_ImagePath { get { return (string)this["icoDotSelected_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\icoPlantSelected_ImagePath.png")]
         public string icoPlantSelected_ImagePath { get { return (string)this["icoPlantSelected_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8, 8")]
         public Point nothing_cPicBoxPoint { get { return (Point)this["nothing_cPicBoxPoint"]; } }
@@ -46,35 +46,35 @@ namespace YearAlbum
         public Point period_cPicBoxPoint { get { return (Point)this["period_cPicBoxPoint"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("115, 43")]
         public Size period_cPicBoxSize { get { return (Size)this["period_cPicBoxSize"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\separate_ImagePath.png")]
         public string separate_ImagePath { get { return (string)this["separate_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\Style10_11_ImagePath.png")]
         public string Style10_11_ImagePath { get { return (string)this["Style10_11_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\Style10_ImagePath.png")]
         public string Style10_ImagePath { get { return (string)this["Style10_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\Style2010_2011_ImagePath.png")]
         public string Style2010_2011_ImagePath { get { return (string)this["Style2010_2011_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\Style2010_ImagePath.png")]
         public string Style2010_ImagePath { get { return (string)this["Style2010_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\txtEndYear_ImagePath.png")]
         public string txtEndYear_ImagePath { get { return (string)this["txtEndYear_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\txtMath_ImagePath.png")]
         public string txtMath_ImagePath { get { return (string)this["txtMath_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\txtNothing_ImagePath.png")]
         public string txtNothing_ImagePath { get { return (string)this["txtNothing_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\txtPeriod_ImagePath.png")]
         public string txtPeriod_ImagePath { get { return (string)this["txtPeriod_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\txtStartYear_ImagePath.png")]
         public string txtStartYear_ImagePath { get { return (string)this["txtStartYear_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\txtYearE_ImagePath.png")]
         public string txtYearE_ImagePath { get { return (string)this["txtYearE_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\txtYearS_ImagePath.png")]
         public string txtYearS_ImagePath { get { return (string)this["txtYearS_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\upBtn_ImagePath_c.png")]
         public string upBtn_ImagePath_c { get { return (string)this["upBtn_ImagePath_c"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\upBtn_ImagePath_d.png")]
         public string upBtn_ImagePath_d { get { return (string)this["upBtn_ImagePath_d"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\OnePointEditControlPanel\\upBtn_ImagePath_n.png")]
         public string upBtn_ImagePath_n { get { return (string)this["upBtn_ImagePath_n"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("371, 8")]
         public Point yearE_cPicBoxPoint { get { return (Point)this["yearE_cPicBoxPoint"]; } }

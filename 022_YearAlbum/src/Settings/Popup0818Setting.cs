@@ -17,13 +17,13 @@ namespace YearAlbum
 
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles pic_SubTitle_Anchor { get { return (AnchorStyles)this["pic_SubTitle_Anchor"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0818\\pic_SubTitle_ImagePath.png")]
         public string pic_SubTitle_ImagePath { get { return (string)this["pic_SubTitle_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("17, 56")]
         public Point pic_SubTitle_Location { get { return (Point)this["pic_SubTitle_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("160, 24")]
         public Size pic_SubTitle_Size { get { return (Size)this["pic_SubTitle_Size"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0818\\pic_TxtTitle_ImagePath.png")]
         public string pic_TxtTitle_ImagePath { get { return (string)this["pic_TxtTitle_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles stampCategorySelector_Anchor { get { return (AnchorStyles)this["stampCategorySelector_Anchor"]; } }

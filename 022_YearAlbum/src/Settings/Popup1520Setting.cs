@@ -20,7 +20,7 @@ namespace YearAlbum
         public Point pic_BgPopupLine_Location { get { return (Point)this["pic_BgPopupLine_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("974, 3")]
         public Size pic_BgPopupLine_Size { get { return (Size)this["pic_BgPopupLine_Size"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup1520\\pic_TxtTitleInputCmt_ImagePath.png")]
         public string pic_TxtTitleInputCmt_ImagePath { get { return (string)this["pic_TxtTitleInputCmt_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("True")]
         public bool textInputCtrl_AlphabetaNumberSymbol { get { return (bool)this["textInputCtrl_AlphabetaNumberSymbol"]; } }
