@@ -119,9 +119,9 @@ namespace ServiceApp.Common.Data
         ADD = Add, ADDRESERVE = Add, AddImage = Add, Reserve = Add, EDIT = Add, EDIT_RESERVED = Add,
         Delete = Remove,
         /// <summary>
-        /// プレビュー用の仮選択
+        /// 配置（ApplyLayoutCommand）でページから外す削除予約
         /// </summary>
-        Preview = 3
+        Preview = Remove
     }
 
     /// <summary>

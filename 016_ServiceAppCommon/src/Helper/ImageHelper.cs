@@ -1387,7 +1387,8 @@ namespace ServiceApp.Common.Helper
 
                 // The output always has the same width and height as the input. Any bitmap already
                 // in outImage is disposed first.
-                outImage = new Bitmap(inImage.Width, inImage.Height, PixelFormat.Format24bppRgb);
+                // 32bpp ARGB (locked as 24bpp below): libgdiplus frees twice when a drawn 24bpp bitmap is rotated (Popup0804)
+                outImage = new Bitmap(inImage.Width, inImage.Height, PixelFormat.Format32bppArgb);
                 imageOutData = outImage.LockBits(new Rectangle(0, 0, outImage.Width, outImage.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
 
                 AIP_Image imageOut = new AIP_Image();

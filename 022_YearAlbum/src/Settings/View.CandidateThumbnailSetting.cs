@@ -49,7 +49,7 @@ namespace YearAlbum.View
         public string btn_ApplyLayout_CImagePath { get { return (string)this["btn_ApplyLayout_CImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnail\\btn_ApplyLayout_DImagePath.png")]
         public string btn_ApplyLayout_DImagePath { get { return (string)this["btn_ApplyLayout_DImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("694, 490")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("694, 11")]
         public Point btn_ApplyLayout_Location { get { return (Point)this["btn_ApplyLayout_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnail\\btn_ApplyLayout_NImagePath.png")]
         public string btn_ApplyLayout_NImagePath { get { return (string)this["btn_ApplyLayout_NImagePath"]; } }

@@ -559,8 +559,8 @@ namespace YearAlbum.View
                         {
                             // undo用にコマンド登録
                             CommandInvoker command = new CommandInvoker( 1 );
-                            ICommand changeImage = ChangeUsingImageCommand4Net.Create( PageSeeker.Instance.CurrenrtPage, dropFrame, data, base.ScreenID );
-                            ( changeImage as BaseEditCommand ).SetProperty4Undo( this._photoBookViewer.CurrentSelectedFrame, base.ScreenID );
+                            ICommand changeImage = ChangeUsingImageCommand4Net.Create( PageSeeker.Instance.CurrenrtPage, dropFrame, data, this.ScreenID );
+                            ( changeImage as BaseEditCommand ).SetProperty4Undo( this._photoBookViewer.CurrentSelectedFrame, this.ScreenID );
                             command.Store( changeImage );
                             
                             bool changeOk = command.Execute();

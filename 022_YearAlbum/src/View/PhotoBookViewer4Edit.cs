@@ -120,6 +120,27 @@ namespace YearAlbum.View
         }
 
         /// <summary>
+        /// 操作ボタン（非表示、絵はビューワが描く）上の押下はボタン操作として受け、離した時に実行する
+        /// </summary>
+        protected override bool InitialOperationBtnOnMouseDownImage(SoundButton btn)
+        {
+            // Windows の当たり判定は窓を持つ子だけを返す（Mono は一度も表示していない回転ボタンも返す）
+            if (!btn.IsHandleCreated)
+            {
+                return false;
+            }
+            this.InitialOperationBtnOnMouseDown(btn);
+            // Mono は離した位置のボタンでなく押したビューワへ MouseUp を送るので、ボタンに取らせる
+            btn.Capture = true;
+            return true;
+        }
+
+        protected override void InitialOperationBtnOnMouseUpImage(SoundButton btn)
+        {
+            this.PerformOperationBtnClickOnMouseUp(btn);
+        }
+
+        /// <summary>
         /// カーソル位置の最前面のフレーム（なければ null）
         /// </summary>
         public SA.Frame HitTest4Frame()
