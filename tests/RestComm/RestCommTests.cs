@@ -3,7 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 using RestComm.GPBOH;
 using RestComm.GPBOH.DataClass;
 using RestComm.ZALTABEX;
@@ -16,9 +16,14 @@ namespace Tests.RestComm
     internal sealed class JsonServer : System.IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
-        private readonly Task _loop;
         public readonly List<string> Requests = new List<string>();
         public readonly string Uri;
+
+        static JsonServer()
+        {
+            // Mono's listener and web requests finish on pool threads, which the tests running alongside may hold.
+            ThreadPool.SetMinThreads(32, 32);
+        }
 
         public JsonServer(string answer)
         {
@@ -29,7 +34,7 @@ namespace Tests.RestComm
             Uri = "http://127.0.0.1:" + port + "/api";
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             _listener.Start();
-            _loop = Task.Run(() =>
+            new Thread(() =>
             {
                 while (true)
                 {
@@ -45,7 +50,7 @@ namespace Tests.RestComm
                     ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                     ctx.Response.Close();
                 }
-            });
+            }) { IsBackground = true }.Start();
         }
 
         public void Dispose()
