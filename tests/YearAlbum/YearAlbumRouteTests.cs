@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using Ionic.Zip;
 using Xunit;
+using static Tests.YearAlbum.YearAlbumStartTests;
 
 namespace Tests.YearAlbum
 {
@@ -140,26 +141,7 @@ namespace Tests.YearAlbum
 
         private string ReadLog()
         {
-            return Directory.Exists(_log) ? string.Concat(Directory.GetFiles(_log).Select(File.ReadAllText)) : string.Empty;
-        }
-
-        private static bool WaitFor(Func<bool> done, int seconds)
-        {
-            for (int i = 0; i < seconds * 4; i++, Thread.Sleep(250))
-            {
-                if (done()) return true;
-            }
-            return false;
-        }
-
-        private static string Run(string tool, string args)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo(tool, args) { UseShellExecute = false, RedirectStandardOutput = true }))
-            {
-                string output = p.StandardOutput.ReadToEnd().Trim();
-                p.WaitForExit();
-                return output;
-            }
+            return YearAlbumStartTests.ReadLog(_log);
         }
     }
 }

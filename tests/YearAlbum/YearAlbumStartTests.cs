@@ -76,12 +76,12 @@ namespace Tests.YearAlbum
             }
         }
 
-        private static string ReadLog(string folder)
+        internal static string ReadLog(string folder)
         {
             return Directory.Exists(folder) ? string.Concat(Directory.GetFiles(folder).Select(File.ReadAllText)) : string.Empty;
         }
 
-        private static bool WaitFor(Func<bool> done, int seconds)
+        internal static bool WaitFor(Func<bool> done, int seconds)
         {
             for (int i = 0; i < seconds * 4; i++, Thread.Sleep(250))
             {
@@ -90,7 +90,7 @@ namespace Tests.YearAlbum
             return false;
         }
 
-        private static string Run(string tool, string args)
+        internal static string Run(string tool, string args)
         {
             using (Process p = Process.Start(new ProcessStartInfo(tool, args) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
