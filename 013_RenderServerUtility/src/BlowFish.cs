@@ -3,8 +3,7 @@ using System;
 namespace RenderServer.Utility
 {
     /// <summary>
-    /// Blowfish (CBC) の入口だけを持つクラス。暗号処理は持たず、呼ばれると NotSupportedException を投げる
-    /// (これで復号するライセンシーIDとZIPパスワードの鍵はこのソースに無い)。
+    /// Blowfish (CBC) の入口だけを持つクラス。暗号処理は持たず、呼ばれると NotSupportedException を投げる。
     /// </summary>
     public class BlowFish
     {
@@ -18,12 +17,12 @@ namespace RenderServer.Utility
 
         public string Decrypt_CBC_Byte(byte[] cipherText)
         {
-            throw new NotSupportedException("Blowfish is not available in this build.");
+            throw new NotSupportedException("BlowFish has no cipher.");
         }
 
         public string Encrypt_CBC(string plainText)
         {
-            throw new NotSupportedException("Blowfish is not available in this build.");
+            throw new NotSupportedException("BlowFish has no cipher.");
         }
     }
 }

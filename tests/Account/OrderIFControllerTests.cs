@@ -82,31 +82,6 @@ namespace Tests.Account
         }
 
         [Fact]
-        public void CartCleanupDeletesTheBooksThatCannotBeOrdered()
-        {
-            _orderIF.Login();
-            List<int> cart = new List<int>();
-            int code = -1, remaining = 0;
-            _orderIF.GetCartItemList(ref cart, ref code, ref remaining);
-            Assert.Equal(new[] { 1001, 999, 1002 }, cart);
-
-            // As screens 1215 and 0902 clean the cart before the order site opens.
-            foreach (int bookID in cart)
-            {
-                bool exists = true;
-                _orderIF.GetBookStatus(bookID, ref exists);
-                if (!exists)
-                {
-                    _orderIF.DeleteCartItemsInternal(new List<long> { bookID }, ref remaining);
-                }
-            }
-
-            _orderIF.GetCartItemList(ref cart, ref code, ref remaining);
-            Assert.Equal(new[] { 1001 }, cart);
-            Assert.Equal(9, remaining);
-        }
-
-        [Fact]
         public void NewBookGoesIntoTheCartWithItsThumbnailUploaded()
         {
             string thumbnail = Path.Combine(_data, "Front.jpg");

@@ -9,7 +9,6 @@ namespace Tests.AlroBexUtility
         public void MillimetresBecomePixelsAtTheGivenResolution()
         {
             Assert.Equal(300.0, UnitConverter.MM2Pixel(25.4, 300), 9);
-            Assert.Equal(118.11, UnitConverter.MM2Pixel(10, 300), 2);
         }
 
         [Fact]

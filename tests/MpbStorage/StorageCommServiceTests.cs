@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using NorsaVex.MpbStorage;
@@ -11,7 +13,8 @@ using Xunit;
 
 namespace Tests.MpbStorage
 {
-    /// <summary>Reads through StorageCommService against a WIPE answered by an HttpListener at the configured endpoint.</summary>
+    /// <summary>Reads through StorageCommService against a WIPE answered by an HttpListener on a free port of this machine,
+    /// where the service's configuration (read from its .dll.config, which names the stand-in server's port) is pointed.</summary>
     public class StorageCommServiceTests : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
@@ -20,10 +23,13 @@ namespace Tests.MpbStorage
 
         public StorageCommServiceTests()
         {
-            ConfigData config;
-            NorsaVex.MpbStorage.Controller.ConfigController.Read(out config);
-            Uri endpoint = new Uri(config.EndpoindAddress);
-            _listener.Prefixes.Add(endpoint.GetLeftPart(UriPartial.Authority) + "/");
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string local = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            ConfigData config = (ConfigData)typeof(StorageCommService).GetField("_configData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_service);
+            config.EndpoindAddress = new Uri(new Uri(local), new Uri(config.EndpoindAddress).AbsolutePath).ToString();
+            _listener.Prefixes.Add(local);
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
             Assert.Equal(StorageCommError.Success, _service.Login(new UserInfo("user@example.com", "pw") { OperatorId = "DRAVONOR" }, new StorageInfo { ProxyInfo = new ProxyInfo() }, "S1"));

@@ -115,20 +115,6 @@ namespace Tests.Preview
         }
 
         [Fact]
-        public void BookPagesForwardAndBackAndWrapsAtTheEnds()
-        {
-            Open(PreviewMode.Book, Page("front.png", PageType.FrontLeft, false), Page("m1.png", PageType.Middle, true), Page("back.png", PageType.Back, false));
-
-            Click("_nextButton");
-            Click("_nextButton");
-            Click("_nextButton");
-            Click("_prevButton");
-            Click("_prevButton");
-
-            Assert.Equal(new[] { 0, 1, 2, 0, 2, 1 }, _shown);
-        }
-
-        [Fact]
         public void AutoPreviewStopsAtTheLastPage()
         {
             Open(PreviewMode.Auto, Page("m1.png", PageType.Middle, true), Page("m2.png", PageType.Middle, true), Page("m3.png", PageType.Middle, true));

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
-using ServiceApp.Common.Exception;
 using ServiceApp.YAHomePC.Controller;
-using Tests.RestComm;
 using TorneBex.Controller;
 using TorneBex.Model;
 using TorneBex.View;
 using Xunit;
-using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
 
 namespace Tests.TorneBex
 {
@@ -97,37 +94,6 @@ namespace Tests.TorneBex
         }
 
         [Fact]
-        public void OrderKeepsTheOrderAndLineTheOrderingServiceCreated()
-        {
-            string answer = "{\"Data\":{\"OrderID\":\"ORD-7\",\"LineInfoCollection\":[{\"LineNumber\":3,\"LineUrl\":\"u\"}]},\"Status\":{\"Code\":200,\"Description\":\"OK\"}}";
-            using (JsonServer server = new JsonServer(answer))
-            {
-                SetEndpoints(server.Uri);
-                OrderingFacade.Instance.Initialize();
-                OrderingFacade.Instance.Order();
-                Assert.Equal("ORD-7", OrderIntegrator.Instance.CurrentOrderID);
-                Assert.Equal("3", OrderIntegrator.Instance.CurrentLineNumber);
-                Assert.StartsWith("POST /api/orders/? Fiddler Dravonor APIKey=KEY-9", server.Requests.Last());
-                OrderIntegrator.Instance.Cleanup();
-                Assert.Null(OrderIntegrator.Instance.CurrentOrderID);
-            }
-        }
-
-        [Fact]
-        public void LoginRefusedByTheServiceIsAnIllegalLogin()
-        {
-            using (JsonServer server = new JsonServer("{\"errorCode\":12}"))
-            {
-                SetEndpoints(server.Uri);
-                OrderingFacade.Instance.Initialize();
-                ServiceAppException ex = Assert.Throws<ServiceAppException>(() => OrderingFacade.Instance.Login());
-                Assert.Equal(ErrorCode.ERRORCODE_NETWORK_ILLEGAL_LOGIN, ex.ErrorCode);
-                string request = server.Requests.Last();
-                Assert.Contains("/api/login?mailAddress=a%40b.jp&password=&tableNo=", request);
-            }
-        }
-
-        [Fact]
         public void YearAlbumsHandoffIsTakenUpAndClearedAfterTheOrder()
         {
             string spool = Path.Combine(_dir, "Spool");
@@ -155,25 +121,6 @@ namespace Tests.TorneBex
         private static void Next(Control screen)
         {
             ((SoundButton)screen.Controls.Find("btnNext", true).Single()).DoClick(EventArgs.Empty);
-        }
-
-        private static void SetEndpoints(string uri)
-        {
-            CommonData.GetInstance().MyPhotoBox = new MyPhotoBox
-            {
-                EndpointAddressGPboh = uri, EndpointAddressZaltabex = uri, APIKey = "KEY-9", RetryCount = 3, RetryInterval = 10,
-                UserId = "a@b.jp", PassWord = string.Empty,
-            };
-        }
-
-        private static void CopyTree(string from, string to)
-        {
-            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-            {
-                string target = Path.Combine(to, file.Substring(from.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Diagnostics;
 
 namespace YearAlbum
 {
-    /// <summary>Licensee key setting; the key is not shipped, so it stays empty.</summary>
+    /// <summary>Licensee key setting (Ge93aC7j); its value is empty.</summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
         private static Settings defaultInstance = (Settings)ApplicationSettingsBase.Synchronized(new Settings());
