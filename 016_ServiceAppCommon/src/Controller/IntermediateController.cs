@@ -950,11 +950,9 @@ namespace ServiceApp.Common.Controller
         {
             LogWriterCS.Instance.WriteLog(LogLevel.TRACE, LogMessage.BEGIN);
 
-            //フォルダ作成時…GetValidDirPath ← GetNewDirNameで【\】を含めている。
-            //                  PhotoBookController.CreateAlbum   ← GetValidDirPathで【\】が追加される。
-            //                  System.IO.Directory.CreateDirectory(outPathTemp) ← CreateAlbumで【\】が着く。
-            //上記より、【\】込みで比較しても、特に問題ないと判断。
-            string findPath = @"\" + summary.AlbumName + @"\album.yad";
+            // The stored path is compared with the album's own path, "\" and "/" alike, so that an
+            // imported album of the same name is not hit instead.
+            string findPath = summary.IntermediateSavePath.Replace('\\', '/');
 
             object regValue = null;
             if (!RegistryController.ReadData(hkey, path, name, RegistryValueKind.MultiString, ref regValue))
@@ -971,7 +969,7 @@ namespace ServiceApp.Common.Controller
             {
                 LogWriterCS.Instance.WriteLog(LogLevel.TRACE, string.Format("[{0}/{1}]:{2}", i + 1, editList.Count, editList[i]));
 
-                if (editList[i].Contains(findPath))
+                if (editList[i].Replace('\\', '/') == findPath)
                 {
                     //アルバムフォルダのパス
                     string backPath = Path.GetDirectoryName(editList[i]) + @"\";
@@ -1104,7 +1102,7 @@ namespace ServiceApp.Common.Controller
             {
                 //yadファイルの読み込み
                 IntermediateInformation info = SchemaClassesSerializers.Deserialize(yadFilePath, typeof(IntermediateInformation)) as IntermediateInformation;
-                string albumDir = Path.GetDirectoryName(yadFilePath) + @"\";
+                string albumDir = Path.GetDirectoryName(yadFilePath) + Path.DirectorySeparatorChar;
 
                 //新 and 旧保存プレビューファイル群の確認と取得。
                 string imageFilePath = Path.Combine(albumDir, @"Preview\Front.yaim");
