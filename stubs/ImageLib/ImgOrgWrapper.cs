@@ -1,7 +1,7 @@
 // Stand-in for ImgOrgWrapper, the wrapper of the native image-organizer library ffaipio.dll:
-// per-handle image registration, analysis (scores from the pixels; no face is ever found),
-// evaluation, person clusters as set by the caller, and automatic layout of the target images
-// into the templates of the template folder.
+// per-handle image registration, analysis (scores from the pixels; no face is ever found; kept in
+// an analysis file and read back from it), evaluation, person clusters as set by the caller, and
+// automatic layout of the target images into the templates of the template folder.
 //
 // Template files (*.xml in the folder given to SetTemplateCondition):
 //   <pageTemplate type="middle|cover|front|colophon">
@@ -75,7 +75,7 @@ namespace ServiceApplication.Wrapper.ImageLib
         public int AnalyzeImage(IntPtr handle, uint imageId, ref AIP_Image image)
         {
             string file = image.type == AIP_ImageType.FILE ? image.file : null;
-            return WithImage(handle, imageId, (s, e) => Gdi.Run(() => Gdi.Read(file ?? e.File, img =>
+            return WithImage(handle, imageId, (s, e) => e.Imported ? SDKCResultCode.NO_ERROR : Gdi.Run(() => Gdi.Read(file ?? e.File, img =>
             {
                 var stats = Gdi.Sample(img, 256);
                 var hash = Gdi.Sample(img, 8);
@@ -111,6 +111,40 @@ namespace ServiceApplication.Wrapper.ImageLib
             });
             result = r;
             return ret;
+        }
+
+        /// <summary>Writes an analysed image's scores, orientation, size and look-alike hash to a file, one a line.</summary>
+        public int ExportAnalysisResult(IntPtr handle, uint imageId, string filePath)
+        {
+            return WithImage(handle, imageId, (s, e) => !e.Analyzed ? SDKCResultCode.NO_DATA : Gdi.Run(() =>
+            {
+                var r = e.Result;
+                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+                File.WriteAllLines(filePath, new[] { r.score, r.blurScore, r.exposureScore, r.saturationScore, (int)r.orientation, e.Width, e.Height }
+                    .Select(v => v.ToString("R", CultureInfo.InvariantCulture)).Concat(new[] { e.Hash.ToString(CultureInfo.InvariantCulture) }));
+            }));
+        }
+
+        /// <summary>Reads a file written by ExportAnalysisResult as the image's analysis, which AnalyzeImage then keeps.</summary>
+        public int ImportAnalysisResult(IntPtr handle, uint imageId, string filePath)
+        {
+            return WithImage(handle, imageId, (s, e) => Gdi.Run(() =>
+            {
+                string[] v = File.ReadAllLines(filePath);
+                var x = new double[7];
+                ulong hash = 0;
+                if (v.Length != 8 || !ulong.TryParse(v[7], NumberStyles.None, CultureInfo.InvariantCulture, out hash)
+                    || Enumerable.Range(0, 7).Any(i => !double.TryParse(v[i], NumberStyles.Float, CultureInfo.InvariantCulture, out x[i])))
+                {
+                    throw new ArgumentException("Not an analysis file: " + filePath);
+                }
+                e.Result = new AIPIO_SingleAnalysisResult { score = x[0], blurScore = x[1], exposureScore = x[2], saturationScore = x[3],
+                    orientation = (AIPIO_RotationType)(int)x[4], faces = new AIPIO_FaceDetectionResult[0] };
+                e.Width = (int)x[5];
+                e.Height = (int)x[6];
+                e.Hash = hash;
+                e.Analyzed = e.Imported = true;
+            }));
         }
 
         public int ClearTargetImages(IntPtr handle)
@@ -518,7 +552,7 @@ namespace ServiceApplication.Wrapper.ImageLib
         {
             public string File;
             public AIP_EXIF Exif;
-            public bool Analyzed;
+            public bool Analyzed, Imported;
             public AIPIO_SingleAnalysisResult Result;
             public AIPIO_EvaluationResult Eval;
             public ulong Hash;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using ServiceApp.Common.Data;
 using ServiceApp.Common.Exception;
 using ErrorCode = ServiceApp.Common.Exception.ErrorCode;
@@ -14,11 +15,43 @@ namespace ServiceApp.Common.Helper
     public class ImageHelper4Net : ImageHelper
     {
         /// <summary>
-        /// 画像解析（解析ファイルの入出力先を受け取る。画像SDKに解析結果の入出力がないため、毎回解析する）
+        /// 画像解析（既存の解析ファイルがあれば画像SDKに読み込ませて解析を省き、解析結果を出力先の解析ファイルに書き出す）
         /// </summary>
         public static bool AnalyzeImage(ImageData image, bool isFaceDetectedImageOnly, string inSevScanFilePath, string outSevScanFilePath)
         {
-            return AnalyzeImage(image, false, isFaceDetectedImageOnly);
+            if (File.Exists(inSevScanFilePath) && CheckCommon(image, true))
+            {
+                uint analyzeId = image.AnalysisId;
+                if (analyzeId == 0)
+                {
+                    AIP_EXIF aipExif = image.MetaData.AipExif;
+                    _SDKCImgOrg.RegisterImage(handle, image.CurFilePath, ref aipExif, ref analyzeId);
+                }
+                int result = _SDKCImgOrg.ImportAnalysisResult(handle, analyzeId, inSevScanFilePath);
+                if (result == SDKCResultCode.NO_ERROR)
+                {
+                    image.AnalysisId = analyzeId;
+                }
+                else
+                {
+                    LogWriterCS.Instance.WriteLog(LogLevel.Warn, string.Format("Failed to read analysis file {0}. [error code: {1}]", inSevScanFilePath, result));
+                }
+            }
+
+            if (!AnalyzeImage(image, false, isFaceDetectedImageOnly))
+            {
+                return false;
+            }
+
+            if (!File.Exists(outSevScanFilePath))
+            {
+                int result = _SDKCImgOrg.ExportAnalysisResult(handle, image.AnalysisId, outSevScanFilePath);
+                if (result != SDKCResultCode.NO_ERROR)
+                {
+                    LogWriterCS.Instance.WriteLog(LogLevel.Warn, string.Format("Failed to write analysis file {0}. [error code: {1}]", outSevScanFilePath, result));
+                }
+            }
+            return true;
         }
 
         /// <summary>
