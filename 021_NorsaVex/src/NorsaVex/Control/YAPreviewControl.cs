@@ -1393,6 +1393,12 @@ namespace NorsaVex.Control
     {
       // Centres panel1 in Panel2. For example, Panel2 width 866 and panel width 200 gives x = 333.
       this.panel1.Location = new Point((this._splitContainer.Panel2.Width - this.panel1.Width) / 2, (this._splitContainer.Panel2.Height - this.panel1.Height) / 2);
+      // Keeps the Next button and its label at their distance from the right edge, as their Right
+      // anchor does; Mono moves no anchored control while it is hidden. For example, Panel1 width
+      // 700 puts the button at 810 - (866 - 700) = 644.
+      int shift = YAPreviewControlSettings.Default.flash_Size.Width - this._splitContainer.Panel1.Width;
+      this._nextButton.Left = YAPreviewControlSettings.Default.btn_Next_Location.X - shift;
+      this._nextButtonText.Left = YAPreviewControlSettings.Default.txt_Next_Location.X - shift;
     }
 
     private volatile bool _ready;
