@@ -313,13 +313,15 @@ namespace ServiceApplication.Wrapper.ImageLib
 
         public int SetPersonClass(IntPtr handle, uint clusterId, Enum personClass)
         {
-            return With(handle, s => s.ClusterClass[clusterId] = Convert.ToInt32(personClass));
+            return Do(handle, s => s.ClusterClass[clusterId] = Convert.ToInt32(personClass));
         }
 
         public int SetPersonCluster(IntPtr handle, uint imageId, uint serialNumber, int importanceRank, uint clusterId)
         {
             return WithImage(handle, imageId, (s, e) =>
             {
+                // A face is in one cluster: setting it again moves it rather than adding it twice.
+                foreach (var faces in s.Clusters.Values) faces.RemoveAll(f => f.imageId == imageId && f.serialNumber == serialNumber);
                 if (!s.Clusters.ContainsKey(clusterId)) s.Clusters[clusterId] = new List<AIPIO_PersonClusterFace>();
                 s.Clusters[clusterId].Add(new AIPIO_PersonClusterFace { imageId = imageId, serialNumber = serialNumber, importanceRank = importanceRank });
                 return SDKCResultCode.NO_ERROR;

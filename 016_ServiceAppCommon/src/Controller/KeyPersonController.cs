@@ -211,12 +211,13 @@ namespace ServiceApp.Common.Controller
             {
                 keyPerson = new KeyPerson();
 
-                // One PersonClass entry is written for every enum value, even a class with no
-                // people, in which case the entry has an empty cluster array.
+                // One PersonClass entry is written for every enum value (once, though GetValues
+                // repeats a value for every alias of it), even a class with no people, in which
+                // case the entry has an empty cluster array.
                 Data.PersonClass[] values = (Data.PersonClass[])Enum.GetValues(typeof(Data.PersonClass));
                 List<ServiceApplication.SchemaClasses.General.PersonClass> personClass = new List<ServiceApplication.SchemaClasses.General.PersonClass>(values.Length);
 
-                foreach (Data.PersonClass pcl in values)
+                foreach (Data.PersonClass pcl in values.Distinct())
                 {
                     ServiceApplication.SchemaClasses.General.PersonClass pclass = new ServiceApplication.SchemaClasses.General.PersonClass();
                     List<Person> personClassPersons = personList.FindAll(p => p.Class == pcl);

@@ -480,9 +480,10 @@ namespace ServiceApp.Common.Controller
                 personList = new List<Person>();
 
                 // Every PersonClass value, including Unclustered, is collected, so Unclustered
-                // people stay in the list and are written back by SetPersons.
+                // people stay in the list and are written back by SetPersons. Each value is asked
+                // for once: GetValues repeats a value for every alias of it.
                 PersonClass[] personClasses = (PersonClass[])Enum.GetValues(typeof(PersonClass));
-                foreach (PersonClass personClass in personClasses)
+                foreach (PersonClass personClass in personClasses.Distinct())
                 {
                     Person[] persons = ImageHelper.GetPersons((int)personClass, imageDataList);
                     personList.AddRange(persons);

@@ -34,7 +34,7 @@ namespace YearAlbum
         public AnchorStyles mainPersonControl_Anchor { get { return (AnchorStyles)this["mainPersonControl_Anchor"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("716, 8")]
         public Point mainPersonControl_Location { get { return (Point)this["mainPersonControl_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("284, 480")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("284, 540")]
         public Size mainPersonControl_Size { get { return (Size)this["mainPersonControl_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles waitAnim_Anchor { get { return (AnchorStyles)this["waitAnim_Anchor"]; } }

@@ -19,13 +19,13 @@ namespace YearAlbum
         public AnchorStyles PersonStatusControlViewPanel_Anchor { get { return (AnchorStyles)this["PersonStatusControlViewPanel_Anchor"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0, 0")]
         public Point PersonStatusControlViewPanel_Location { get { return (Point)this["PersonStatusControlViewPanel_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("840, 551")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("480, 512")]
         public Size PersonStatusControlViewPanel_Size { get { return (Size)this["PersonStatusControlViewPanel_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles Scrollbar_Anchor { get { return (AnchorStyles)this["Scrollbar_Anchor"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("840, 0")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("486, 0")]
         public Point Scrollbar_Location { get { return (Point)this["Scrollbar_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("60, 547")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("44, 512")]
         public Size Scrollbar_Size { get { return (Size)this["Scrollbar_Size"]; } }
     }
 }

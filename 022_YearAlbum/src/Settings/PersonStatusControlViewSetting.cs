@@ -15,15 +15,15 @@ namespace YearAlbum
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PersonStatusControlView\\bg_ImagePath.png")]
         public string bg_ImagePath { get { return (string)this["bg_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("89, 85")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("480, 85")]
         public Size PersonStatusControlItem_Size { get { return (Size)this["PersonStatusControlItem_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles PersonStatusControlView_Anchor { get { return (AnchorStyles)this["PersonStatusControlView_Anchor"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0, 0")]
         public Point PersonStatusControlView_Location { get { return (Point)this["PersonStatusControlView_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("840, 544")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("480, 512")]
         public Size PersonStatusControlView_Size { get { return (Size)this["PersonStatusControlView_Size"]; } }
     }
 }

@@ -67,6 +67,9 @@ namespace YearAlbum.View
             // 
             // picPopupFooter
             // 
+            // The footer's place is given for the 754-high design size; it keeps its distance to
+            // the bottom when Load sizes the popup to the main window.
+            this.Size = new Size(1008, 754);
             this.picPopupFooter.Location = new Point(0, 684);
             // 
             // personStatusControlViewPanel
