@@ -21,6 +21,11 @@ cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
 export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
 # Windows path stand-in (backslash separators in native file calls), when the build provides it.
 if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
+# Memory card, CD/DVD and iPhone stand-ins (libdrives preloaded, libWIAAcquire): the photos in the
+# run folder's media/card, media/cd and media/iphone are a removable drive's, a CD's and an iPhone's.
+mkdir -p "$run/media/card" "$run/media/cd" "$run/media/iphone"
+export YA_CARD="$run/media/card" YA_CD="$run/media/cd" YA_IPHONE="$run/media/iphone"
+if [ -f "$out/libdrives.so" ]; then export LD_PRELOAD="${LD_PRELOAD:+$LD_PRELOAD:}$out/libdrives.so"; fi
 # The page-flip preview (0501, 0901) reads its movie from CommonApplicationData/YAPreview, where the
 # installer puts it: /usr/share/YAPreview under Mono (left out when that folder cannot be written).
 mkdir -p /usr/share/YAPreview 2>/dev/null && cp "$out/YAPreview/PageFlipping.swf" /usr/share/YAPreview/ 2>/dev/null || true
