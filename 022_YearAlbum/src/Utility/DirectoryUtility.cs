@@ -41,7 +41,15 @@ namespace YearAlbum.Utility
                     try
                     {
                         // フォルダ情報取得処理
-                        Directory.GetAccessControl(waitingDrive.Name);
+                        try
+                        {
+                            Directory.GetAccessControl(waitingDrive.Name);
+                        }
+                        // Mono reads no access control lists off Windows: the listing below still
+                        // finds a drive without rights.
+                        catch (PlatformNotSupportedException)
+                        {
+                        }
                         // ドライブの実態を取得する
                         drive = new DirectoryInfo(waitingDrive.Name);
                         // ドライブの構造を取得する
