@@ -107,6 +107,54 @@ namespace Tests.YearAlbum
             }
         }
 
+        /// <summary>Memory card, CD/DVD, iPhone on 0312: the photos in the stand-in's folder of the run are read on 0320 (course next).</summary>
+        [Theory]
+        [InlineData("card", 471, 229)]
+        [InlineData("cd", 196, 491)]
+        [InlineData("iphone", 471, 491)]
+        public void DeviceSourceReadsThePhotosInItsFolder(string media, int x, int y)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "start-yearalbum.sh")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            var start = new ProcessStartInfo("bash", Path.Combine(root, "start-yearalbum.sh")) { UseShellExecute = false };
+            start.EnvironmentVariables["TMPDIR"] = _tmp;
+            using (Process app = Process.Start(start))
+            {
+                try
+                {
+                    Assert.True(WaitFor(() => Directory.GetDirectories(_tmp, "yearalbum-run.*").Length == 1, 10));
+                    string run = Directory.GetDirectories(_tmp, "yearalbum-run.*")[0], folder = Path.Combine(run, "media", media);
+                    _log = Path.Combine(run, "home/.config/DRAVONOR/YearAlbum/Log");
+                    Directory.CreateDirectory(folder);
+                    foreach (string f in Directory.GetFiles(Path.Combine(root, "022_YearAlbum/samples/photos")).Take(7))
+                    {
+                        File.Copy(f, Path.Combine(folder, Path.GetFileName(f)));
+                    }
+                    Screen("0141", 910, 630);
+                    Screen("0301", 910, 630);
+                    Screen("0312");
+                    PopupClick(248, 367, 496, 408);            // first-visit hint: OK
+                    Click(x, y);
+                    Click(928, 659);
+                    Screen("0303");
+                    string tail = ReadLog().Substring(ReadLog().IndexOf("\t0312\t\tDisplayed"));
+                    Assert.Contains("\tAvailable image count = 7", tail);
+                    Assert.DoesNotContain("\tERROR\t", tail);
+                }
+                finally
+                {
+                    if (!app.HasExited)
+                    {
+                        Run("pkill", "-P " + app.Id);   // mono, started by the script
+                        app.Kill();
+                    }
+                }
+            }
+        }
+
         /// <summary>Waits for the screen to show, then clicks (x, y) in the main window when given.</summary>
         private void Screen(string id, int x = -1, int y = -1, int seconds = 60)
         {
