@@ -20,9 +20,11 @@ namespace ServiceApplication.Wrapper.ImageLib
             return string.IsNullOrEmpty(licenseeID) ? SDKCResultCode.LICENCE : SDKCResultCode.NO_ERROR;
         }
 
+        /// <summary>The correction output turns the automatic colour correction on; its caller keeps it when auto setup is chosen.</summary>
         public int SetEnhanceParam(AIPII_OutputType outputType, ref AIPII_EnhanceParam enhanceParam)
         {
             enhanceParam.outputType = outputType;
+            enhanceParam.autoColor = outputType == AIPII_OutputType.CORRECTION_PARAM;
             _enhanceParam = enhanceParam;
             return SDKCResultCode.NO_ERROR;
         }

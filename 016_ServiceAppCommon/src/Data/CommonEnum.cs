@@ -217,7 +217,7 @@ namespace ServiceApp.Common.Data
     {
         Small,
         Large,
-        SMALL = Small, SizeSmall = Small, LARGE_SIZE = Large, SizeBig = Large,
+        SMALL = Small, SizeSmall = Middle, LARGE_SIZE = Large, SizeBig = Large,
         Double = Large, _300_450 = Large,
         Middle = 2, Normal = 3, Single = 4, _400_600 = 7
     }

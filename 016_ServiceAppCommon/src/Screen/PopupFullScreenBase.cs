@@ -56,11 +56,12 @@ namespace ServiceApp.Common.Screen
 
             OK = Ok, OneButton = Ok, Normal = Ok, RadioButton = Ok, END = End, Close = End, ONLY_CLOSE = End,
             YESNO = YesNo, CancelOK = OkCancel, CancelOk = OkCancel, TwoPieces = OkCancel,
+            DOUBLE_RIGHT = OkCancel, DoubleRightBtn = OkCancel, MODE_SINGLE_LEFT = OkCancel,
             CancelAddImage = AddImageCancel, NONE = None, NoButton = None,
             /// <summary>
             /// 派生画面が自前で制御するボタン構成
             /// </summary>
-            WorkAddImageCancel = 7, DOUBLE_RIGHT = 8, DoubleRightBtn = DOUBLE_RIGHT, MODE_SINGLE_LEFT = 9,
+            WorkAddImageCancel = 7,
             Select = 11, menu = 12
         }
 

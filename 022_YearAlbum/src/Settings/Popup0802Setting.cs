@@ -35,7 +35,7 @@ namespace YearAlbum
         public string btnNext_DImagePath { get { return (string)this["btnNext_DImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0802\\btnNext_GImagePath.png")]
         public string btnNext_GImagePath { get { return (string)this["btnNext_GImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("17, 56")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("63, 56")]
         public Point btnNext_Location { get { return (Point)this["btnNext_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("40, 40")]
         public Size btnNext_Size { get { return (Size)this["btnNext_Size"]; } }
@@ -47,7 +47,7 @@ namespace YearAlbum
         public string btnPrevious_DImagePath { get { return (string)this["btnPrevious_DImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0802\\btnPrevious_GImagePath.png")]
         public string btnPrevious_GImagePath { get { return (string)this["btnPrevious_GImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("63, 56")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("17, 56")]
         public Point btnPrevious_Location { get { return (Point)this["btnPrevious_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("40, 40")]
         public Size btnPrevious_Size { get { return (Size)this["btnPrevious_Size"]; } }

@@ -13,7 +13,7 @@ namespace YearAlbum
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0803\\txt_Title_ImagePath.png")]
         public string txt_Title_ImagePath { get { return (string)this["txt_Title_ImagePath"]; } }
     }
 }

@@ -21,7 +21,7 @@ namespace YearAlbum
         public AnchorStyles pic_RadioBtnDesignContainer_Anchor { get { return (AnchorStyles)this["pic_RadioBtnDesignContainer_Anchor"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("17, 56")]
         public Point pic_RadioBtnDesignContainer_Location { get { return (Point)this["pic_RadioBtnDesignContainer_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0805\\pic_TxtTitle_ImagePath.png")]
         public string pic_TxtTitle_ImagePath { get { return (string)this["pic_TxtTitle_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("160, 24")]
         public Size pic_TxtTitle_Size { get { return (Size)this["pic_TxtTitle_Size"]; } }

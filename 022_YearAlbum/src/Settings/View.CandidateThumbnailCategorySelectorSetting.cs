@@ -23,13 +23,13 @@ namespace YearAlbum.View
         public string BookMarkIconNonSelectiveImageFilePath { get { return (string)this["BookMarkIconNonSelectiveImageFilePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnailCategorySelector\\BookMarkIconSelectiveImageFilePath.png")]
         public string BookMarkIconSelectiveImageFilePath { get { return (string)this["BookMarkIconSelectiveImageFilePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("4")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("73")]
         public int first_Txt_X_Point { get { return (int)this["first_Txt_X_Point"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("4")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("97")]
         public int hyphen_X_Point { get { return (int)this["hyphen_X_Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnailCategorySelector\\HyphenIconImageFilePath.png")]
         public string HyphenIconImageFilePath { get { return (string)this["HyphenIconImageFilePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("17, 56")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0, 61")]
         public Point Location { get { return (Point)this["Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnailCategorySelector\\next_ImagePath_c.png")]
         public string next_ImagePath_c { get { return (string)this["next_ImagePath_c"]; } }
@@ -39,11 +39,11 @@ namespace YearAlbum.View
         public string next_ImagePath_n { get { return (string)this["next_ImagePath_n"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles next_sBtn_Anchor { get { return (AnchorStyles)this["next_sBtn_Anchor"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8, 8")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("848, 8")]
         public Point next_sBtn_Location { get { return (Point)this["next_sBtn_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnailCategorySelector\\NotDateImageBitMapFilePath.png")]
         public string NotDateImageBitMapFilePath { get { return (string)this["NotDateImageBitMapFilePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("4")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("40")]
         public int page_X_Point { get { return (int)this["page_X_Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnailCategorySelector\\PageImageBitMapFilePath.png")]
         public string PageImageBitMapFilePath { get { return (string)this["PageImageBitMapFilePath"]; } }
@@ -63,9 +63,9 @@ namespace YearAlbum.View
         public Point prev_sBtn_Location { get { return (Point)this["prev_sBtn_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("136, 46")]
         public Size sBtn_Size { get { return (Size)this["sBtn_Size"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("4")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("111")]
         public int second_Txt_X_Point { get { return (int)this["second_Txt_X_Point"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("300, 200")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("984, 64")]
         public Size Size { get { return (Size)this["Size"]; } }
     }
 }

@@ -13,7 +13,7 @@ namespace YearAlbum.View
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\field.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnail\\bg_ThumbListR_ImagePath.png")]
         public string bg_ThumbListR_ImagePath { get { return (string)this["bg_ThumbListR_ImagePath"]; } }
     }
 }

@@ -103,9 +103,9 @@ namespace YearAlbum.View
         public string icon_th_hosiImagePath { get { return (string)this["icon_th_hosiImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles Panel_Anchor { get { return (AnchorStyles)this["Panel_Anchor"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0, 0")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0, 125")]
         public Point Panel_Location { get { return (Point)this["Panel_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("900, 551")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("900, 500")]
         public Size Panel_Size { get { return (Size)this["Panel_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles picTxtNoImageData_Anchor { get { return (AnchorStyles)this["picTxtNoImageData_Anchor"]; } }
@@ -119,13 +119,13 @@ namespace YearAlbum.View
         public AnchorStyles Scrollbar_Anchor { get { return (AnchorStyles)this["Scrollbar_Anchor"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("840, 0")]
         public Point Scrollbar_Location { get { return (Point)this["Scrollbar_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("60, 547")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("60, 500")]
         public Size Scrollbar_Size { get { return (Size)this["Scrollbar_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles ThumbnailView_Anchor { get { return (AnchorStyles)this["ThumbnailView_Anchor"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0, 0")]
         public Point ThumbnailView_Location { get { return (Point)this["ThumbnailView_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("840, 544")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("840, 500")]
         public Size ThumbnailView_Size { get { return (Size)this["ThumbnailView_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\CandidateThumbnail\\ViewPanelScrollBar_Disible.png")]
         public string ViewPanelScrollBar_Disible { get { return (string)this["ViewPanelScrollBar_Disible"]; } }

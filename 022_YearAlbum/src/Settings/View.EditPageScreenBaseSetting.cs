@@ -28,7 +28,7 @@ namespace YearAlbum.View
         public string btn_Prev_NImagePath { get { return (string)this["btn_Prev_NImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0")]
         public int offset_PageLeftNumber { get { return (int)this["offset_PageLeftNumber"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("22")]
         public int offset_PageRightNumber { get { return (int)this["offset_PageRightNumber"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\EditPageScreenBase\\txt_Cover_ImagePath.png")]
         public string txt_Cover_ImagePath { get { return (string)this["txt_Cover_ImagePath"]; } }
@@ -42,7 +42,7 @@ namespace YearAlbum.View
         public Point txt_PageLeft_Location { get { return (Point)this["txt_PageLeft_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\EditPageScreenBase\\txt_PageRight_ImagePath.png")]
         public string txt_PageRight_ImagePath { get { return (string)this["txt_PageRight_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("82, 8")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("98, 8")]
         public Point txt_PageRight_Location { get { return (Point)this["txt_PageRight_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\EditPageScreenBase\\txt_Prev_ImagePath.png")]
         public string txt_Prev_ImagePath { get { return (string)this["txt_Prev_ImagePath"]; } }

@@ -104,7 +104,7 @@ namespace YearAlbum.View
         public int btnEnlargeReduceOffset { get { return (int)this["btnEnlargeReduceOffset"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8")]
         public int btnZoomInOutMargin { get { return (int)this["btnZoomInOutMargin"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0.1")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0.2")]
         public double offsetDown { get { return (double)this["offsetDown"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("0.05")]
         public double offsetSide { get { return (double)this["offsetSide"]; } }

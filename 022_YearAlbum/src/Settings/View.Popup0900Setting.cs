@@ -21,17 +21,17 @@ namespace YearAlbum.View
         public int backColorG { get { return (int)this["backColorG"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("255")]
         public int backColorR { get { return (int)this["backColorR"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\btn_next_c_ImagePath.png")]
         public string btn_next_c_ImagePath { get { return (string)this["btn_next_c_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\btn_next_d_ImagePath.png")]
         public string btn_next_d_ImagePath { get { return (string)this["btn_next_d_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\btn_next_n_ImagePath.png")]
         public string btn_next_n_ImagePath { get { return (string)this["btn_next_n_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\btn_prev_c_ImagePath.png")]
         public string btn_prev_c_ImagePath { get { return (string)this["btn_prev_c_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\btn_prev_d_ImagePath.png")]
         public string btn_prev_d_ImagePath { get { return (string)this["btn_prev_d_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\btn_prev_n_ImagePath.png")]
         public string btn_prev_n_ImagePath { get { return (string)this["btn_prev_n_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles btnNext_Anchor { get { return (AnchorStyles)this["btnNext_Anchor"]; } }
@@ -55,7 +55,7 @@ namespace YearAlbum.View
         public string panelPBViewerBG_ImagePath { get { return (string)this["panelPBViewerBG_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles txt_next_Anchor { get { return (AnchorStyles)this["txt_next_Anchor"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\txt_next_ImagePath.png")]
         public string txt_next_ImagePath { get { return (string)this["txt_next_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("931, 366")]
         public Point txt_next_Location { get { return (Point)this["txt_next_Location"]; } }
@@ -63,7 +63,7 @@ namespace YearAlbum.View
         public Size txt_next_Size { get { return (Size)this["txt_next_Size"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles txt_prev_Anchor { get { return (AnchorStyles)this["txt_prev_Anchor"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Popup0900\\txt_prev_ImagePath.png")]
         public string txt_prev_ImagePath { get { return (string)this["txt_prev_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("17, 366")]
         public Point txt_prev_Location { get { return (Point)this["txt_prev_Location"]; } }

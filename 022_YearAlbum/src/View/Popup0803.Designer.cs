@@ -47,7 +47,7 @@ namespace YearAlbum.View
             this.picPBView.BackColor = System.Drawing.Color.Transparent;
             this.picPBView.Location = new System.Drawing.Point(224, 79);
             this.picPBView.Name = "picPBView";
-            this.picPBView.Size = new System.Drawing.Size(550, 445);
+            this.picPBView.Size = new System.Drawing.Size(550, 385);
             this.picPBView.TabIndex = 3;
             this.picPBView.TabStop = false;
             // 
@@ -55,7 +55,7 @@ namespace YearAlbum.View
             // 
             this._candidateThumbnailLineView.Name = "_candidateThumbnailLineView";
             this._candidateThumbnailLineView.Parent = this;
-            this._candidateThumbnailLineView.Location = new System.Drawing.Point(0, 525);
+            this._candidateThumbnailLineView.Location = new System.Drawing.Point(0, 464);
             this._candidateThumbnailLineView.Size = new System.Drawing.Size(1008, 152);
             this._candidateThumbnailLineView.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));

@@ -228,6 +228,7 @@ namespace YearAlbum.View
             this.noDateRadioButton.Location = Popup0809Setting.Default.noDateRadioButton_Location;
             this.noDateRadioButton.Size = Popup0809Setting.Default.noDateRadioButton_Size;
             this.noDateRadioButton.Name = "noDateRadioButton";
+            this.noDateRadioButton.BackColor = System.Drawing.Color.Transparent;
             this.noDateRadioButton.SelectedBitmapFilePath = Popup0809Setting.Default.noDateRadioButton_SelectivePath;
             this.noDateRadioButton.SelectedDisableBitmapFilePath = Popup0809Setting.Default.noDateRadioButton_SelectivePath;
             this.noDateRadioButton.SelectedPushBitmapFilePath = Popup0809Setting.Default.noDateRadioButton_SelectivePath;

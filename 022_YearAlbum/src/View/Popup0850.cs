@@ -126,6 +126,9 @@ namespace YearAlbum.View
                     }
 
                     this.panelPBView.Controls.Add(_pbViewer);
+
+                    //見開きの再描画
+                    _pbViewer.RefreshPage();
                 }
 
                 // Runs even without a page; GetCurrentFrame then returns null and the box is shown
