@@ -119,7 +119,9 @@ namespace Server
             Encoding latin1 = Encoding.GetEncoding(28591);
             Dictionary<string, string> fields = new Dictionary<string, string>();
             string fileName = null, content = null;
-            foreach (string part in latin1.GetString(body.ToArray()).Split(new[] { boundary }, StringSplitOptions.None))
+            string[] parts = latin1.GetString(body.ToArray()).Split(new[] { boundary }, StringSplitOptions.None);
+            // A part is whole only when a boundary follows it: the last piece is the closing "--" or what a request that ended early left.
+            foreach (string part in parts.Take(parts.Length - 1))
             {
                 int head = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
                 if (head < 0)

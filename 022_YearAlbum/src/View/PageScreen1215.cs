@@ -309,7 +309,7 @@ namespace YearAlbum.View
                     _orderIFController.AddCartItem(_albumSumarry, title, ref cartCountInSystem);
 
                     // サムネイルをアップロード
-                    string thumbnailPath = System.IO.Path.GetDirectoryName(YearAlbum.Model.ServiceData.GetInstance().CommonData.PhotoBook.CurrentAlbumSummary.IntermediateSavePath) + @"\Preview\Front.jpg";
+                    string thumbnailPath = System.IO.Path.GetDirectoryName(YearAlbum.Model.ServiceData.GetInstance().CommonData.PhotoBook.CurrentAlbumSummary.IntermediateSavePath) + @"\Preview\Front.yaim";
                     _orderIFController.UploadThumbnail(_albumSumarry, thumbnailPath);
                 }
                 //注文登録(PC)(Web7)
