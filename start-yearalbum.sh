@@ -6,8 +6,9 @@
 # $HOME/.mono/registry), the home folder (Documents, log) and the order folder.
 # Without a DISPLAY it runs itself under xvfb-run, with the openbox window manager: Mono raises
 # Form.Activated, which the start-up wait animation waits for, only when a window manager activates
-# the window (on a display of your own, your window manager does). The first screen is 0141; closing the window (or its
-# Back button) asks whether to stop the order, and OK ends the program (exit code 1: order cancelled).
+# the window (on a display of your own, your window manager does). The first screen is 0112, whose new album leads on to
+# 0141; closing the window (or its Back button) asks whether to stop the order, and OK ends the program (exit code 1:
+# order cancelled).
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 if [ -z "${DISPLAY:-}" ]; then
@@ -19,6 +20,12 @@ mkdir -p "$run/registry" "$run/home/.mono/registry" "$run/order"
 cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"
 cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
 export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
+# The system browser stand-in (stubs/browser): Mono's Process.Start of a URL runs the program of that name on
+# the PATH, so each URL of the seed's URL key is linked to it under its own name, in a folder first on the PATH.
+for url in $(grep -o 'http://[^<]*' "$run/registry/LocalMachine/software/dravonor/yearalbum/url/values.xml"); do
+    mkdir -p "$run/urls/$(dirname "$url")" && ln -s "$here/stubs/browser/browser" "$run/urls/$url"
+done
+export PATH="$run/urls:$PATH"
 # Windows path stand-in (backslash separators in native file calls), when the build provides it.
 if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
 # The page-flip preview (0501, 0901) reads its movie from CommonApplicationData/YAPreview, where the

@@ -18,6 +18,8 @@
 //   history thumbnail and intermediate-data URLs handed out by /pboh -> GET /books/<bookID>/{Front.jpg,album.yad}.
 //   "SpwebEndpointAddress" / "SpwebPreviewEndpointAddress" = http://127.0.0.1:8731/spweb/OrderTop, /spweb/Order
 //       -> GET or POST /spweb/<screen>: a plain HTML page named as the screen the clients look for.
+//   YearAlbum registry URL "About", "Announcement", "ips_registorUser", "ips_forgetPassword" = http://127.0.0.1:8731/<name>
+//       -> GET /<name>: the page the system browser (stubs/browser) opens from 0112 and login popup 0201.
 // Not served: 010 "AppServerUrl" (/upload) and soCreateItem (no job uploads photos or creates albums),
 // "ConnectionCheckURLs" (no job checks), the log upload (009 names a fixed address, and its header
 // encoding needs the hidden EncryptionTable rows, so no upload leaves the client), TorneBex's web-order
@@ -113,6 +115,10 @@ namespace Server
                 else if (path.StartsWith("/spweb/"))
                 {
                     OrderHelper.Page(ctx, path.Substring("/spweb/".Length));
+                }
+                else if (!post && (path == "/About" || path == "/Announcement" || path == "/ips_registorUser" || path == "/ips_forgetPassword"))
+                {
+                    OrderHelper.Page(ctx, path.Substring(1));
                 }
                 else
                 {

@@ -9,7 +9,7 @@ using static Tests.YearAlbum.YearAlbumStartTests;
 
 namespace Tests.YearAlbum
 {
-    /// <summary>The main route as a user drives it, from 0141 to the order ZIP on 1001 (same display rules as the start test).</summary>
+    /// <summary>The main route as a user drives it, from 0112 to the order ZIP on 1001 (same display rules as the start test).</summary>
     [Collection("YearAlbumStart")]
     public class YearAlbumRouteTests : IDisposable
     {
@@ -46,7 +46,8 @@ namespace Tests.YearAlbum
                     string run = Directory.GetDirectories(_tmp, "yearalbum-run.*")[0];
                     _log = Path.Combine(run, "home/.config/DRAVONOR/YearAlbum/Log");
 
-                    // 0141 -> 0301 (period: the default last twelve months) -> 0312.
+                    // 0112 (new album) -> 0141 -> 0301 (period: the default last twelve months) -> 0312.
+                    Screen("0112", 868, 579);
                     Screen("0141", 910, 630);
                     Screen("0301", 910, 630);
                     Screen("0312");

@@ -29,7 +29,7 @@ namespace Tests.YearAlbum
         }
 
         [Fact]
-        public void StartScriptOpensMainFormOn0141AndClosingRunsMainsFinally()
+        public void StartScriptOpensMainFormOn0112WhoseNewAlbumLeadsTo0141AndClosingRunsMainsFinally()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "start-yearalbum.sh")))
@@ -46,8 +46,12 @@ namespace Tests.YearAlbum
                     // The log lies in the home folder of the script's fresh run folder (under TMPDIR).
                     Assert.True(WaitFor(() => Directory.GetDirectories(_tmp, "yearalbum-run.*").Length == 1, 10));
                     string log = Path.Combine(Directory.GetDirectories(_tmp, "yearalbum-run.*")[0], "home/.config/DRAVONOR/YearAlbum/Log");
-                    Assert.True(WaitFor(() => ReadLog(log).Contains("\tf3\t0141\t\tDisplayed"), 120), ReadLog(log));
+                    Assert.True(WaitFor(() => ReadLog(log).Contains("\tf3\t0112\t\tDisplayed"), 120), ReadLog(log));
                     Assert.Contains("\tLanguageID set to [0] by PriceInformation.", ReadLog(log));
+                    // 0112's new album (280 x 172 at 728, 493) leads on to 0141.
+                    Thread.Sleep(3000);
+                    Run("xdotool", "mousemove --window " + Run("xdotool", "search --name \"^Year Album$\"").Split('\n')[0] + " 868 579 click 1");
+                    Assert.True(WaitFor(() => ReadLog(log).Contains("\tf3\t0141\t\tDisplayed"), 60), ReadLog(log));
 
                     // Closing the window asks whether to stop the order (PopupI001 Info001); OK stops it.
                     // As a user would: after the form's Shown handling (TopMost toggle, DoEvents) is over.

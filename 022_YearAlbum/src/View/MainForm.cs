@@ -209,8 +209,8 @@ namespace YearAlbum.View
                 //起動時（初期画面）
                 case "":
                     // Empty current id means no page is shown yet, which is startup, so the first
-                    // screen is always "0141" whatever the direction.
-                    return "0141";
+                    // screen is always "0112" whatever the direction.
+                    return "0112";
 
                 //ロゴ
                 case "0112":
