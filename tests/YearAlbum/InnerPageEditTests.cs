@@ -40,6 +40,7 @@ namespace Tests.YearAlbum
                     _log = Path.Combine(run, "home/.config/DRAVONOR/YearAlbum/Log");
 
                     // As the route test: the sample photos from Desktop, automatic layout, saved on Desktop, 0601.
+                    Screen("0112", 868, 579);
                     Screen("0141", 910, 630);
                     Screen("0301", 910, 630);
                     Screen("0312");

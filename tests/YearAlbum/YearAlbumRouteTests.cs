@@ -134,6 +134,7 @@ namespace Tests.YearAlbum
                     {
                         File.Copy(f, Path.Combine(folder, Path.GetFileName(f)));
                     }
+                    Screen("0112", 868, 579);
                     Screen("0141", 910, 630);
                     Screen("0301", 910, 630);
                     Screen("0312");
