@@ -47,14 +47,14 @@ namespace ServiceApp.Common.Data
         ThinBack,
 
         #region 別名・追加（各画面での呼び方）
-        Cover = Front, COVER = Front, Top = Front, FrontCover = Front, COVER_FRONT = Front,
-        Back = Title, BackCover = Title, COVER_BACK = Title, MiddleTitle = Title,
+        Cover = Front, COVER = Front, Top = Front, FrontCover = Front, COVER_FRONT = Title,
+        Back = Title, BackCover = Title, COVER_BACK = Colophon, MiddleTitle = Title,
         Inner = Middle, INNER = Middle, InnerPage = Middle, INNERPAGE = Middle, InsidePage = Middle, Internal = Middle,
-        Content = Middle, ContentPage = Middle, Normal = Middle, PAGE = Middle, Portrait = Middle, Font = Middle,
+        Content = Middle, ContentPage = Middle, Normal = Middle, PAGE = Middle, Portrait = Middle, Font = Front,
         ANNUAL_ALBUM = Middle, EDIT = Middle, InnerPage_ImageFrame = Middle,
         End = Colophon, InnerPage_TextFrame = Colophon,
         OneSide = Front, DoubleSide = Middle,
-        Photo = 6, Middle2 = 7, Middle3 = 8, SPINE = 11
+        Photo = Title, Middle2 = Title, Middle3 = Colophon, SPINE = 11
         #endregion
     }
 
