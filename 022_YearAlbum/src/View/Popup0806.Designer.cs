@@ -61,7 +61,7 @@ namespace YearAlbum.View
             this.multiPageSelector.Location = NORSAVEX.YearAlbum.Properties.Popup0806Setting.Default.pic_RadioBtnDesignContainer_Location;
             this.multiPageSelector.Name = "multiPageSelector";
             this.multiPageSelector.ShowSelectedIcon = true;
-            this.multiPageSelector.Size = new System.Drawing.Size(902, 615);
+            this.multiPageSelector.Size = new System.Drawing.Size(902, 560);
             this.multiPageSelector.TabIndex = 1;
             // 
             // Popup0806
