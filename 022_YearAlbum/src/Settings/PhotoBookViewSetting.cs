@@ -70,7 +70,7 @@ namespace YearAlbum
         public string btnInputOnePoint_D_Image { get { return (string)this["btnInputOnePoint_D_Image"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PhotoBookView\\btnInputOnePoint_E_Image.png")]
         public string btnInputOnePoint_E_Image { get { return (string)this["btnInputOnePoint_E_Image"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("292, 8")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8, 116")]
         public Point btnInputOnePoint_Location { get { return (Point)this["btnInputOnePoint_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PhotoBookView\\btnInputOnePoint_S_Image.png")]
         public string btnInputOnePoint_S_Image { get { return (string)this["btnInputOnePoint_S_Image"]; } }
@@ -80,7 +80,7 @@ namespace YearAlbum
         public string btnInputSpineTitle_D_Image { get { return (string)this["btnInputSpineTitle_D_Image"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PhotoBookView\\btnInputSpineTitle_E_Image.png")]
         public string btnInputSpineTitle_E_Image { get { return (string)this["btnInputSpineTitle_E_Image"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("150, 8")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("8, 62")]
         public Point btnInputSpineTitle_Location { get { return (Point)this["btnInputSpineTitle_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PhotoBookView\\btnInputSpineTitle_S_Image.png")]
         public string btnInputSpineTitle_S_Image { get { return (string)this["btnInputSpineTitle_S_Image"]; } }

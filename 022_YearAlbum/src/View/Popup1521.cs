@@ -219,11 +219,13 @@ namespace YearAlbum.View
         /// </summary>
         public int MaxInputTextLength
         {
-            // The getter returns the text box's MaxLength, while the setter stores a separate
-            // field that is only used to derive _maxInputEmNum, so reading back gives a different
-            // value from the one set.
+            // The text box refuses typing beyond this limit; the field also derives _maxInputEmNum.
             get { return this.txt_input.MaxLength; }
-            set { this._maxInputTextLength = value; }
+            set
+            {
+                this._maxInputTextLength = value;
+                this.txt_input.MaxLength = value;
+            }
         }
 
         /// <summary>
