@@ -24,6 +24,11 @@ namespace YearAlbum.View
         /// スクロールバー
         /// </summary>
         private CustomScrollbar _scrollBar = new CustomScrollbar();
+
+        /// <summary>
+        /// Whether the list has been activated since it was last shown.
+        /// </summary>
+        private bool _isActivated;
         #endregion
 
         /// <summary>
@@ -227,6 +232,14 @@ namespace YearAlbum.View
             LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.INFO, NorsaVex.Interfaces.LogMessage.START_METHOD);
             try
             {
+                // Under Mono + openbox the window manager activates a shown list only after the list
+                // has the focus, and the focus events of that activation (and of the click that opened
+                // it) take the focus from the list for a moment: a list not yet activated stays open.
+                if (!this._isActivated)
+                {
+                    return;
+                }
+
                 // The mouse position is read at the moment focus leaves the list, so a click on
                 // the custom scrollbar can be told apart from a click elsewhere; the rectangle is
                 // in this form's client coordinates, matching the scrollbar's Location.
@@ -356,6 +369,30 @@ namespace YearAlbum.View
             finally
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.INFO, NorsaVex.Interfaces.LogMessage.END_METHOD);
+            }
+        }
+
+        /// <summary>
+        /// アクティブ化イベント
+        /// </summary>
+        /// <param name="e">イベント引数</param>
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            this._isActivated = true;
+        }
+
+        /// <summary>
+        /// 表示状態変更イベント
+        /// </summary>
+        /// <param name="e">イベント引数</param>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            // A hidden list is activated anew each time it is shown.
+            if (!this.Visible)
+            {
+                this._isActivated = false;
             }
         }
 

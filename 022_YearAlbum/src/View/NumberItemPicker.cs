@@ -146,6 +146,9 @@ namespace YearAlbum.View {
 				this._itemDropDown.Top = posParent.Y + LABEL_HEIGHT_SHIFT;
 				// ドロップダウンを表示する
 				this._itemDropDown.Show(this.ParentForm);
+				// Mono leaves a list shown for the first time inactive; it closes on losing the focus
+				// only once it has been activated.
+				this._itemDropDown.Activate();
 			}
 			finally { LogWriterCS.Instance.WriteLog(LogLevel.FINE, LogMessage.F0100002); }
 		}
