@@ -312,7 +312,7 @@ namespace ServiceApp.Common.Data
         MyPhotoBox = 1,
         FaceBook = 2,
         ABSOLUTE_CONTAIN_EXTENSION = MyPhotoBox,
-        OPERATION = 3, THUMBNAIL = 4, UserAlbumInfo = 5,
+        OPERATION = MyPhotoBox, THUMBNAIL = MyPhotoBox, UserAlbumInfo = MyPhotoBox,
     }
 
     /// <summary>
