@@ -126,7 +126,7 @@ namespace YearAlbum
         public Point lblPageCourse4Point { get { return (Point)this["lblPageCourse4Point"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("862, 184")]
         public Point lblPageCourse5Point { get { return (Point)this["lblPageCourse5Point"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("80, 24")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("80, 40")]
         public Size lblPageSize { get { return (Size)this["lblPageSize"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("120, 24")]
         public Size lblPriceSize { get { return (Size)this["lblPriceSize"]; } }
