@@ -95,6 +95,12 @@ namespace Tests.YearAlbum
                         }
                     }
                     Assert.DoesNotContain("\tERROR\t", ReadLog().Substring(ReadLog().IndexOf("\t0312\t\tDisplayed")));
+                    // Order (enabled once the order is written), I001 Info001: OK; the finished order ends with exit code 0.
+                    Thread.Sleep(2000);
+                    Click(908, 659);
+                    PopupClick(331, 367, 496, 408);
+                    Assert.True(app.WaitForExit(60000), ReadLog());
+                    Assert.Equal(0, app.ExitCode);
                 }
                 finally
                 {

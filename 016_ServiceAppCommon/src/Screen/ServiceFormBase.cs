@@ -21,7 +21,7 @@ namespace ServiceApp.Common.Screen
             ERROR = Error, InitialError = Error, AbortSystem = Error, STK_EXIT_FAIL = Error, NULL = Error, None = Error, WarningExit = Error,
             OKAtCancel = Cancel, STK_EXIT_CANCEL = Cancel, Default = Cancel,
             Normal = Complete,
-            Force = 6, ForceOKAtCancelOrder = 7, Home = 8, Setting = 9
+            Force = 6, ForceOKAtCancelOrder = 7, Home = 8, Setting = Complete
         }
 
         public enum FormState

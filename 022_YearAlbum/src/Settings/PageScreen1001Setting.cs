@@ -25,11 +25,11 @@ namespace YearAlbum
         public Point img_HeaderTitle_Location { get { return (Point)this["img_HeaderTitle_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("1008, 40")]
         public Size img_HeaderTitle_Size { get { return (Size)this["img_HeaderTitle_Size"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1001\\btn_order_c.png")]
         public string img_Order_CImagePath { get { return (string)this["img_Order_CImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1001\\btn_order_d.png")]
         public string img_Order_DImagePath { get { return (string)this["img_Order_DImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen1001\\btn_order_n.png")]
         public string img_Order_NImagePath { get { return (string)this["img_Order_NImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Top, Left")]
         public AnchorStyles pic_Animate_Anchor { get { return (AnchorStyles)this["pic_Animate_Anchor"]; } }
