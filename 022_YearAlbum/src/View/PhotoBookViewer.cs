@@ -2178,6 +2178,13 @@ namespace YearAlbum.View
                             break;
                         }
                     }
+                    // A selection no frame on the page matches any more (a removed comment or
+                    // stamp) is dropped as above, and the auto-select picks a new frame.
+                    if (!this._frameRect.Any(x => x.FrameData.FrameInstanceId == this._currentSelectedFrameRec.FrameInstanceId))
+                    {
+                        this.CurrentSelectedFrame = null;
+                        this.AutoSelectFrameWhenRefresh();
+                    }
                 }
 
                 // Refresh paints at once rather than queueing an Invalidate, so callers see the
@@ -2724,16 +2731,16 @@ namespace YearAlbum.View
         }
 
         /// <summary>
-        /// Returns the first frame in the controller's order that is not an image frame without
-        /// data, because the list is stored reversed. An empty result has a null FrameData and an
-        /// empty rectangle, and callers test FrameData for null.
+        /// Returns the first frame in the controller's order that is not an image or stamp frame
+        /// without data, because the list is stored reversed. An empty result has a null FrameData
+        /// and an empty rectangle, and callers test FrameData for null.
         /// </summary>
         protected virtual FrameWithDispalyRect FindFirstFrameRect(List<FrameWithDispalyRect> frameRectList)
         {
             for (int i = frameRectList.Count - 1; i >= 0; i--)
             {
                 var item = frameRectList[i].FrameData;
-                if (item.Type != SA.FrameType.Image || item.ImageData != null)
+                if ((item.Type != SA.FrameType.Image || item.ImageData != null) && (item.Type != SA.FrameType.Stamp || item.StampData != null))
                 {
                     return frameRectList[i];
                 }
