@@ -205,7 +205,7 @@ namespace ServiceApp.Common.Data
         TITLE = Title, MainTitle = Title, Hyoushi = Title, SUBTITLE = SubTitle, SUB_TITLE = SubTitle, SPINE = Spine,
         COMMENT = Comment, ONEPOINT = OnePointDesign, ONE_POINT = OnePointDesign,
         MonthPart = Date, YearPart = Date, YearAndMonth = Date,
-        Oomidashi = SubTitle, Super = 10, Balloon = 11, RUBY = 12, Text = 13, FreeWrite = 14, Face = 15, Caption = 16
+        Oomidashi = SubTitle, Super = 10, Balloon = 11, RUBY = 12, Text = Comment, FreeWrite = 14, Face = 15, Caption = 16
     }
 
     #endregion
