@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using SA = ServiceApp.Common.Data;
+using YearAlbum.Model;
 
 namespace YearAlbum.View
 {
@@ -235,13 +236,60 @@ namespace YearAlbum.View
     }
 
     /// <summary>
-    /// スタンプ編集（0808）：配置済みのスタンプを選択する
+    /// スタンプ編集（0808）：配置済みのスタンプを選択し、ドラッグで動かす
     /// </summary>
     public class PhotoBookViewer4StampEdit : PhotoBookViewer4Edit
     {
         protected override bool IsEditTarget(SA.Frame frame)
         {
             return frame.Type == SA.FrameType.Stamp && frame.StampData != null;
+        }
+
+        /// <summary>
+        /// 選択したスタンプの上で押したらキャプチャを取り、ドラッグを待つ
+        /// </summary>
+        protected override void DragStampOnMouseDown(MouseEventArgs e)
+        {
+            if (_currentSelectedFrameRec != null && IsEditTarget(_currentSelectedFrameRec) &&
+                _frameRect.Exists(rec => rec.FrameData == _currentSelectedFrameRec && rec.Rect.Contains(e.Location)))
+            {
+                _mousePtMove = e.Location;
+                this.Capture = true;
+            }
+        }
+
+        /// <summary>
+        /// スタンプをカーソルと一緒に動かす（離す位置がスタンプの上になり、下の写真のクリックにならない）。Undo はドラッグの最初の移動の前に一度だけ積む
+        /// </summary>
+        protected override void StartDragStampAnimationOnMouseMove(MouseEventArgs e)
+        {
+            double scale = ServiceData.GetInstance().CommonData.PhotoBook.SizeInfo.PreviewImageScale * this.ScaleValue;
+            int offsetX = (int)Math.Round((e.X - _mousePtMove.X) / scale);
+            int offsetY = (int)Math.Round((e.Y - _mousePtMove.Y) / scale);
+            if (offsetX == 0 && offsetY == 0)
+            {
+                return;
+            }
+            _mousePtMove = e.Location;
+            int resolution = ServiceData.GetInstance().CommonData.TemplateList.ProductData.Resolution;
+            Action pushUndo = () => this.PushUndoStackInPhotoBookViewer("0808", true);
+            if (ControllerContainer.Instance().StampController.MoveStampFrame(_currentSelectedFrameRec, this.CurrentPage, offsetX, offsetY, resolution, false, _commentOrStampDrag ? null : pushUndo))
+            {
+                _commentOrStampDrag = true;
+                this.RefreshPage();
+            }
+        }
+
+        /// <summary>
+        /// ドラッグを終え、削除ボタンを戻す
+        /// </summary>
+        protected override void DragStampOnMouseUp(MouseEventArgs e)
+        {
+            if (_commentOrStampDrag)
+            {
+                _commentOrStampDrag = false;
+                this.RefreshPage();
+            }
         }
     }
 
