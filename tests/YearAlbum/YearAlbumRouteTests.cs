@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Ionic.Zip;
 using Xunit;
@@ -74,8 +75,37 @@ namespace Tests.YearAlbum
                     Thread.Sleep(1000);
                     Run("xdotool", "mousemove --window " + Run("xdotool", "search --name \"^OK$\"").Split('\n').Last() + " 10 8 click 1");
                     Assert.True(WaitFor(() => File.Exists(Path.Combine(run, "home/Desktop/album.yad")), 60), ReadLog());
-                    // Page select (0601) -> confirmation (0901), going on without a cover title (I001 Info010: OK).
-                    Screen("0601", 910, 630);
+                    // Page select (0601) -> spread 2-3 on 0801 (first-visit hint I001 Info053: OK).
+                    Screen("0601", 439, 293);
+                    Click(880, 43);
+                    Screen("0801");
+                    PopupClick(248, 367, 496, 408);
+                    // A comment in bold, a second one removed on 0807 (I001 Info025: OK); a stamp dragged onto a photo
+                    // and removed on 0808 (I001 Info028: OK, the last one: 0801), the removal undone.
+                    Comment("Summer");
+                    Click(71, 594);
+                    Comment("Second");
+                    Click(281, 387);
+                    PopupClick(588, 498, 1008, 686);
+                    Click(887, 377);
+                    PopupClick(117, 159, 1008, 686);
+                    PopupClick(588, 651, 1008, 686, true);
+                    Screen("0808");
+                    foreach (string step in new[] { "394 251 mousedown 1", "430 307", "466 363 mouseup 1" })
+                    {
+                        Run("xdotool", "mousemove --window " + _window + " " + step);
+                        Thread.Sleep(2000);
+                    }
+                    Click(472, 308);
+                    PopupClick(588, 498, 1008, 686);
+                    Assert.True(WaitFor(() => ReadLog().LastIndexOf("\t0801\t\tDisplayed") > ReadLog().IndexOf("\t0808\t\tDisplayed"), 30), ReadLog());
+                    Thread.Sleep(3000);
+                    Click(896, 444);
+                    Thread.Sleep(3000);
+                    // All pages (0601) -> confirmation (0901), going on without a cover title (I001 Info010: OK).
+                    Click(825, 43);
+                    Thread.Sleep(3000);
+                    Click(910, 630);
                     PopupClick(331, 367, 496, 408);
                     Screen("0901", 928, 659);                  // Order
                     PopupClick(331, 367, 496, 408);            // I001 Info039: OK
@@ -95,6 +125,11 @@ namespace Tests.YearAlbum
                         }
                     }
                     Assert.DoesNotContain("\tERROR\t", ReadLog().Substring(ReadLog().IndexOf("\t0312\t\tDisplayed")));
+                    // The saved album: the bold comment, not the removed one; the star back, below its slot (top 502).
+                    string album = File.ReadAllText(Path.Combine(run, "home/Desktop/album.yad"));
+                    Assert.Matches("Bold=\"true\"[^>]*><Text>Summer</Text>", album);
+                    Assert.DoesNotContain("<Text>Second</Text>", album);
+                    Assert.True(int.Parse(Regex.Match(album, "Top=\"(\\d+)\"[^>]*Type=\"3\" ContentsID=\"[^\"]*star.png").Groups[1].Value) > 502, album);
                 }
                 finally
                 {
@@ -117,6 +152,16 @@ namespace Tests.YearAlbum
             {
                 Click(x, y);
             }
+        }
+
+        /// <summary>Add comment on 0801 / 0807: types the text in its popup (1521) and OKs it.</summary>
+        private void Comment(string text)
+        {
+            Click(887, 332);
+            PopupClick(503, 315, 1008, 686);
+            Run("xdotool", "type --delay 100 " + text);
+            PopupClick(586, 378, 1008, 686, true);
+            Thread.Sleep(3000);
         }
 
         private void Click(int x, int y)
