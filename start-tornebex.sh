@@ -18,6 +18,8 @@ mkdir -p "$run/registry" "$run/home/.mono/registry"
 cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"
 cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
 export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
+# The order screen's browser engine (stubs/BrowserEngine) and the update client's server (stubs/VupCommWrapper).
+export MONO_BROWSER_ENGINE=webkit VUPCOMM_SERVER=http://127.0.0.1:8731/vup
 # Windows path stand-in (backslash separators in native file calls), when the build provides it.
 if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
 echo "TorneBex run folder: $run (log: $run/home/.config/DRAVONOR/YearAlbum/Log)"

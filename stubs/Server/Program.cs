@@ -1,6 +1,6 @@
 // Stands in for the web services the programs call, on http://127.0.0.1:<port> only: the MyPhotoBox
 // storage "WIPE" (SOAP 1.1) with the photo files it hands out, and the photo-book order helper with its
-// uploads and order site.
+// uploads and order site, and TorneBex's web-order and version-update services.
 //
 // Endpoints (client setting that names it -> what this server answers):
 //   010 NorsaVexMpbStorage.dll.config "EndpoindAddress" = http://127.0.0.1:8731/wipe
@@ -9,6 +9,14 @@
 //          (022 screens 0320 and YATreeView).
 //   thumbnail, album-top and hi-res URLs handed out by /wipe
 //       -> GET /photo/<album>[/<photo>]?size=ss|sm|vga|or (JPEG; "or" = the file's own bytes).
+//   TorneBex registry Storage "EndpointAddressGPboh" = http://127.0.0.1:8731/gpboh/ -> GET /gpboh/login (refused: see
+//       WebOrder.cs); "EndpointAddressZaltabex" = http://127.0.0.1:8731/zaltabex/ -> POST /zaltabex/orders/ (new order);
+//       "OrderSplitUploadAddress" / "OrderSplitUploadCompletionAddress" = http://127.0.0.1:8731/gpboh/splitUpload,
+//       /gpboh/splitUploadCompletion -> POST (multipart): each piece stored, then joined into the ZIP; called by 020 1215.
+//   "EndpointAddressGSpweb" = http://127.0.0.1:8731/gspweb/order/sessionEntry -> GET or POST /gspweb/order/<screen>:
+//       the order site of screen 1215, from sessionEntry on to the cart entry page and the pages 1215 acts on.
+//   update client stand-in VupCommWrapper, environment VUPCOMM_SERVER = http://127.0.0.1:8731/vup
+//       -> GET /vup/installer: the installer version offered (<data>/installer-version.txt).
 //   YearAlbum registry Storage\IPS "OrderIFEndpointAddress" = http://127.0.0.1:8731/pboh
 //       -> POST /pboh: loadProperty (login), getBookEditAndHistoryList, getCartItemList, getBookStatus,
 //          deleteCartItems, getNewBookID, addCartItem. Called by 016 OrderIFController (022 screens 0112,
@@ -20,14 +28,12 @@
 //       -> GET or POST /spweb/<screen>: a plain HTML page named as the screen the clients look for.
 // Not served: 010 "AppServerUrl" (/upload) and soCreateItem (no job uploads photos or creates albums),
 // "ConnectionCheckURLs" (no job checks), the log upload (009 names a fixed address, and its header
-// encoding needs the hidden EncryptionTable rows, so no upload leaves the client), TorneBex's web-order
-// values under Storage (EndpointAddressZaltabex, EndpointAddressGPboh, EndpointAddressGSpweb,
-// OrderUploadAddress, OrderSplitUploadAddress, OrderSplitUploadCompletionAddress: TorneBex stops at its
-// key check before any of them), 014 RestComm (no job calls it), version check (in-process stand-in VupCommWrapper).
+// encoding needs the hidden EncryptionTable rows, so no upload leaves the client), TorneBex's
+// "OrderUploadAddress" (its order screen uploads in pieces).
 //
 // Usage: mono Server.exe [port, default 8731] [data folder, default ServerData beside the exe]
 // Data folder: users.txt ("account password" a line), albums/<album>/<photo>.jpg; books.txt, books/, cart.txt
-// (see OrderHelper.cs).
+// (see OrderHelper.cs); installer-version.txt, orders/ (see WebOrder.cs).
 using System;
 using System.IO;
 using System.Net;
@@ -56,11 +62,13 @@ namespace Server
         private readonly HttpListener _listener = new HttpListener();
         private readonly Wipe _wipe;
         private readonly OrderHelper _order;
+        private readonly WebOrder _webOrder;
 
         public StandInServer(int port, string dataFolder)
         {
             _wipe = new Wipe(dataFolder);
             _order = new OrderHelper(dataFolder, _wipe);
+            _webOrder = new WebOrder(dataFolder);
             _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
@@ -97,6 +105,30 @@ namespace Server
                 else if (!post && path.StartsWith("/photo/"))
                 {
                     _wipe.Photo(ctx, Uri.UnescapeDataString(path.Substring("/photo/".Length)));
+                }
+                else if (!post && path == "/gpboh/login")
+                {
+                    _webOrder.Login(ctx);
+                }
+                else if (post && path == "/zaltabex/orders/")
+                {
+                    _webOrder.CreateOrder(ctx);
+                }
+                else if (post && path == "/gpboh/splitUpload")
+                {
+                    _webOrder.SplitUpload(ctx);
+                }
+                else if (post && path == "/gpboh/splitUploadCompletion")
+                {
+                    _webOrder.SplitUploadCompletion(ctx);
+                }
+                else if (path.StartsWith("/gspweb/order/"))
+                {
+                    _webOrder.Page(ctx, path.Substring("/gspweb/order/".Length));
+                }
+                else if (!post && path == "/vup/installer")
+                {
+                    _webOrder.InstallerVersion(ctx);
                 }
                 else if (post && path == "/pboh")
                 {
