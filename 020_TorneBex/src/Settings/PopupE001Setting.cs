@@ -14,13 +14,13 @@ namespace TorneBex
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\bg_error.png")]
         public string bg_Error_ImagePath { get { return (string)this["bg_Error_ImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("496, 300")]
         public Size bg_PopupScreen_Size { get { return (Size)this["bg_PopupScreen_Size"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\btn_abort_c.png")]
         public string btn_abort_cImagePath { get { return (string)this["btn_abort_cImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\btn_abort_n.png")]
         public string btn_abort_nImagePath { get { return (string)this["btn_abort_nImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("136, 46")]
         public Size btn_abort_Size { get { return (Size)this["btn_abort_Size"]; } }
@@ -28,19 +28,19 @@ namespace TorneBex
         public Point btn_DoubleLeft_Location { get { return (Point)this["btn_DoubleLeft_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("264, 230")]
         public Point btn_DoubleRight_Location { get { return (Point)this["btn_DoubleRight_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\btn_ok_c.png")]
         public string btn_Ok_CImagePath { get { return (string)this["btn_Ok_CImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\btn_ok_d.png")]
         public string btn_Ok_DImagePath { get { return (string)this["btn_Ok_DImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("180, 230")]
         public Point btn_Ok_Location { get { return (Point)this["btn_Ok_Location"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\btn_ok_n.png")]
         public string btn_Ok_NImagePath { get { return (string)this["btn_Ok_NImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("136, 46")]
         public Size btn_Ok_Size { get { return (Size)this["btn_Ok_Size"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\btn_retry_c.png")]
         public string btn_retry_cImagePath { get { return (string)this["btn_retry_cImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("TorneBex\\0\\Image\\PopupE001\\btn_retry_n.png")]
         public string btn_retry_nImagePath { get { return (string)this["btn_retry_nImagePath"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("136, 46")]
         public Size btn_retry_Size { get { return (Size)this["btn_retry_Size"]; } }

@@ -689,8 +689,16 @@ namespace TorneBex.View
                 {
                     // Invoke is synchronous, so the upload worker stays blocked until the user
                     // answers the dialog. The UploadCancelled exception thrown below on the UI
-                    // thread is rethrown to the worker through Invoke, which ends the retry loop.
-                    this.Invoke(new Action(this.ShowError034));
+                    // thread is rethrown to the worker, which ends the retry loop; Mono's Invoke
+                    // hands it on inside a TargetInvocationException, taken off here.
+                    try
+                    {
+                        this.Invoke(new Action(this.ShowError034));
+                    }
+                    catch (System.Reflection.TargetInvocationException ex)
+                    {
+                        throw ex.InnerException;
+                    }
                     return;
                 }
 
