@@ -1,11 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
+using Ionic.Zip;
+using Ionic.Zlib;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.CustomUserControl;
 using ServiceApp.Common.Data;
 using ServiceApp.YAHomePC.Controller;
+using Server;
 using TorneBex.Controller;
 using TorneBex.Model;
 using TorneBex.View;
@@ -22,56 +28,57 @@ namespace Tests.TorneBex
     [Collection("TorneBex")]
     public class TorneBexTests : IDisposable
     {
+        /// <summary>The ZIP password ReadSpwebInfo leaves when the key check passes. Encrypt4Order encodes it with the
+        /// placeholder row of EncryptionTable as its alphabet, which holds only for letters like these (see README).</summary>
+        private const string ZipPassword = "ABCDEF";
+
         private readonly string _dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        private readonly string _data;
+        private readonly string _cwd = Directory.GetCurrentDirectory();
+        private readonly int _port;
 
         public TorneBexTests()
         {
             Directory.CreateDirectory(_dir);
+            _data = Path.Combine(_dir, "ServerData");
+            Directory.CreateDirectory(_data);
+            File.WriteAllText(Path.Combine(_data, "users.txt"), "");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            _port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
         }
 
         public void Dispose()
         {
+            Directory.SetCurrentDirectory(_cwd);
             Directory.Delete(_dir, true);
         }
 
         [Fact]
-        public void BehindTheKeyCheckMainFormOpensOn0112AndReaches1215()
+        public void BehindTheKeyCheckAndTheSignIn1215UploadsTheSpoolZipInPiecesThatTheServerJoins()
         {
-            // The screens name their images with Windows paths relative to the install folder: give both forms.
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string name in new[] { "blank.png", "blank.ico" })
+            // YearAlbum's handoff in the spool: a ZIP of three 2048 KB pieces (the seed's SplitUploadSizeKB).
+            string zip = Path.Combine(_dir, "Spool", "YA01.zip");
+            Directory.CreateDirectory(Path.GetDirectoryName(zip));
+            byte[] photo = new byte[5 * 1024 * 1024];
+            new Random(1).NextBytes(photo);
+            using (ZipFile file = new ZipFile { Password = ZipPassword, CompressionLevel = CompressionLevel.None })
             {
-                string source = Path.Combine(bin, "TorneBex/0/Image/Placeholder", name);
-                Directory.CreateDirectory(Path.Combine(_dir, "TorneBex/0/Image/Placeholder"));
-                File.Copy(source, Path.Combine(_dir, "TorneBex/0/Image/Placeholder", name));
-                File.Copy(source, Path.Combine(_dir, "TorneBex\\0\\Image\\Placeholder\\" + name));
+                file.AddEntry("photo.bin", photo);
+                file.Save(zip);
             }
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(_dir);
-            try
-            {
-                // Behind the key check: the configuration the registry read leaves (its seed's values), with
-                // the ZIP password ReadSpwebInfo sets when the key check passes; then the rest of Program's start.
-                ServiceData serviceData = ServiceData.GetInstance();
-                serviceData.CommonData = CommonData.GetInstance();
-                serviceData.Config.WindowTitle = "Year Album Launcher";
-                serviceData.Config.DecryptionZipPassword = "zip-password";
-                CommonData.GetInstance().MyPhotoBox = new MyPhotoBox
-                {
-                    APIKey = "LOCAL-API-KEY", SplitUploadSizeKB = 2048,
-                    EndpointAddressGSpweb = "http://127.0.0.1:8731/gspweb/order/sessionEntry",
-                };
-                ControllerContainer container = ControllerContainer.Instance();
-                container.OrderIFController = new OrderIFController();
-                container.SoundController = new SoundController();
-                OrderingFacade.Instance.Initialize();
-                container.OrderIFController.Initialize(CommonData.GetInstance());
-                CommonData.GetInstance().Config.OrderSpoolPath = Path.Combine(_dir, "Spool");
-                YACoordinateController.Instance.Initialize();
+            OrderCompleteNoticeCreator.Create(Path.GetDirectoryName(zip), "YA01", "H_A5_D_P", "Summer");
+            byte[] sent = File.ReadAllBytes(zip);
 
+            using (new StandInServer(_port, _data))
+            {
+                BehindTheKeyCheck();
                 MainForm form = MainForm.GetInstance();
                 try
                 {
+                    // The session a sign-in leaves (OrderingFacade.Login), so 1215 asks for none.
+                    CommonData.GetInstance().ScreenData.IsLogin = true;
                     form.Show();
                     Assert.Equal("0112", form.CurPageScreen.ScreenID);
                     Next(form.CurPageScreen);
@@ -80,6 +87,23 @@ namespace Tests.TorneBex
                     Assert.Equal("0901", form.CurPageScreen.ScreenID);
                     Next(form.CurFooterScreen);
                     Assert.Equal("1215", form.CurPageScreen.ScreenID);
+
+                    // The upload runs off the UI thread and the server joins the pieces on its completion call; the UI
+                    // is not pumped till then, so no error popup can open and wait for a click.
+                    string orders = Path.Combine(_data, "orders");
+                    Func<string> joined = () => Directory.Exists(orders) ? Directory.GetFiles(orders, "YA01.zip", SearchOption.AllDirectories).SingleOrDefault() : null;
+                    for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end && !(joined() != null && new FileInfo(joined()).Length == sent.Length);)
+                    {
+                        Thread.Sleep(50);
+                    }
+                    Assert.Equal(sent, File.ReadAllBytes(joined()));
+                    Assert.Equal(3, Directory.GetFiles(Path.GetDirectoryName(joined()), "*.part.*").Length);
+                    // Then the order page opens, the upload having ended without error.
+                    for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end && form.CurPageScreen.Controls.Find("cb_OrderScreen", false).Length == 0;)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
                     Assert.Single(form.CurPageScreen.Controls.Find("cb_OrderScreen", false));
                 }
                 finally
@@ -87,9 +111,32 @@ namespace Tests.TorneBex
                     form.Dispose();
                 }
             }
-            finally
+        }
+
+        [Fact]
+        public void BehindTheKeyCheckANewerVersionOnTheServerShowsTheUpdatePrompt()
+        {
+            File.WriteAllText(Path.Combine(_data, "installer-version.txt"), "1.1.0.0");
+            BehindTheKeyCheck();
+            using (new StandInServer(_port, _data))
+            using (VupHelper vup = new VupHelper())
             {
-                Directory.SetCurrentDirectory(cwd);
+                // Program's version check, then its update prompt.
+                YAConfig config = ServiceData.GetInstance().Config;
+                ProxyInfo proxy = CommonData.GetInstance().Proxy;
+                vup.ProxyUse = proxy.Use;
+                vup.ProxyAddress = proxy.Address;
+                vup.ProxyPort = (ushort)proxy.Port;
+                vup.SoftwareId = config.Web_Installer_SoftwareId;
+                vup.Version = config.Web_Installer_Version;
+                vup.ClientId = config.Web_Installer_ClientId;
+                vup.BridgeAppPath = Path.Combine(Application.StartupPath, config.BridgeAppPath);
+                Assert.False(vup.IsLatestVersion());
+                using (Popup0001 popup = new Popup0001())
+                {
+                    popup.Shown += (sender, e) => popup.BeginInvoke(new Action(() => ((Button)popup.Controls.Find("btn_Close", false).Single()).PerformClick()));
+                    Assert.Equal(DialogResult.No, popup.ShowDialog());
+                }
             }
         }
 
@@ -115,6 +162,47 @@ namespace Tests.TorneBex
             Assert.Empty(Directory.GetFiles(spool));
             YACoordinateController.Instance.CleanUp();
             Assert.False(Directory.Exists(spool));
+        }
+
+        /// <summary>
+        /// Behind the key check: the configuration the registry read leaves (its seed's values, the web services at the
+        /// stand-in server), with the ZIP password ReadSpwebInfo sets when the key check passes; then the rest of
+        /// Program's start. The screens name their images with Windows paths relative to the install folder: both forms.
+        /// </summary>
+        private void BehindTheKeyCheck()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string name in new[] { "blank.png", "blank.ico" })
+            {
+                string source = Path.Combine(bin, "TorneBex/0/Image/Placeholder", name);
+                Directory.CreateDirectory(Path.Combine(_dir, "TorneBex/0/Image/Placeholder"));
+                File.Copy(source, Path.Combine(_dir, "TorneBex/0/Image/Placeholder", name));
+                File.Copy(source, Path.Combine(_dir, "TorneBex\\0\\Image\\Placeholder\\" + name));
+            }
+            Directory.SetCurrentDirectory(_dir);
+            string root = "http://127.0.0.1:" + _port;
+            Environment.SetEnvironmentVariable("VUPCOMM_SERVER", root + "/vup");
+            ServiceData serviceData = ServiceData.GetInstance();
+            serviceData.CommonData = CommonData.GetInstance();
+            serviceData.Config.WindowTitle = "Year Album Launcher";
+            serviceData.Config.DecryptionZipPassword = ZipPassword;
+            serviceData.Config.Web_Installer_Version = "1.0.0.0";
+            serviceData.Config.BridgeAppPath = "";
+            CommonData.GetInstance().Proxy = new ProxyInfo();
+            CommonData.GetInstance().MyPhotoBox = new MyPhotoBox
+            {
+                APIKey = "LOCAL-API-KEY", SplitUploadSizeKB = 2048, RetryCount = 3, RetryInterval = 1000,
+                EndpointAddressZaltabex = root + "/zaltabex/", EndpointAddressGPboh = root + "/gpboh/",
+                EndpointAddressGSpweb = root + "/gspweb/order/sessionEntry", TimeoutOrderSplitUpload = 300,
+                OrderSplitUploadAddress = root + "/gpboh/splitUpload", OrderSplitUploadCompletionAddress = root + "/gpboh/splitUploadCompletion",
+            };
+            ControllerContainer container = ControllerContainer.Instance();
+            container.OrderIFController = new OrderIFController();
+            container.SoundController = new SoundController();
+            OrderingFacade.Instance.Initialize();
+            container.OrderIFController.Initialize(CommonData.GetInstance());
+            CommonData.GetInstance().Config.OrderSpoolPath = Path.Combine(_dir, "Spool");
+            YACoordinateController.Instance.Initialize();
         }
 
         /// <summary>A click on the screen's Next button.</summary>
