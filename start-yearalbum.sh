@@ -19,6 +19,8 @@ run="$(mktemp -d "${TMPDIR:-/tmp}/yearalbum-run.XXXXXX")"
 mkdir -p "$run/registry" "$run/home/.mono/registry" "$run/order"
 cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"
 cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
+# The stand-in server's address (YA_SERVER, default the seed's http://127.0.0.1:8731) in the registry copy.
+grep -rl "http://127.0.0.1:8731" "$run/registry" | xargs -r sed -i "s#http://127.0.0.1:8731#${YA_SERVER:-http://127.0.0.1:8731}#g"
 export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
 # The system browser stand-in (stubs/browser): Mono's Process.Start of a URL runs the program of that name on
 # the PATH, so each URL of the seed's URL key is linked to it under its own name, in a folder first on the PATH.

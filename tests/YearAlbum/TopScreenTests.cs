@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Server;
 using Xunit;
@@ -9,7 +11,7 @@ using static Tests.YearAlbum.YearAlbumStartTests;
 
 namespace Tests.YearAlbum
 {
-    /// <summary>The top screen 0112 as a user drives it, against the stand-in server on the port the registry seed names (same display rules as the start test).</summary>
+    /// <summary>The top screen 0112 as a user drives it, against the stand-in server on a free port that the start script names in place of the seed's (same display rules as the start test).</summary>
     [Collection("YearAlbumStart")]
     public class TopScreenTests : IDisposable
     {
@@ -34,9 +36,15 @@ namespace Tests.YearAlbum
             {
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             }
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string server = "http://127.0.0.1:" + port;
             var start = new ProcessStartInfo("bash", Path.Combine(root, "start-yearalbum.sh")) { UseShellExecute = false };
             start.EnvironmentVariables["TMPDIR"] = _tmp;
-            using (new StandInServer(8731, Path.Combine(root, "stubs/Server/data")))
+            start.EnvironmentVariables["YA_SERVER"] = server;
+            using (new StandInServer(port, Path.Combine(root, "stubs/Server/data")))
             using (Process app = Process.Start(start))
             {
                 try
@@ -64,8 +72,8 @@ namespace Tests.YearAlbum
                     Run("xdotool", "mousemove --window " + window + " 38 260 click 1");
                     window = Screen("0114");
                     string history = ReadLog(_log).Substring(ReadLog(_log).IndexOf("\t0114\t\tDisplayed"));
-                    Assert.Contains("http://127.0.0.1:8731/books/1001/Front.jpg", history);
-                    Assert.Contains("http://127.0.0.1:8731/books/1002/Front.jpg", history);
+                    Assert.Contains(server + "/books/1001/Front.jpg", history);
+                    Assert.Contains(server + "/books/1002/Front.jpg", history);
                     Run("xdotool", "mousemove --window " + window + " 969 261 click 1");
                     Assert.True(WaitFor(() => ReadLog(_log).Split(new[] { "\t0112\t\tDisplayed" }, StringSplitOptions.None).Length == 3, 30), ReadLog(_log));
                     Assert.DoesNotContain("\tERROR\t", ReadLog(_log).Substring(ReadLog(_log).IndexOf("\t0112\t\tDisplayed")));
