@@ -137,6 +137,7 @@ namespace Tests.TorneBex
                     popup.Shown += (sender, e) => popup.BeginInvoke(new Action(() => ((Button)popup.Controls.Find("btn_Close", false).Single()).PerformClick()));
                     Assert.Equal(DialogResult.No, popup.ShowDialog());
                 }
+                Application.DoEvents();   // Mono takes the closed prompt off the display here
             }
         }
 

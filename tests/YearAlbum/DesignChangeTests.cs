@@ -14,7 +14,7 @@ namespace Tests.YearAlbum
     [Collection("ReopenAlbum")]
     public class DesignChangeTests
     {
-        private static readonly string Root = FindRoot();
+        private static readonly string Root = YearAlbumDriver.Root;
         private static readonly string Standard = Path.Combine(Root, "022_YearAlbum/data/PhotoBookLayout/YearAlbum/H_A5_D_P/Template/Standard/Standard01");
 
         /// <summary>Every PageType name is a kind the templates' pages carry; only the thin covers and the spine (printed here with the cover) have none.</summary>
@@ -75,16 +75,6 @@ namespace Tests.YearAlbum
             var doc = new XmlDocument();
             doc.Load(path);
             return doc;
-        }
-
-        private static string FindRoot()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start-yearalbum.sh")))
-            {
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
-            }
-            return root;
         }
     }
 }
