@@ -28,6 +28,8 @@ for url in $(grep -o 'http://[^<]*' "$run/registry/LocalMachine/software/dravono
     mkdir -p "$run/urls/$(dirname "$url")" && ln -s "$here/stubs/browser/browser" "$run/urls/$url"
 done
 export PATH="$run/urls:$PATH"
+# The cart and order-again screens' browser engine (stubs/BrowserEngine).
+export MONO_BROWSER_ENGINE=webkit
 # Windows path stand-in (backslash separators in native file calls), when the build provides it.
 if [ -f "$out/libwinpath.so" ]; then export LD_PRELOAD="$out/libwinpath.so"; fi
 # Memory card, CD/DVD and iPhone stand-ins (libdrives preloaded, libWIAAcquire): the photos in the

@@ -4,11 +4,15 @@
 // fetched over HTTP (GET: Mono's control passes the engine no POST data) and shown in the control as its title, its
 // text and its links; a click on a link opens it. No script, style or image. Each address opened, a redirect's too,
 // raises LoadStarted, which the control turns into its Navigating; the page then raises LoadCommited and
-// LoadFinished (Navigated, DocumentCompleted).
+// LoadFinished (Navigated, DocumentCompleted). A reload raises none of them, as on Windows, where the control raises
+// no Navigated or DocumentCompleted for a refresh (Mono's control reloads whenever its form is enabled or disabled,
+// as a modal popup does).
 using System;
 using System.Drawing;
 using System.IO;
 using System.Net;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Mono.WebBrowser;
@@ -65,7 +69,7 @@ namespace Mono.WebKit
             Go(url);
         }
 
-        /// <summary>Loads the page shown again (no new address, so no LoadStarted).</summary>
+        /// <summary>Loads the page shown again and shows it (no load event).</summary>
         public void Reload()
         {
             Control host = _host;
@@ -73,7 +77,7 @@ namespace Mono.WebKit
             {
                 string url = _current;
                 int navigation = ++_navigation;
-                host.BeginInvoke(new Action(() => Fetch(url, navigation)));
+                host.BeginInvoke(new Action(() => Fetch(url, navigation, true)));
             }
         }
 
@@ -95,11 +99,11 @@ namespace Mono.WebKit
             // A handler may have left the page's screen, which disposes the control, or opened another address.
             if (_host != null && !_host.IsDisposed && navigation == _navigation)
             {
-                Fetch(url, navigation);
+                Fetch(url, navigation, false);
             }
         }
 
-        private void Fetch(string url, int navigation)
+        private void Fetch(string url, int navigation, bool reload)
         {
             string html;
             try
@@ -122,13 +126,19 @@ namespace Mono.WebKit
                 html = "<title>" + WebUtility.HtmlEncode(ex.Message) + "</title>";
             }
             _current = url;
-            LoadCommited?.Invoke(this, new LoadCommitedEventArgs(url));
+            if (!reload)
+            {
+                LoadCommited?.Invoke(this, new LoadCommitedEventArgs(url));
+            }
             if (_host == null || _host.IsDisposed || navigation != _navigation)
             {
                 return;
             }
             Show(url, html);
-            LoadFinished?.Invoke(this, new LoadFinishedEventArgs(url));
+            if (!reload)
+            {
+                LoadFinished?.Invoke(this, new LoadFinishedEventArgs(url));
+            }
         }
 
         /// <summary>The page's title, then its text and links in their order, one a line.</summary>
@@ -169,6 +179,29 @@ namespace Mono.WebKit
             }
         }
 
+        /// <summary>The page shown, of which the control asks only its address (WebBrowser.Url once the page has loaded).</summary>
+        public IDocument Document
+        {
+            get { return _current == null ? null : (IDocument)new Page(_current).GetTransparentProxy(); }
+        }
+
+        /// <summary>A document that answers its Url and nothing else (no DOM is built).</summary>
+        private class Page : RealProxy
+        {
+            private readonly string _url;
+
+            public Page(string url) : base(typeof(IDocument))
+            {
+                _url = url;
+            }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                return new ReturnMessage(call.MethodName == "get_Url" ? _url : null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
         #region Members no caller here uses: no focus, script, history moves or DOM
         public void FocusIn(FocusOption focus) { }
         public void FocusOut() { }
@@ -180,7 +213,6 @@ namespace Mono.WebKit
         public void Render(string html, string uri, string contentType) { }
         public void ExecuteScript(string script) { }
         public IWindow Window { get { return null; } }
-        public IDocument Document { get { return null; } }
         public bool Offline { get; set; }
         public bool CanGoBack { get { return false; } }
         public bool CanGoForward { get { return false; } }
