@@ -14,7 +14,7 @@ namespace Tests.YearAlbum
     public class TopScreenTests
     {
         [Fact]
-        public void SignInRefusesAWrongPasswordThenOrderHistoryListsTheServersBooksAndLeadsBackTo0112()
+        public void SignInRefusesAWrongPasswordThenOrderHistoryListsTheServersBooksAndLeadsBackTo0112WhoseCartOpensTheOrderSite()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -47,6 +47,12 @@ namespace Tests.YearAlbum
                 Assert.Contains(server + "/books/1002/Front.jpg", history);
                 app.Click(969, 261);
                 Assert.True(WaitFor(() => app.ReadLog().Split(new[] { "\t0112\t\tDisplayed" }, StringSplitOptions.None).Length == 3, 30), app.ReadLog());
+
+                // Cart (1215): the order site's top page, loaded in the browser (the screen shows its buttons by the loaded page's address).
+                Thread.Sleep(3000);
+                app.Click(924, 30);
+                app.Screen("1215");
+                Assert.True(WaitFor(() => app.ReadLog().Contains("DisplayScreenURL:" + server + "/spweb/OrderTop"), 30), app.ReadLog());
                 Assert.DoesNotContain("\tERROR\t", app.LogSince("0112"));
             }
         }
