@@ -112,34 +112,9 @@ namespace Server
         /// <summary>POST of a multipart form (sessionId, bookId, file): the file is stored under uploads/&lt;bookId&gt;/.</summary>
         public void Upload(HttpListenerContext ctx)
         {
-            string boundary = "--" + ctx.Request.ContentType.Split(new[] { "boundary=" }, StringSplitOptions.None)[1];
-            MemoryStream body = new MemoryStream();
-            ctx.Request.InputStream.CopyTo(body);
-            // Latin-1 keeps every byte as one char, so the file part is cut out unchanged.
-            Encoding latin1 = Encoding.GetEncoding(28591);
-            Dictionary<string, string> fields = new Dictionary<string, string>();
-            string fileName = null, content = null;
-            string[] parts = latin1.GetString(body.ToArray()).Split(new[] { boundary }, StringSplitOptions.None);
-            // A part is whole only when a boundary follows it: the last piece is the closing "--" or what a request that ended early left.
-            foreach (string part in parts.Take(parts.Length - 1))
-            {
-                int head = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-                if (head < 0)
-                {
-                    continue;
-                }
-                string value = part.Substring(head + 4, part.Length - head - 6);
-                string name = part.Substring(0, head).Split('"')[1];
-                if (name == "file")
-                {
-                    fileName = Path.GetFileName(part.Substring(0, head).Split('"')[3]);
-                    content = value;
-                }
-                else
-                {
-                    fields[name] = value;
-                }
-            }
+            string fileName;
+            byte[] content;
+            Dictionary<string, string> fields = WebOrder.Form(ctx, out fileName, out content);
             string account;
             long bookID;
             if (!_sessions.TryGetValue(fields.ContainsKey("sessionId") ? fields["sessionId"] : "", out account)
@@ -150,7 +125,7 @@ namespace Server
             }
             string folder = Path.Combine(_data, "uploads", bookID.ToString());
             Directory.CreateDirectory(folder);
-            File.WriteAllBytes(Path.Combine(folder, fileName), latin1.GetBytes(content));
+            File.WriteAllBytes(Path.Combine(folder, fileName), content);
             StandInServer.Send(ctx, 200, "text/plain", Encoding.UTF8.GetBytes("stored " + fileName));
         }
 

@@ -184,8 +184,8 @@ namespace Server
             return fields.ContainsKey(name) ? fields[name] : "";
         }
 
-        /// <summary>The fields and the file of a multipart/form-data body.</summary>
-        private static Dictionary<string, string> Form(HttpListenerContext ctx, out string fileName, out byte[] file)
+        /// <summary>The fields and the file of a multipart/form-data body (the order helper's uploads too).</summary>
+        internal static Dictionary<string, string> Form(HttpListenerContext ctx, out string fileName, out byte[] file)
         {
             string boundary = "--" + ctx.Request.ContentType.Split(new[] { "boundary=" }, StringSplitOptions.None)[1];
             MemoryStream body = new MemoryStream();
@@ -196,7 +196,7 @@ namespace Server
             fileName = null;
             file = null;
             string[] parts = latin1.GetString(body.ToArray()).Split(new[] { boundary }, StringSplitOptions.None);
-            // A part is whole only when a boundary follows it: the last piece is the closing "--".
+            // A part is whole only when a boundary follows it: the last piece is the closing "--" or what a request that ended early left.
             foreach (string part in parts.Take(parts.Length - 1))
             {
                 int head = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
