@@ -106,6 +106,36 @@ namespace Tests.YearAlbum
             }
         }
 
+        /// <summary>PC (Desktop chosen on 0302), memory card, CD/DVD and iPhone ticked together on 0312: each one's photos are read once.</summary>
+        [Fact]
+        public void SourcesTickedTogetherAreEachReadOnce()
+        {
+            using (var app = new YearAlbumDriver())
+            {
+                app.To0312();
+                string[] photos = Directory.GetFiles(Path.Combine(Root, "022_YearAlbum/samples/photos"));
+                string[] folders = { "home/Desktop/photos", "media/card", "media/cd", "media/iphone" };
+                for (int i = 0; i < photos.Length / 2; i++)
+                {
+                    string folder = Path.Combine(app.RunFolder, folders[i % 4]);
+                    Directory.CreateDirectory(folder);
+                    File.Copy(photos[i], Path.Combine(folder, Path.GetFileName(photos[i])));
+                }
+                app.Click(196, 229);
+                app.Click(804, 78);
+                app.PopupClick(44, 129, 910, 626);
+                app.PopupClick(534, 578, 910, 626, true);
+                app.Click(471, 229);
+                app.Click(196, 491);
+                app.Click(471, 491);
+                app.Click(928, 659);
+                app.Screen("0303");
+                string tail = app.LogSince("0312");
+                Assert.Contains("\tAvailable image count = 12", tail);
+                Assert.DoesNotContain("\tERROR\t", tail);
+            }
+        }
+
         /// <summary>Add comment on 0801 / 0807: types the text in its popup (1521) and OKs it.</summary>
         private static void Comment(YearAlbumDriver app, string text)
         {

@@ -858,10 +858,10 @@ namespace YearAlbum.View
                     }
                     foreach (string readImage in readImagePath)
                     {
-                        // This Add throws on a duplicate key. The target dictionary is shared
-                        // across the PC, removable and CD calls, so the same path must not fall
-                        // under roots of two media types.
-                        updateReadImagePathList.Add(readImage, folderController.ReadImagePathList[readImage]);
+                        // The target dictionary is shared across the PC, removable and CD calls,
+                        // and a path may fall under roots of two media types (under Mono the PC's
+                        // root is "/"), so the entry is set rather than added.
+                        updateReadImagePathList[readImage] = folderController.ReadImagePathList[readImage];
                     }
                 }
                 // Keep UNC paths even though no drive root matches them. This is skipped for paths
@@ -870,10 +870,10 @@ namespace YearAlbum.View
                 {
                     if (updateReadImagePathList.Keys.Contains(readImagePath) == false)
                     {
-                        // new Uri throws UriFormatException on a string that is not an absolute
-                        // path or URI, and the catch below turns that into a ServiceAppException.
-                        Uri url = new Uri(readImagePath);
-                        if (url.IsUnc == true)//ネットワークドライブ
+                        // A read path that is no absolute URI (the MyPhotoBox root's text, or "/"
+                        // under Mono) is no network drive.
+                        Uri url;
+                        if (Uri.TryCreate(readImagePath, UriKind.Absolute, out url) && url.IsUnc == true)//ネットワークドライブ
                         {
                             updateReadImagePathList.Add(readImagePath, folderController.ReadImagePathList[readImagePath]);
                             isNetDriveAdded = true;
@@ -1011,8 +1011,8 @@ namespace YearAlbum.View
                                     // ネットワークドライブ
                                     foreach (string readImagePath in readImagePathList)
                                     {
-                                        Uri url = new Uri(readImagePath);
-                                        if (url.IsUnc == true)
+                                        Uri url;
+                                        if (Uri.TryCreate(readImagePath, UriKind.Absolute, out url) && url.IsUnc == true)
                                         {
                                             count = 1;
                                             break;
