@@ -2,8 +2,8 @@
    ServiceApp.Common's WIAAcquireWrapper: one device, connected while the folder named by YA_IPHONE
    exists, whose items are that folder's .jpg files in name order, each with its name, size, pixel
    size and shooting date (EXIF DateTimeOriginal, else DateTime, else the file's time). Items are
-   enumerated one at a time, then the end of items is answered; a transfer copies the file. Strings
-   arrive as UTF-8 (CharSet.Ansi under Mono). Built by Native.targets. */
+   enumerated one at a time, then the end of items is answered; a transfer copies the file with its
+   time. Strings arrive as UTF-8 (CharSet.Ansi under Mono). Built by Native.targets. */
 #define _GNU_SOURCE
 #include <dirent.h>
 #include <fcntl.h>
@@ -175,11 +175,13 @@ int WIAAcquire_GetWIADeviceItemProperty(Item *item, WIAItemInfo *info)
     return WIA_ACQUIRE_SUCCESS;
 }
 
-/* Copies the item's file to folderPath/saveName. */
+/* Copies the item's file to folderPath/saveName, keeping the file's time (the date of an item
+   without EXIF). */
 int WIAAcquire_TransferWIADeviceItem(Item *item, const char *folderPath, const char *saveName)
 {
     char to[PATH_MAX], buf[65536];
     size_t n;
+    struct stat st;
     if (!item) return WIA_ACQUIRE_BAD_HANDLE;
     if (!folderPath || !saveName) return WIA_ACQUIRE_INVALID_PARAM;
     snprintf(to, sizeof to, "%s/%s", folderPath, saveName);
@@ -187,6 +189,7 @@ int WIAAcquire_TransferWIADeviceItem(Item *item, const char *folderPath, const c
     int ok = in && out;
     while (ok && (n = fread(buf, 1, sizeof buf, in)) > 0) ok = fwrite(buf, 1, n, out) == n;
     ok = ok && !ferror(in);
+    if (ok && fflush(out) == 0 && fstat(fileno(in), &st) == 0) futimens(fileno(out), (struct timespec[]){ st.st_atim, st.st_mtim });
     if (out && fclose(out) != 0) ok = 0;
     if (in) fclose(in);
     return ok ? WIA_ACQUIRE_SUCCESS : WIA_ACQUIRE_FILE_ERROR;

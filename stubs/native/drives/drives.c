@@ -7,10 +7,12 @@
  * So each folder gets a mount entry and a magic (FAT for the card, iso9660 for the CD), and the
  * card's type is answered by an internal call registered in place of Mono's drive-type query
  * (what GetDriveType of kernel32 answers for a memory card on Windows); every other path gets
- * Mono's own answer. */
+ * Mono's own answer. Mono takes a drive's size and free space from statvfs: each folder answers
+ * the size of its files as its size, all used (no free space), not the host disk's. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <fcntl.h>
+#include <ftw.h>
 #include <limits.h>
 #include <stdarg.h>
 #include <stdint.h>
@@ -18,6 +20,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <sys/mman.h>
+#include <sys/statvfs.h>
 #include <sys/vfs.h>
 #include <unistd.h>
 
@@ -125,6 +128,31 @@ int statfs(const char *path, struct statfs *buf)
     int ret = real(path, buf);
     for (int i = 0; ret == 0 && i < DRIVES; i++) {
         if (on_drive(path, i)) buf->f_type = drives[i].magic;
+    }
+    return ret;
+}
+
+/* The bytes of the files nftw has walked. */
+static __thread unsigned long long content;
+
+static int add_file(const char *path, const struct stat *st, int flag, struct FTW *ftw)
+{
+    if (flag == FTW_F) content += st->st_size;
+    return 0;
+}
+
+int statvfs(const char *path, struct statvfs *buf)
+{
+    static __typeof__(statvfs) *real;
+    if (!real) real = (__typeof__(statvfs) *)dlsym(RTLD_NEXT, "statvfs");
+    char dir[PATH_MAX];
+    int ret = real(path, buf);
+    for (int i = 0; ret == 0 && i < DRIVES; i++) {
+        if (!on_drive(path, i) || !folder(i, dir)) continue;
+        content = 0;
+        nftw(dir, add_file, 16, FTW_PHYS);
+        buf->f_blocks = (content + buf->f_frsize - 1) / buf->f_frsize;
+        buf->f_bfree = buf->f_bavail = 0;
     }
     return ret;
 }
