@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using NorsaVex.Log;
 using NorsaVex.Interfaces;
@@ -47,6 +48,16 @@ namespace TorneBex.CustomControl
             {
                 LogWriterCS.Instance.WriteLog(LogLevel.DEBUG, LogMessage.MethodOut);
             }
+        }
+        #endregion
+
+        #region ナビゲーション
+        /// <summary>
+        /// POSTデータ付きナビゲーション（Mono の WebBrowser は POST データを捨てるため、送る項目をクエリ文字列で渡す）
+        /// </summary>
+        public new void Navigate(string urlString, string targetFrameName, byte[] postData, string additionalHeaders)
+        {
+            base.Navigate(postData == null ? urlString : urlString + "?" + Encoding.ASCII.GetString(postData), targetFrameName, postData, additionalHeaders);
         }
         #endregion
 
