@@ -211,6 +211,9 @@ namespace TorneBex.View
                 // 終了処理
                 if (this.ParentForm == null || this.ParentForm.IsDisposed)
                 {
+                    // The container was closed inside a popup's modal loop: Mono's Application.Run then never returns
+                    // (no quit reaches it), so the program ends here with the exit code the close set.
+                    Environment.Exit(Environment.ExitCode);
                     return;
                 }
 
@@ -232,7 +235,7 @@ namespace TorneBex.View
                         {
                             if (!(childForm is MainForm))
                                 if (!childForm.IsDisposed)
-                                    childForm.Dispose();
+                                    childForm.Close();
                         }
                     }
                 }
