@@ -71,6 +71,7 @@ namespace Tests.TorneBex
             OrderCompleteNoticeCreator.Create(Path.GetDirectoryName(zip), "YA01", "H_A5_D_P", "Summer");
             byte[] sent = File.ReadAllBytes(zip);
 
+            Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
             using (new StandInServer(_port, _data))
             {
                 BehindTheKeyCheck();
@@ -104,7 +105,16 @@ namespace Tests.TorneBex
                         Application.DoEvents();
                         Thread.Sleep(20);
                     }
-                    Assert.Single(form.CurPageScreen.Controls.Find("cb_OrderScreen", false));
+                    // It goes to the order site's session entry with the order ID, which leads on to the cart page, shown by the
+                    // browser engine stand-in (MONO_BROWSER_ENGINE, as the start script sets it) as its title and text.
+                    Control browser = form.CurPageScreen.Controls.Find("cb_OrderScreen", false).Single();
+                    Func<string> page = () => string.Join("|", browser.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).Select(c => c.Text));
+                    for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end && !page().Contains("Order 1, line 1");)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    Assert.StartsWith("cartOrderCountSelectEntry|Order site: cartOrderCountSelectEntry|Order 1, line 1", page());
                 }
                 finally
                 {
@@ -114,9 +124,9 @@ namespace Tests.TorneBex
         }
 
         [Fact]
-        public void BehindTheKeyCheckANewerVersionOnTheServerShowsTheUpdatePrompt()
+        public void BehindTheKeyCheckTheSameVersionOnTheServerIsCurrentAndANewerOneShowsTheUpdatePrompt()
         {
-            File.WriteAllText(Path.Combine(_data, "installer-version.txt"), "1.1.0.0");
+            File.WriteAllText(Path.Combine(_data, "installer-version.txt"), "1.0.0.0");
             BehindTheKeyCheck();
             using (new StandInServer(_port, _data))
             using (VupHelper vup = new VupHelper())
@@ -131,6 +141,8 @@ namespace Tests.TorneBex
                 vup.Version = config.Web_Installer_Version;
                 vup.ClientId = config.Web_Installer_ClientId;
                 vup.BridgeAppPath = Path.Combine(Application.StartupPath, config.BridgeAppPath);
+                Assert.True(vup.IsLatestVersion());
+                File.WriteAllText(Path.Combine(_data, "installer-version.txt"), "1.1.0.0");
                 Assert.False(vup.IsLatestVersion());
                 using (Popup0001 popup = new Popup0001())
                 {
