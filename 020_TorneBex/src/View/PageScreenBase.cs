@@ -221,8 +221,10 @@ namespace TorneBex.View
                 // Childを全て閉じる
                 try
                 {
-                    // The open forms are copied first because disposing a form removes it from
-                    // Application.OpenForms, which would shift the indexes during the loop.
+                    // The open forms are copied first because closing a form removes it from
+                    // Application.OpenForms, which would shift the indexes during the loop. A modal
+                    // popup's Close ends its ShowDialog, whose owner disposes it (under Mono a Dispose
+                    // here would leave that modal loop running).
                     List<Form> childFormList = new List<Form>();
                     for (int i = 0; i < Application.OpenForms.Count; i++)
                     {
