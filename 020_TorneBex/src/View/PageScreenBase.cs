@@ -211,6 +211,9 @@ namespace TorneBex.View
                 // 終了処理
                 if (this.ParentForm == null || this.ParentForm.IsDisposed)
                 {
+                    // The container was closed inside a popup's modal loop: Mono's Application.Run then never returns
+                    // (no quit reaches it), so the program ends here with the exit code the close set.
+                    Environment.Exit(Environment.ExitCode);
                     return;
                 }
 
@@ -218,8 +221,10 @@ namespace TorneBex.View
                 // Childを全て閉じる
                 try
                 {
-                    // The open forms are copied first because disposing a form removes it from
-                    // Application.OpenForms, which would shift the indexes during the loop.
+                    // The open forms are copied first because closing a form removes it from
+                    // Application.OpenForms, which would shift the indexes during the loop. A modal
+                    // popup's Close ends its ShowDialog, whose owner disposes it (under Mono a Dispose
+                    // here would leave that modal loop running).
                     List<Form> childFormList = new List<Form>();
                     for (int i = 0; i < Application.OpenForms.Count; i++)
                     {
@@ -232,7 +237,7 @@ namespace TorneBex.View
                         {
                             if (!(childForm is MainForm))
                                 if (!childForm.IsDisposed)
-                                    childForm.Dispose();
+                                    childForm.Close();
                         }
                     }
                 }
