@@ -66,7 +66,7 @@ namespace YearAlbum
         public Point txt_title_Location { get { return (Point)this["txt_title_Location"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\PageScreen0601\\txt_title_Path.png")]
         public string txt_title_Path { get { return (string)this["txt_title_Path"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("160, 24")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("96, 46")]
         public Size txt_title_Size { get { return (Size)this["txt_title_Size"]; } }
     }
 }
