@@ -29,7 +29,7 @@ namespace YearAlbum
         public string check_autoLogin_text { get { return (string)this["check_autoLogin_text"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Use a proxy server")]
         public string check_proxy_text { get { return (string)this["check_proxy_text"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Do not save automatically")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("No reminder")]
         public string cmb_Save_text1 { get { return (string)this["cmb_Save_text1"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue(" minutes")]
         public string cmb_Save_text2 { get { return (string)this["cmb_Save_text2"]; } }
@@ -37,7 +37,7 @@ namespace YearAlbum
         public string group_Cache_text { get { return (string)this["group_Cache_text"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Open source licences")]
         public string group_oss_text { get { return (string)this["group_oss_text"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Automatic save")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Save reminder")]
         public string group_Save_text { get { return (string)this["group_Save_text"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Version")]
         public string group_version_text { get { return (string)this["group_version_text"]; } }
@@ -57,7 +57,7 @@ namespace YearAlbum
         public string label_password_text { get { return (string)this["label_password_text"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Port")]
         public string label_port_text { get { return (string)this["label_port_text"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Save every")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Remind me to save every")]
         public string label_Save_text { get { return (string)this["label_Save_text"]; } }
         [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("Software version")]
         public string label_softver_text { get { return (string)this["label_softver_text"]; } }
