@@ -13,11 +13,11 @@ namespace YearAlbum
             get { return defaultInstance; }
         }
 
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\SelectColor\\popup_bg.png")]
         public string popup_bgImagePath { get { return (string)this["popup_bgImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\SelectColor\\txt_title.png")]
         public string title_ImagePath { get { return (string)this["title_ImagePath"]; } }
-        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\Placeholder\\blank.png")]
+        [ApplicationScopedSetting, DebuggerNonUserCode, DefaultSettingValue("YearAlbum\\0\\Image\\SelectColor\\txt_bg.png")]
         public string txt_bgImagePath { get { return (string)this["txt_bgImagePath"]; } }
     }
 }

@@ -21,6 +21,10 @@ namespace YearAlbum.View
             {
                 sbTextBox.Dispose();
             }
+            if (disposing && (listPopup != null))
+            {
+                listPopup.Dispose();
+            }
             base.Dispose(disposing);
         }
 
