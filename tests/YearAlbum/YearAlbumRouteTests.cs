@@ -23,10 +23,12 @@ namespace Tests.YearAlbum
                 app.Click(880, 43);
                 app.Screen("0801");
                 app.PopupClick(248, 367, 496, 408);
-                // A comment in bold, a second one removed on 0807 (I001 Info025: OK); a stamp dragged onto a photo
-                // and removed on 0808 (I001 Info028: OK, the last one: 0801), the removal undone.
+                // A comment in bold and in the font list's second font, a second one removed on 0807 (I001 Info025: OK);
+                // a stamp dragged onto a photo and removed on 0808 (I001 Info028: OK, the last one: 0801), the removal undone.
                 Comment(app, "Summer");
                 app.Click(71, 594);
+                app.Click(143, 545);
+                app.Click(87, 515);
                 Comment(app, "Second");
                 app.Click(281, 387);
                 app.PopupClick(588, 498, 1008, 686);
@@ -67,9 +69,9 @@ namespace Tests.YearAlbum
                     }
                 }
                 Assert.DoesNotContain("\tERROR\t", app.LogSince("0312"));
-                // The saved album: the bold comment, not the removed one; the star back, below its slot (top 502).
+                // The saved album: the bold DejaVu Serif comment, not the removed one; the star back, below its slot (top 502).
                 string album = File.ReadAllText(saved);
-                Assert.Matches("Bold=\"true\"[^>]*><Text>Summer</Text>", album);
+                Assert.Matches("Bold=\"true\"[^>]*Face=\"DejaVu Serif\"[^>]*><Text>Summer</Text>", album);
                 Assert.DoesNotContain("<Text>Second</Text>", album);
                 Assert.True(int.Parse(Regex.Match(album, "Top=\"(\\d+)\"[^>]*Type=\"3\" ContentsID=\"[^\"]*star.png").Groups[1].Value) > 502, album);
                 // Order (enabled once the order is written), I001 Info001: OK; the finished order ends with exit code 0.
