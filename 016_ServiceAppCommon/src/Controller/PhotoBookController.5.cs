@@ -798,6 +798,10 @@ namespace ServiceApp.Common.Controller
                 else if (pageType == PageType.Middle)
                 {
                     book.MiddleDesign = design;
+                    if (design.SelectedMiddlePageDesign == null || design.SelectedMiddlePageDesign.Type != PageType.Middle)
+                    {
+                        design.SelectedMiddlePageDesign = design.PageDesignList.First(x => x.Type == PageType.Middle);
+                    }
                 }
 
                 foreach (Page page in book.PageBase)

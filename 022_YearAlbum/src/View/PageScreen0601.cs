@@ -260,7 +260,7 @@ namespace YearAlbum.View
 
                 PhotoBook photoBook = ServiceData.GetInstance().CommonData.PhotoBook;  // use ServiceData because it doesn't nullable
                 // 選択したデザインが元のデザインと同じであれば、何も変更しない
-                if (string.Equals(selectedDesign.Name, photoBook.Design.Name)) return;
+                if (string.Equals(selectedDesign.Name, (isMiddle ? photoBook.MiddleDesign : photoBook.Design).Name)) return;
 
                 // 選択したデザインに変更する
                 // Main、Sub共に切り替える
