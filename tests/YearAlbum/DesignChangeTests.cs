@@ -5,12 +5,14 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Xml;
+using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
+using ServiceApp.YAHomePC.Controller;
 using Xunit;
 
 namespace Tests.YearAlbum
 {
-    /// <summary>Page types against the shipped templates, and 0601's design change (it replaces CommonData's photo book: runs alone).</summary>
+    /// <summary>Page types against the shipped templates, and 0601's design change (they replace CommonData's photo book and template list: runs alone).</summary>
     [Collection("ReopenAlbum")]
     public class DesignChangeTests
     {
@@ -63,6 +65,28 @@ namespace Tests.YearAlbum
             Assert.All(new[] { PageType.Title, PageType.Colophon }, p => Assert.Equal("DejaVu Serif", edit(p, TextType.SubTitle).FontName));
             Assert.Equal(new[] { 30.0, 20, 30, 24 }, new[] { edit(PageType.Title, TextType.Title).FontSize, edit(PageType.Title, TextType.SubTitle).FontSize,
                 edit(PageType.Colophon, TextType.Title).FontSize, edit(PageType.Colophon, TextType.SubTitle).FontSize });
+        }
+
+        /// <summary>A design the loader read, made the inner pages' one (0601's Pages, 0801's Background): they resolve its inner-page design, and 0901's page material reads it.</summary>
+        [Fact]
+        public void InnerPageDesignChange_SelectsAnInnerPageDesign()
+        {
+            CommonData common = CommonData.GetInstance();
+            common.Config.InstallPath = Path.Combine(Root, "022_YearAlbum/data");
+            ControllerContainer container = ControllerContainer.Instance();
+            container.TemplateController = new TemplateController4Net();
+            container.PhotoBookController = new PhotoBookController();
+            container.TextController = new TextController4NetGlobal();
+            container.TemplateController.Initialize(common);
+            container.TemplateController.Read(common.TemplateListList = new List<TemplateList>(), "Standard");
+            common.TemplateList = common.TemplateListList.Single(t => t.ProductData.Id == "H_A5_D_P");
+            Design blue = common.TemplateList.SelectedTemplate.DesignList.Single(d => d.Name == "Blue");
+            var book = new PhotoBook { PageBase = new PageList<Page> { new Page { Type = PageType.Middle, FrameList = new FrameList<Frame>() } } };
+
+            container.PhotoBookController.ChangeDesign(book, blue, PageType.Middle);
+
+            Assert.Equal(PageType.Middle, container.PhotoBookController.GetPageDesign(book, book.PageBase[0]).Type);
+            container.PhotoBookController.GetPageMaterialSetting(book, null);
         }
 
         private static PageType TypeOf(string pageFile)
