@@ -28,18 +28,18 @@ namespace Tests.YearAlbum
                 Comment(app, "Summer");
                 app.Click(71, 594);
                 Comment(app, "Second");
-                app.Click(281, 387);
+                app.Click(132, 387);
                 app.PopupClick(588, 498, 1008, 686);
                 app.Click(887, 377);
                 app.PopupClick(117, 159, 1008, 686);
                 app.PopupClick(588, 651, 1008, 686, true);
                 app.Screen("0808");
-                foreach (string step in new[] { "394 251 mousedown 1", "430 307", "466 363 mouseup 1" })
+                foreach (string step in new[] { "246 251 mousedown 1", "282 307", "318 363 mouseup 1" })
                 {
                     Run("xdotool", "mousemove --window " + app.Window + " " + step);
                     Thread.Sleep(2000);
                 }
-                app.Click(472, 308);
+                app.Click(324, 308);
                 app.PopupClick(588, 498, 1008, 686);
                 Assert.True(WaitFor(() => app.ReadLog().LastIndexOf("\t0801\t\tDisplayed") > app.ReadLog().IndexOf("\t0808\t\tDisplayed"), 30), app.ReadLog());
                 Thread.Sleep(3000);
