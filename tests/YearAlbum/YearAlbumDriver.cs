@@ -120,6 +120,15 @@ namespace Tests.YearAlbum
             PopupClick(248, 367, 496, 408);
         }
 
+        /// <summary>0312: PC ticked, its folder choice (0302) ticking Desktop, OK'd.</summary>
+        internal void PcWithDesktop()
+        {
+            Click(196, 229);
+            Click(804, 78);
+            PopupClick(44, 129, 910, 626);
+            PopupClick(534, 578, 910, 626, true);
+        }
+
         /// <summary>
         /// From the start, an album of the sample photos in the user's Desktop folder (PC, the folder choice 0302 ticks Desktop),
         /// read (0320), A5 16 pages (0303), laid out (0401) and saved on the Desktop from the preview (0501: I001 Info038 Save as...,
@@ -134,10 +143,7 @@ namespace Tests.YearAlbum
             {
                 File.Copy(f, Path.Combine(photos, Path.GetFileName(f)));
             }
-            Click(196, 229);
-            Click(804, 78);
-            PopupClick(44, 129, 910, 626);
-            PopupClick(534, 578, 910, 626, true);
+            PcWithDesktop();
             Click(928, 659);
             Screen("0303", 56, 517);
             Screen("0501", 910, 630, 180);

@@ -123,10 +123,7 @@ namespace Tests.YearAlbum
                     Directory.CreateDirectory(folder);
                     File.Copy(photos[i], Path.Combine(folder, Path.GetFileName(photos[i])));
                 }
-                app.Click(196, 229);
-                app.Click(804, 78);
-                app.PopupClick(44, 129, 910, 626);
-                app.PopupClick(534, 578, 910, 626, true);
+                app.PcWithDesktop();
                 app.Click(471, 229);
                 app.Click(196, 491);
                 app.Click(471, 491);
