@@ -18,6 +18,12 @@ mkdir -p "$run/registry" "$run/home/.mono/registry"
 cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"
 cp -r "$here/stubs/registry/CurrentUser" "$run/home/.mono/registry/"
 export MONO_REGISTRY_PATH="$run/registry" HOME="$run/home" MONO_IOMAP=all
+# The system browser stand-in (stubs/browser) for the sign-in popup's Register and Forgot password links, as in
+# start-yearalbum.sh: each URL of the seed's URL key is linked to it under its own name, in a folder first on the PATH.
+for url in $(grep -o 'http://[^<]*' "$run/registry/LocalMachine/software/dravonor/yearalbumlauncher/url/values.xml"); do
+    mkdir -p "$run/urls/$(dirname "$url")" && ln -s "$here/stubs/browser/browser" "$run/urls/$url"
+done
+export PATH="$run/urls:$PATH"
 # The order screen's browser engine (stubs/BrowserEngine) and the update client's server (stubs/VupCommWrapper).
 export MONO_BROWSER_ENGINE=webkit VUPCOMM_SERVER=http://127.0.0.1:8731/vup
 # Windows path stand-in (backslash separators in native file calls), when the build provides it.

@@ -75,6 +75,11 @@ namespace Server
                 StandInServer.Send(ctx, 400, "text/plain", Encoding.UTF8.GetBytes("no API key, order, line or file"));
                 return;
             }
+            // A first piece starts the key afresh: the pieces an abandoned upload left are set aside.
+            if (fileName.EndsWith(".part.001") && Directory.Exists(folder))
+            {
+                Directory.Move(folder, folder + "." + DateTime.Now.ToString("yyyyMMddHHmmssfff"));
+            }
             Directory.CreateDirectory(folder);
             File.WriteAllBytes(Path.Combine(folder, fileName), file);
             StandInServer.Send(ctx, 200, "text/plain", Encoding.UTF8.GetBytes("stored " + fileName));
