@@ -139,16 +139,16 @@ namespace Server
                 file != null && File.Exists(file) ? File.ReadAllBytes(file) : Encoding.UTF8.GetBytes("no such file"));
         }
 
-        /// <summary>GET or POST /spweb/&lt;screen&gt; (or an account page): the page of that screen, with the posted fields and links on to
-        /// the order site's screens that 1215 and 0902 react to (OrderTop, OrderList, Confirm, Complete, UserCancel, Order, NeedEditAlbum).</summary>
+        /// <summary>GET or POST /spweb/&lt;screen&gt; (or an account page): the page of that screen, with the query's and the posted fields and
+        /// links on to the order site's screens that 1215 and 0902 react to (OrderTop, OrderList, Confirm, Complete, UserCancel, Order, NeedEditAlbum).</summary>
         public static void Page(HttpListenerContext ctx, string screen)
         {
-            string posted = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+            string fields = (ctx.Request.Url.Query.TrimStart('?') + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd()).Trim();
             string html = string.Format("<html><head><title>{0}</title></head><body><h1>Order site: {0}</h1><p>{1}</p>"
                 + "<p><a href=\"/spweb/OrderTop\">Back to top</a> <a href=\"/spweb/OrderList\">Order list</a> <a href=\"/spweb/Confirm\">Confirm</a>"
                 + " <a href=\"/spweb/Complete\">Complete</a> <a href=\"/spweb/UserCancel\">Cancel</a> <a href=\"/spweb/Order\">Order again</a>"
                 + " <a href=\"/spweb/NeedEditAlbum\">Edit the album first</a></p></body></html>",
-                WebUtility.HtmlEncode(screen), WebUtility.HtmlEncode(posted));
+                WebUtility.HtmlEncode(screen), WebUtility.HtmlEncode(fields));
             StandInServer.Send(ctx, 200, "text/html; charset=utf-8", Encoding.UTF8.GetBytes(html));
         }
 

@@ -14,7 +14,7 @@ namespace Tests.YearAlbum
     public class TopScreenTests
     {
         [Fact]
-        public void SignInRefusesAWrongPasswordThenOrderHistoryListsTheServersBooksAndLeadsBackTo0112WhoseCartOpensTheOrderSite()
+        public void SignInRefusesAWrongPasswordThenOrderHistoryListsTheServersBooksAndLeadsBackTo0112WhoseCardReordersItsBookAndWhoseCartOpensTheOrderSite()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -47,6 +47,15 @@ namespace Tests.YearAlbum
                 Assert.Contains(server + "/books/1002/Front.jpg", history);
                 app.Click(969, 261);
                 Assert.True(WaitFor(() => app.ReadLog().Split(new[] { "\t0112\t\tDisplayed" }, StringSplitOptions.None).Length == 3, 30), app.ReadLog());
+
+                // Order again on 0112's card of the last order (1002): 0902 opens the order site's page with the book's ID; Add to cart leads back.
+                Thread.Sleep(3000);
+                app.Click(304, 278);
+                app.Screen("0902");
+                Assert.True(WaitFor(() => app.ReadLog().Contains("DisplayScreenURL:" + server + "/spweb/Order?"), 30), app.ReadLog());
+                Assert.Contains("&bookId=1002&", app.LogSince("0902"));
+                app.Click(775, 658);
+                Assert.True(WaitFor(() => app.ReadLog().Split(new[] { "\t0112\t\tDisplayed" }, StringSplitOptions.None).Length == 4, 30), app.ReadLog());
 
                 // Cart (1215): the order site's top page, loaded in the browser (the screen shows its buttons by the loaded page's address).
                 Thread.Sleep(3000);

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
+using System.Text;
 using static YearAlbum.CustomControl.Com;
 using ServiceApp.Common.Exception;
 using NorsaVex.Log;
@@ -413,6 +414,16 @@ namespace YearAlbum.CustomControl
             {
                 LogWriterCS.Instance.WriteLog(LogLevel.DEBUG, LogMessage.MethodOut);
             }
+        }
+        #endregion
+
+        #region ナビゲーション
+        /// <summary>
+        /// POSTデータ付きナビゲーション（Mono の WebBrowser は POST データを捨てるため、送る項目をクエリ文字列で渡す）
+        /// </summary>
+        public new void Navigate(string urlString, string targetFrameName, byte[] postData, string additionalHeaders)
+        {
+            base.Navigate(postData == null ? urlString : urlString + "?" + Encoding.ASCII.GetString(postData), targetFrameName, postData, additionalHeaders);
         }
         #endregion
 
