@@ -174,7 +174,7 @@ namespace Mono.WebKit
                 string text = WebUtility.HtmlDecode(Tag.Replace(line, "")).Trim();
                 if (text != "")
                 {
-                    page.Controls.Add(new Label { AutoSize = true, Text = text });
+                    page.Controls.Add(new Label { AutoSize = true, UseMnemonic = false, Text = text });
                 }
             }
         }
