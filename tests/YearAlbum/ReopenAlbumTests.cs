@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
+using ServiceApp.YAHomePC.Controller;
 using ServiceApplication.SchemaClasses.Core;
 using ServiceApplication.SchemaClasses.General;
 using Xunit;
@@ -52,6 +54,47 @@ namespace Tests.YearAlbum
 
             Assert.Same(design, Assert.Single(common.PhotoBook.PageBase).SelectDesign);
             Assert.Equal(16, common.OrderInfo.PageNumber);
+        }
+
+        /// <summary>An album whose inner page was given another design (Blue) and a comment, saved and reopened after a restart (templates read afresh, their selection on the colophon): the page keeps its design and inner-page design, the comment its font.</summary>
+        [Fact]
+        public void Load_RestoresACommentOnAnInnerPageOfAnotherDesign()
+        {
+            CommonData common = CommonData.GetInstance();
+            common.Config.InstallPath = Path.Combine(YearAlbumDriver.Root, "022_YearAlbum/data");
+            ControllerContainer container = ControllerContainer.Instance();
+            container.TemplateController = new TemplateController4Net();
+            container.PhotoBookController = new PhotoBookController();
+            container.TextController = new TextController4NetGlobal();
+            container.TemplateController.Initialize(common);
+            Func<Template> read = () =>
+            {
+                container.TemplateController.Read(common.TemplateListList = new List<TemplateList>(), "Standard");
+                common.TemplateList = common.TemplateListList.Single(t => t.ProductData.Id == "H_A5_D_P");
+                return common.TemplateList.SelectedTemplate;
+            };
+            Template template = read();
+            var page = (Page)template.PageList.First(p => p.Type == PageType.Middle).Clone();
+            page.FrameList.RemoveAll(f => f.Type == FrameType.Image);
+            common.PhotoBook = new PhotoBook { SizeInfo = new SizeInfo { Name = "A5" }, PageBase = new PageList<Page> { page },
+                CurrentAlbumSummary = new AlbumSummary { AlbumName = "Blue", BookID = "1", CreateDateTime = DateTime.Now } };
+            container.PhotoBookController.ChangeDesign(common.PhotoBook, template.DesignList.Single(d => d.Name == "Blue"), PageType.Middle);
+            Frame comment = container.TextController.AddText(common.PhotoBook, TextType.Comment, page, "", template);
+            common.ScreenData.StartYMD = common.ScreenData.EndYMD = DateTime.Now;
+            var intermediate = new IntermediateController();
+            intermediate.Initialize(common);
+            Directory.CreateDirectory(_dir);
+            string yad = Path.Combine(_dir, IntermediateController.intermediateFileName);
+            SchemaClassesSerializers.Serialize(intermediate.GetInformation(), yad, typeof(IntermediateInformation));
+            Design blue = read().DesignList.Single(d => d.Name == "Blue");
+            common.PhotoBook = new PhotoBook { SizeInfo = new SizeInfo() };
+
+            intermediate.Load(new AlbumSummary { IntermediateSavePath = yad });
+
+            Page reopened = Assert.Single(common.PhotoBook.PageBase);
+            Assert.Same(blue, reopened.SelectDesign);
+            Assert.Equal(PageType.Middle, container.PhotoBookController.GetPageDesign(common.PhotoBook, reopened).Type);
+            Assert.Equal(comment.TextData.EditData.FontName, reopened.FrameList.Single(f => f.Type == FrameType.Text && f.TextData.Type == TextType.Comment && f.Id == comment.Id).TextData.EditData.FontName);
         }
     }
 }
