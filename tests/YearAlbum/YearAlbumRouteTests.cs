@@ -23,10 +23,13 @@ namespace Tests.YearAlbum
                 app.Click(880, 43);
                 app.Screen("0801");
                 app.PopupClick(248, 367, 496, 408);
-                // A comment in bold and in the font list's second font, a second one removed on 0807 (I001 Info025: OK);
+                // A comment in bold and in the font list's first font, then, from the list opened again in the same visit, its
+                // second; a second comment removed on 0807 (I001 Info025: OK);
                 // a stamp dragged onto a photo and removed on 0808 (I001 Info028: OK, the last one: 0801), the removal undone.
                 Comment(app, "Summer");
                 app.Click(71, 594);
+                app.Click(143, 545);
+                app.Click(87, 480);
                 app.Click(143, 545);
                 app.Click(87, 515);
                 Comment(app, "Second");

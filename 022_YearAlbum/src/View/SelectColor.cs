@@ -101,6 +101,9 @@ namespace YearAlbum.View
             {
                 components.Dispose();
             }
+            // The base goes first: it disposes an open list, which under Mono runs Load again,
+            // and Load reads imageTextBox.
+            base.Dispose(disposing);
             // The brush and both images belong to this control, so they are released only on an
             // explicit dispose and set to null so a repeated call does nothing.
             if (disposing && this.selectColorBrush != null)
@@ -118,7 +121,6 @@ namespace YearAlbum.View
                 this.imageTextBox.Dispose();
                 this.imageTextBox = null;
             }
-            base.Dispose(disposing);
         }
 
         #region コンポーネント デザイナで生成されたコード

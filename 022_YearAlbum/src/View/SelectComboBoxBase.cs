@@ -84,12 +84,6 @@ namespace YearAlbum.View
             }
         }
 
-        /// <summary>
-        /// Set when the list closes because of a press on the pull-down area, so that same press
-        /// does not reopen the list at once.
-        /// </summary>
-        private volatile bool _ignorePulldownClick = false;
-
         private Rectangle _pullDownRect;
 
         const int ITEM_HEIGHT = 36;
@@ -228,12 +222,12 @@ namespace YearAlbum.View
             {
                 Point mooosPos = this.PointToClient(Control.MousePosition);
 
-                if (this._pullDownRect.Contains(mooosPos))
+                // A press on the pull-down area is left to MouseDown, which closes the open list;
+                // under Mono the list also loses focus right after it is shown again.
+                if (!this._pullDownRect.Contains(mooosPos))
                 {
-                    this._ignorePulldownClick = true;
+                    this.listPopup.Hide();
                 }
-
-                this.listPopup.Hide();
             }
         }
 
@@ -246,9 +240,9 @@ namespace YearAlbum.View
 
         private void SelectComboBoxBase_MouseDown(object sender, MouseEventArgs e)
         {
-            if (this._ignorePulldownClick)
+            if (this.listPopup.Visible)
             {
-                this._ignorePulldownClick = false;
+                this.listPopup.Hide();
                 return;
             }
 

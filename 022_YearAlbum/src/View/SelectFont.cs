@@ -42,6 +42,10 @@ namespace YearAlbum.View
                 components.Dispose();
             }
 
+            // The base goes first: it disposes an open list, which under Mono runs Load again,
+            // and Load reads imageTextBox.
+            base.Dispose(disposing);
+
             // Released and set to null so a second Dispose call does not dispose them again.
             if (disposing && imageCaption != null)
             {
@@ -53,8 +57,6 @@ namespace YearAlbum.View
                 imageTextBox.Dispose();
                 imageTextBox = null;
             }
-
-            base.Dispose(disposing);
 
             if (null != _bgImage)
             {
