@@ -2280,11 +2280,7 @@ namespace ServiceApp.Common.Controller
                 if (page.Type == PageType.Middle)
                 {
                     book.MiddleDesign = design;
-                    // As in ChangeDesign: the template loader left the selection on the colophon.
-                    if (design.SelectedMiddlePageDesign == null || design.SelectedMiddlePageDesign.Type != PageType.Middle)
-                    {
-                        design.SelectedMiddlePageDesign = design.PageDesignList.First(x => x.Type == PageType.Middle);
-                    }
+                    PhotoBookController.SelectInnerPageDesign(design);
                 }
                 page.SelectDesign = design;
 

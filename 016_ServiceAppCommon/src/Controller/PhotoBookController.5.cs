@@ -753,6 +753,20 @@ namespace ServiceApp.Common.Controller
         }
         //==========================================================================================
         /// <summary>
+        /// Makes the design's selected page design an inner-page one (its first) when it is not: the template
+        /// loader leaves the selection on the last page design it read, the colophon.
+        /// </summary>
+        /// <param name="design">the design that becomes the inner pages' design</param>
+        internal static void SelectInnerPageDesign(Design design)
+        {
+            if (design.SelectedMiddlePageDesign == null || design.SelectedMiddlePageDesign.Type != PageType.Middle)
+            {
+                design.SelectedMiddlePageDesign = design.PageDesignList.First(x => x.Type == PageType.Middle);
+            }
+        }
+
+        //==========================================================================================
+        /// <summary>
         /// 表側中綴じ／裏側中綴じ
         /// </summary>
         /// <param name="book"></param>
@@ -798,10 +812,7 @@ namespace ServiceApp.Common.Controller
                 else if (pageType == PageType.Middle)
                 {
                     book.MiddleDesign = design;
-                    if (design.SelectedMiddlePageDesign == null || design.SelectedMiddlePageDesign.Type != PageType.Middle)
-                    {
-                        design.SelectedMiddlePageDesign = design.PageDesignList.First(x => x.Type == PageType.Middle);
-                    }
+                    SelectInnerPageDesign(design);
                 }
 
                 foreach (Page page in book.PageBase)
