@@ -2,9 +2,9 @@
 // the order service "ZALTABEX" (REST, JSON answers with Status.Code), the split upload of the order ZIP with its
 // completion call, the order site ("GSpweb") the order screen 1215 shows, and the version-update service the
 // update client (stubs/VupCommWrapper) asks. Orders are kept in memory and numbered from 1; the pieces of an order
-// line are stored under <data>/orders/<orderId>_<lineNumber>/ and joined there into the ZIP on completion, which
-// then renames the folder <orderId>_<lineNumber>.<time joined>. The installer version offered is the first line of
-// <data>/installer-version.txt.
+// line are stored under <data>/orders/<orderId>_<lineNumber>/ and joined there into the ZIP on completion; an
+// upload's first piece sets an existing folder of that key aside as <orderId>_<lineNumber>.<time>, so a later order
+// whose ID encodes alike starts afresh. The installer version offered is the first line of <data>/installer-version.txt.
 // Order IDs and passwords sent with the upload and the sign-in arrive encoded with a row of the client's
 // EncryptionTable (tableNo); this server holds no table, so it keeps the encoded order ID as the order line's key
 // and cannot read a password.
@@ -75,7 +75,7 @@ namespace Server
                 StandInServer.Send(ctx, 400, "text/plain", Encoding.UTF8.GetBytes("no API key, order, line or file"));
                 return;
             }
-            // A first piece starts the key afresh: the pieces an abandoned upload left are set aside.
+            // A first piece starts the key afresh: a joined order's or an abandoned upload's pieces are set aside.
             if (fileName.EndsWith(".part.001") && Directory.Exists(folder))
             {
                 Directory.Move(folder, folder + "." + DateTime.Now.ToString("yyyyMMddHHmmssfff"));
@@ -130,8 +130,6 @@ namespace Server
                     {
                         Console.WriteLine("  joined {0}: {1} entries", zip, archive.Entries.Count);
                     }
-                    // A later order whose ID encodes to the same text (the folder's key) starts in an empty folder.
-                    Directory.Move(folder, folder + "." + DateTime.Now.ToString("yyyyMMddHHmmssfff"));
                 }
                 catch (InvalidDataException ex)
                 {
