@@ -71,6 +71,20 @@ namespace Tests.YearAlbum
         [Fact]
         public void InnerPageDesignChange_SelectsAnInnerPageDesign()
         {
+            Design blue = ReadA5Templates().DesignList.Single(d => d.Name == "Blue");
+            var book = new PhotoBook { PageBase = new PageList<Page> { new Page { Type = PageType.Middle, FrameList = new FrameList<Frame>() } } };
+            PhotoBookController controller = ControllerContainer.Instance().PhotoBookController;
+
+            controller.ChangeDesign(book, blue, PageType.Middle);
+
+            Assert.Equal(PageType.Middle, controller.GetPageDesign(book, book.PageBase[0]).Type);
+            controller.GetPageMaterialSetting(book, null);
+        }
+
+        /// <summary>The program's template, photo-book and text controllers, and the shipped templates read as at start-up (the selection on
+        /// each design where the loader leaves it); returns the A5 template, the current one.</summary>
+        internal static Template ReadA5Templates()
+        {
             CommonData common = CommonData.GetInstance();
             common.Config.InstallPath = Path.Combine(Root, "022_YearAlbum/data");
             ControllerContainer container = ControllerContainer.Instance();
@@ -80,13 +94,7 @@ namespace Tests.YearAlbum
             container.TemplateController.Initialize(common);
             container.TemplateController.Read(common.TemplateListList = new List<TemplateList>(), "Standard");
             common.TemplateList = common.TemplateListList.Single(t => t.ProductData.Id == "H_A5_D_P");
-            Design blue = common.TemplateList.SelectedTemplate.DesignList.Single(d => d.Name == "Blue");
-            var book = new PhotoBook { PageBase = new PageList<Page> { new Page { Type = PageType.Middle, FrameList = new FrameList<Frame>() } } };
-
-            container.PhotoBookController.ChangeDesign(book, blue, PageType.Middle);
-
-            Assert.Equal(PageType.Middle, container.PhotoBookController.GetPageDesign(book, book.PageBase[0]).Type);
-            container.PhotoBookController.GetPageMaterialSetting(book, null);
+            return common.TemplateList.SelectedTemplate;
         }
 
         private static PageType TypeOf(string pageFile)

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using ServiceApp.Common.Controller;
 using ServiceApp.Common.Data;
-using ServiceApp.YAHomePC.Controller;
 using ServiceApplication.SchemaClasses.Core;
 using ServiceApplication.SchemaClasses.General;
 using Xunit;
@@ -60,20 +59,9 @@ namespace Tests.YearAlbum
         [Fact]
         public void Load_RestoresACommentOnAnInnerPageOfAnotherDesign()
         {
+            Template template = DesignChangeTests.ReadA5Templates();
             CommonData common = CommonData.GetInstance();
-            common.Config.InstallPath = Path.Combine(YearAlbumDriver.Root, "022_YearAlbum/data");
             ControllerContainer container = ControllerContainer.Instance();
-            container.TemplateController = new TemplateController4Net();
-            container.PhotoBookController = new PhotoBookController();
-            container.TextController = new TextController4NetGlobal();
-            container.TemplateController.Initialize(common);
-            Func<Template> read = () =>
-            {
-                container.TemplateController.Read(common.TemplateListList = new List<TemplateList>(), "Standard");
-                common.TemplateList = common.TemplateListList.Single(t => t.ProductData.Id == "H_A5_D_P");
-                return common.TemplateList.SelectedTemplate;
-            };
-            Template template = read();
             var page = (Page)template.PageList.First(p => p.Type == PageType.Middle).Clone();
             page.FrameList.RemoveAll(f => f.Type == FrameType.Image);
             common.PhotoBook = new PhotoBook { SizeInfo = new SizeInfo { Name = "A5" }, PageBase = new PageList<Page> { page },
@@ -86,7 +74,7 @@ namespace Tests.YearAlbum
             Directory.CreateDirectory(_dir);
             string yad = Path.Combine(_dir, IntermediateController.intermediateFileName);
             SchemaClassesSerializers.Serialize(intermediate.GetInformation(), yad, typeof(IntermediateInformation));
-            Design blue = read().DesignList.Single(d => d.Name == "Blue");
+            Design blue = DesignChangeTests.ReadA5Templates().DesignList.Single(d => d.Name == "Blue");
             common.PhotoBook = new PhotoBook { SizeInfo = new SizeInfo() };
 
             intermediate.Load(new AlbumSummary { IntermediateSavePath = yad });
