@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using ServiceApp.Common.Controller;
@@ -55,7 +56,7 @@ namespace Tests.YearAlbum
             Assert.Equal(16, common.OrderInfo.PageNumber);
         }
 
-        /// <summary>An album whose inner page was given another design (Blue) and a comment, saved and reopened after a restart (templates read afresh, their selection on the colophon): the page keeps its design and inner-page design, the comment its font.</summary>
+        /// <summary>An album whose inner page was given another design (Blue) and a comment in White, saved and reopened after a restart (templates read afresh, their selection on the colophon): the page keeps its design and inner-page design, the comment its font, and its colour equals the edit colours' key for White (unnamed ARGB, as YAConfigController builds them).</summary>
         [Fact]
         public void Load_RestoresACommentOnAnInnerPageOfAnotherDesign()
         {
@@ -68,6 +69,8 @@ namespace Tests.YearAlbum
                 CurrentAlbumSummary = new AlbumSummary { AlbumName = "Blue", BookID = "1", CreateDateTime = DateTime.Now } };
             container.PhotoBookController.ChangeDesign(common.PhotoBook, template.DesignList.Single(d => d.Name == "Blue"), PageType.Middle);
             Frame comment = container.TextController.AddText(common.PhotoBook, TextType.Comment, page, "", template);
+            Color white = Color.FromArgb(255, 255, 255, 255);
+            comment.TextData.EditData.Color = white;
             common.ScreenData.StartYMD = common.ScreenData.EndYMD = DateTime.Now;
             var intermediate = new IntermediateController();
             intermediate.Initialize(common);
@@ -82,7 +85,9 @@ namespace Tests.YearAlbum
             Page reopened = Assert.Single(common.PhotoBook.PageBase);
             Assert.Same(blue, reopened.SelectDesign);
             Assert.Equal(PageType.Middle, container.PhotoBookController.GetPageDesign(common.PhotoBook, reopened).Type);
-            Assert.Equal(comment.TextData.EditData.FontName, reopened.FrameList.Single(f => f.Type == FrameType.Text && f.TextData.Type == TextType.Comment && f.Id == comment.Id).TextData.EditData.FontName);
+            EditTextData edit = reopened.FrameList.Single(f => f.Type == FrameType.Text && f.TextData.Type == TextType.Comment && f.Id == comment.Id).TextData.EditData;
+            Assert.Equal(comment.TextData.EditData.FontName, edit.FontName);
+            Assert.Equal(white, edit.Color);
         }
     }
 }

@@ -156,7 +156,7 @@ namespace ServiceApp.Common.Data
             }
             set
             {
-                Color = ColorTranslator.FromHtml(value);
+                Color = Color.FromArgb(ColorTranslator.FromHtml(value).ToArgb());
             }
         }
 

@@ -7,8 +7,11 @@
  * So each folder gets a mount entry and a magic (FAT for the card, iso9660 for the CD), and the
  * card's type is answered by an internal call registered in place of Mono's drive-type query
  * (what GetDriveType of kernel32 answers for a memory card on Windows); every other path gets
- * Mono's own answer. Mono takes a drive's size and free space from statvfs: each folder answers
- * the size of its files as its size, all used (no free space), not the host disk's. */
+ * Mono's own answer. It is registered raw, so that it runs in the thread state of the call it
+ * replaces and Mono's own call can be made from it (an internal call added the plain way runs
+ * GC-safe, and Mono on x86_64 aborts when Mono's call enters that state again). Mono takes a
+ * drive's size and free space from statvfs: each folder answers the size of its files as its
+ * size, all used (no free space), not the host disk's. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <fcntl.h>
@@ -79,7 +82,7 @@ static void register_drive_type(void)
     void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
     void *(*method_from_name)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
     void *(*lookup)(void *) = dlsym(RTLD_DEFAULT, "mono_lookup_internal_call");
-    void (*add)(const char *, const void *) = dlsym(RTLD_DEFAULT, "mono_add_internal_call");
+    void (*add)(const char *, const void *) = dlsym(RTLD_DEFAULT, "mono_dangerous_add_raw_internal_call");
     void *corlib = get_corlib && class_from_name && method_from_name && lookup && add ? get_corlib() : NULL;
     void *klass = corlib ? class_from_name(corlib, "System.IO", "DriveInfo") : NULL;
     void *method = klass ? method_from_name(klass, "GetDriveTypeInternal", 2) : NULL;
