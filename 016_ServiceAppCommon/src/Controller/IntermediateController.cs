@@ -1588,7 +1588,7 @@ namespace ServiceApp.Common.Controller
                 TextStyle sv = new TextStyle()
                 {
                     Name = tPropInfo.Face,
-                    Color = System.Drawing.ColorTranslator.FromHtml(tPropInfo.Color),
+                    Color = System.Drawing.Color.FromArgb(System.Drawing.ColorTranslator.FromHtml(tPropInfo.Color).ToArgb()),
                     Style = ((tPropInfo.Bold ? FontStyle.Bold : 0) | (tPropInfo.Italic ? FontStyle.Italic : 0)),
                     Direction = tPropInfo.Direction,
                     Alignment = ConvertIntToStringAlignment(tPropInfo.Alignment),
