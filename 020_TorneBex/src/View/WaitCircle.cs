@@ -199,9 +199,10 @@ namespace TorneBex.View
             {
                 if (this.exPlayAnimate == null)
                 {
-                    // The form belongs to the animation thread, so Close must be marshalled
-                    // through Invoke.
-                    this.form.Invoke(new MethodInvoker(this.form.Close));
+                    // The form belongs to the animation thread, so the close must be marshalled
+                    // through Invoke. Setting DialogResult ends its ShowDialog even while another
+                    // modal form is active.
+                    this.form.Invoke(new MethodInvoker(() => this.form.DialogResult = DialogResult.Cancel));
                 }
             }
         }
