@@ -171,6 +171,8 @@ namespace DNZip
           zip.TempFileFolder = Path.GetTempPath();
           //圧縮レベル
           zip.CompressionLevel = this.ConvertCompressionLevel();
+          //圧縮方式
+          zip.CompressionMethod = this.ConvertCompressionMethod();
           //ファイル追加
           if (_fileList != null)
           {
