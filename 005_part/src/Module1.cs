@@ -272,10 +272,6 @@ internal class Module1
 		try
 		{
 			FileStream fileStream = new FileStream(new string(pInputFilename), FileMode.Open, FileAccess.Read);
-			if (pOutputGraphStream == null)
-			{
-				return (int)fileStream.Length;
-			}
 			byte[] array = new byte[(int)fileStream.Length];
 			fileStream.Read(array, 0, array.Length);
 			fileStream.Close();
@@ -311,6 +307,10 @@ internal class Module1
 			MemoryStream memoryStream = new MemoryStream();
 			bitmap.Save(memoryStream, ImageFormat.Bmp);
 			byte[] array4 = memoryStream.ToArray();
+			if (pOutputGraphStream == null)
+			{
+				return array4.Length;
+			}
 			int num = 0;
 			while (num < array4.Length)
 			{
