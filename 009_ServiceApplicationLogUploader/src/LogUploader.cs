@@ -338,7 +338,7 @@ namespace ServiceApplication.LogUploader
 
                 #region チェックサム処理
                 string checkSum = string.Empty;
-                // GetCheckSum swallows its own exceptions and returns an empty string. The upload
+                // GetCheckSum logs its own exceptions and returns an empty string. The upload
                 // then goes on with an empty checkSum part.
                 checkSum = this.GetCheckSum(false, UploadFilePath);
                 #endregion
@@ -787,7 +787,7 @@ namespace ServiceApplication.LogUploader
                 else
                 {
                     // ファイルオープン
-                    fs = new FileStream(src, FileMode.Open);
+                    fs = new FileStream(src, FileMode.Open, FileAccess.Read);
                 }
 
                 //sha256CheckSum
@@ -801,9 +801,8 @@ namespace ServiceApplication.LogUploader
                 }
                 else
                 {
-                    // The file is opened with FileMode.Open only, which means default ReadWrite
-                    // access. A read-only or locked file makes this throw, and the result comes
-                    // back empty.
+                    // The file is opened with read access only. If it cannot be opened, the error
+                    // is logged and the result comes back empty.
                     resultBytes = sha256Managed.ComputeHash(fs);
                 }
 
@@ -815,8 +814,10 @@ namespace ServiceApplication.LogUploader
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logWriter.WriteLog(LogLevel.ERROR, "CheckSum error");
+                _logWriter.WriteLog(LogLevel.ERROR, ex.ToString());
             }
             finally
             {
