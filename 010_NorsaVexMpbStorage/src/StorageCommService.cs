@@ -147,6 +147,7 @@ namespace NorsaVex.MpbStorage
                     }
                     return result;
                 }
+                _currentSessionID = sessionId;
                 // The returned user info is completed with the caller's credentials because
                 // UploadImage passes _currentUserInfo to the connection helper.
                 _currentUserInfo = resultUserInfo; 
