@@ -115,9 +115,8 @@ namespace NorsaVex.MpbStorage
         /// <returns>UserInfo clone.</returns>
         public Object Clone()
         {
-            // Copies only Account and Password; OneTimePassword and OperatorId go back to "". The
-            // result is always a plain UserInfo, even when cloning a StorageCommUserInfo.
-            return new UserInfo(Account, Password);
+            // Copies every field and keeps the runtime type of the instance being cloned.
+            return MemberwiseClone();
         }
     }
 }
