@@ -97,7 +97,7 @@ namespace RestComm.ZALTABEX
         {
             SetRestComm(timeout);
             // Must come after SetRestComm, which resets Content-Type to JSON.
-            m_httpEntity.Headers.ContentType = MediaType.MULTIPART_FORM_DATA;
+            m_httpEntity.Headers["Content-Type"] = "multipart/form-data; boundary=" + BOUNDARY;
         }
 
         /// <summary>
