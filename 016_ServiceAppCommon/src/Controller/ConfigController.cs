@@ -189,6 +189,7 @@ namespace ServiceApp.Common.Controller
                 //×¬@\p[^Ç]Ý
                 config.IsShowiPhoneCableButton = (animationType == 0 ? false : true);
                 iPhoneCableMode = animationType;
+                animationType = 0;
                 AlroBex.Core.IniFileController.ReadPrivateProfileInt("WIADevice", "ModeWifi", ref animationType, iniFilePath);
                 //×¬@\p[^Ç]Ý
                 config.IsShowiPhoneWifiButton = (animationType == 0 ? false : true);
