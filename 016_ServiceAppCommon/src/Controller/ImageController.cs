@@ -672,6 +672,7 @@ namespace ServiceApp.Common.Controller
         public bool ReadLargeThumbnail(ImageData image)
         {
             LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
+            bool largeAcquired = false;
             try
             {
                 // 読込完了までsuspend targetにする
@@ -715,10 +716,10 @@ namespace ServiceApp.Common.Controller
                     return false;
                 }
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, "ReadLargeThumbnail WaitOne S");
-                // The large event is waited on only on the success path, but the finally Sets it
-                // on every path, including early returns, which signals the event even when it was
-                // not waited on.
+                // The large event is waited on only on the success path, and the finally Sets it
+                // only when it was waited on.
                 image.ThumbnailLargeImageAutoReset.WaitOne();
+                largeAcquired = true;
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, "ReadLargeThumbnail WaitOne E");
                 image.ThumbnailLarge = imgMiddle;
 
@@ -750,7 +751,7 @@ namespace ServiceApp.Common.Controller
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, "ReadLargeThumbnail Set S");
                 // image is null-checked because the argument check throws before the event could
                 // be used.
-                if (image != null)
+                if (image != null && largeAcquired)
                 {
                     image.ThumbnailLargeImageAutoReset.Set();
                 }
