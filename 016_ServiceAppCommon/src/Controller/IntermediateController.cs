@@ -1389,7 +1389,7 @@ namespace ServiceApp.Common.Controller
                 //アルバムフォルダ
                 if (string.IsNullOrEmpty(albumDirectry))
                 {
-                    albumDirectry = yadFilePath + @"\";
+                    albumDirectry = Path.GetDirectoryName(yadFilePath) + @"\";
                 }
 
                 saveMutex = AcquireOwnershipSaveMutex();
