@@ -251,10 +251,10 @@ namespace ServiceApp.Common.Controller
 					string inputDriveName = driveList[driveCnt];
 					System.IO.DriveInfo driveInfo = new System.IO.DriveInfo(inputDriveName);
 					string mediaName = string.Empty;
-					// Reading DriveFormat or TotalSize on a drive that is not ready can throw
-					// here, outside the per-drive try, and that aborts the whole search.
+					// DriveFormat and TotalSize are only read when the drive is ready, since they
+					// throw on a drive that is not ready.
 					string driveLogString = string.Format("***DriveInfo*** [Name]{0} [Type]{1} [Format]{2} [TotalSize]{3} [IsReadry]{4}", 
-						driveInfo.Name, driveInfo.DriveType, driveInfo.DriveFormat, driveInfo.TotalSize, driveInfo.IsReady);
+						driveInfo.Name, driveInfo.DriveType, driveInfo.IsReady ? driveInfo.DriveFormat : string.Empty, driveInfo.IsReady ? driveInfo.TotalSize : 0L, driveInfo.IsReady);
 					LogWriterCS.Instance.WriteLog(LogLevel.Info, driveLogString);
 
 					if (driveInfo.IsReady)
