@@ -475,11 +475,11 @@ namespace ServiceApp.Common.Controller
                 IniFileController.ReadPrivateProfileString(Sec_CustomerInformation, Key_Name, "", ref orderName, bootData.OrderFilePath);
                 IniFileController.ReadPrivateProfileString(Sec_CustomerInformation, Key_Tel, "", ref orderTel, bootData.OrderFilePath);
 
-                // A null customer field stays empty. Only a field that is already non-null is
-                // overwritten with the value from the file.
+                // Both customer fields are set from the values read from the file, whether or not
+                // they were null before.
                 if (orderInfo.CustomerName == null)
                 {
-                    orderInfo.CustomerName = string.Empty;
+                    orderInfo.CustomerName = orderName;
                 }
                 else
                 {
@@ -487,7 +487,7 @@ namespace ServiceApp.Common.Controller
                 }
                 if (orderInfo.CustomerTel == null)
                 {
-                    orderInfo.CustomerTel = string.Empty;
+                    orderInfo.CustomerTel = orderTel;
                 }
                 else
                 {
