@@ -268,6 +268,10 @@ namespace ServiceApp.Common.Controller
   
                 // YAPReviewのために絶対経路⇔相対経路に特殊変換
                 ConvertFileAbsoluteToRelative(_photoBook);
+                if (serializer != null)
+                {
+                    serializer(orderDataFilePath);
+                }
                 // The conversion to relative and straight back to absolute leaves the book with
                 // absolute paths for the file writers below.
                 ConvertFileRelativeToAbsolute(_photoBook,_orderSpoolPath);
@@ -762,8 +766,8 @@ namespace ServiceApp.Common.Controller
         {
             LogWriterCS.Instance.WriteLog(LogLevel.Debug, LogMessage.START);
             string templatePath = ControllerContainer.Instance().TemplateController.GetAppLayoutDir();
-            // Font designs and repeat designs each get a single conversion; repeat designs are not
-            // walked recursively in this direction.
+            // Font designs get a single conversion; repeat designs are walked recursively, so
+            // their font designs and nested repeats are reached.
             PathConverter.ConvertAbsolutePathByTagAttribute(pd, orderSpoolPath, templatePath);
             if (pd.FontDesignList != null)
             {
@@ -777,7 +781,7 @@ namespace ServiceApp.Common.Controller
             {
                 pd.RepeatPageDesignList.ForEach(x =>
                 {
-                    PathConverter.ConvertAbsolutePathByTagAttribute(x, orderSpoolPath, templatePath);
+                    ConvertFileRelativeToAbsolute(x, orderSpoolPath);
                 });
 
             }
