@@ -133,7 +133,8 @@ namespace ServiceApp.Common.Controller {
             foreach (ImageData imageData in usedImageList) {
                 // The folder URI is rebuilt for every image but depends only on filePath, so it
                 // could be created once before the loop.
-                var dirUri = new Uri(Path.GetDirectoryName(filePath));
+                var dirPath = Path.GetDirectoryName(filePath);
+                var dirUri = new Uri(dirPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? dirPath : dirPath + Path.DirectorySeparatorChar);
                 if (Path.IsPathRooted(imageData.FilePath)) {
                     var imgUri = new Uri(imageData.FilePath);
                     // MakeRelativeUri percent-encodes characters such as spaces, so the result is
