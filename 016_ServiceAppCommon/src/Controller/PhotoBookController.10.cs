@@ -507,6 +507,9 @@ namespace ServiceApp.Common.Controller
                                 textData.EditData.FontName = daidesign.FontName;
                                 textData.EditData.Color = daidesign.TextColor;
                                 textData.EditData.FontStyle = daidesign.FontStyle;
+
+                                textBrush.Dispose();
+                                textBrush = new SolidBrush(textData.EditData.Color);
                             }
                         }
                         else
