@@ -387,10 +387,14 @@ namespace ServiceApp.Common.Controller
           #endregion
         }
 
-        // The file is read through a stream that is closed right after the bitmap is built. The
-        // bitmap is handed to CreateImageData.
+        // The file is read through a stream that is closed right after the bitmap is built, so
+        // a copy that does not need the stream is handed to CreateImageData.
         System.IO.FileStream fs = new System.IO.FileStream(layoutFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-        System.Drawing.Bitmap d = new System.Drawing.Bitmap(fs);
+        System.Drawing.Bitmap d;
+        using (System.Drawing.Bitmap source = new System.Drawing.Bitmap(fs))
+        {
+          d = new System.Drawing.Bitmap(source);
+        }
         fs.Close();
 
         //作成したImageDataを設定

@@ -222,7 +222,11 @@ namespace ServiceApp.Common.Controller
                         else if ((frame5.ImageData == null) && File.Exists(str))
                         {
                             FileStream input = new FileStream(str, FileMode.Open, FileAccess.Read);
-                            Bitmap image = new Bitmap(input);
+                            Bitmap image;
+                            using (Bitmap source = new Bitmap(input))
+                            {
+                                image = new Bitmap(source);
+                            }
                             input.Close();
                             CreateImageData(frame5, str, image);
                             frame5.ImageData.FilePath = filaName;

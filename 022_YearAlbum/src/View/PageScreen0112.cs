@@ -1261,9 +1261,12 @@ namespace YearAlbum.View
                     string url = CommonData.GetInstance().OrderAlbumSummaryList.First().ImageURL;
                     WebClient wc = new WebClient();
                     // The newest order's thumbnail is downloaded from its ImageURL. The stream is
-                    // closed in finally.
+                    // closed in finally, so a copy that does not need it is shown.
                     inStream = wc.OpenRead(url);
-                    pic_Order_Sample.Image = new Bitmap(inStream);
+                    using (Bitmap source = new Bitmap(inStream))
+                    {
+                        pic_Order_Sample.Image = new Bitmap(source);
+                    }
                 }
                 else
                 {
