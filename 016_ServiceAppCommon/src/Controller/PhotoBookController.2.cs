@@ -128,10 +128,13 @@ namespace ServiceApp.Common.Controller
                                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, 
                                     string.Format("Failed to delete middle page. [page id: {0}]", photobook.PageBase[PageCount].PageId));
                             }
-                            // Step the index back after a removal, because the following pages
-                            // shift down by one. Without this, the page right after each removed
-                            // one would be skipped.
-                            PageCount--;
+                            else
+                            {
+                                // Step the index back after a removal, because the following pages
+                                // shift down by one. Without this, the page right after each removed
+                                // one would be skipped.
+                                PageCount--;
+                            }
                         }
                         else if (photobook.PageBase[PageCount].Type == PageType.Front)
                         {
