@@ -162,7 +162,7 @@ namespace ServiceApp.Common.Controller
                             }
 
                             frame.ImageData.IsSelected = true;
-                            // Only square frames record their own size here; for non-square frames
+                            // Only non-square frames record their own size here; for square frames
                             // LatestFrameSize is filled from image metadata, and only when it is
                             // still empty, so an earlier value survives.
                             if (!frame.IsSquareFrame)   // 丸角の場合、一部オーバーしている事があるのでここでは算出しない.
@@ -844,9 +844,8 @@ namespace ServiceApp.Common.Controller
                     return null;
                 }
 
-                // The number of image frames must equal the number of images, but images are
-                // matched to frames by position across all frames, so the cover's image frames are
-                // expected to come first.
+                // The number of image frames must equal the number of images; images are
+                // matched to the image frames in order, and other frames are skipped.
                 if (cover.FrameList.Where(x => x.Type == FrameType.Image).Count() != images.Count())
                 {
                     LogWriterCS.Instance.WriteLog(LogLevel.Fatal, "cover.FrameList.Count() is not equal image count.");
@@ -855,6 +854,7 @@ namespace ServiceApp.Common.Controller
                 #endregion 
 
                 coverData = this.DuplicatePageData(cover); // レイアウトがなくなるのをふせぐ
+                int imageIndex = 0;
 
                 for (int i = 0; i < coverData.FrameList.Count; i++)
                 {
@@ -866,14 +866,20 @@ namespace ServiceApp.Common.Controller
                     }
                     #endregion 
 
+                    if (coverData.FrameList[i].Type != FrameType.Image)
+                    {
+                        continue;
+                    }
+
                     //イメージが設定されていない場合は、処理終了
-                    if (images[i].CurFilePath == string.Empty)
+                    if (images[imageIndex].CurFilePath == string.Empty)
                     {
                         return null;
                     }
 
                     // ImageDataは外部で生成
-                    coverData.FrameList[i].ImageData = images[i];
+                    coverData.FrameList[i].ImageData = images[imageIndex];
+                    imageIndex++;
                 }
             }
             catch (System.Exception e)
