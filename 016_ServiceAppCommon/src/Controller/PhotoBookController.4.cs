@@ -783,11 +783,11 @@ namespace ServiceApp.Common.Controller
 
                             string curMaskImagePathYaim = Path.Combine(this.ComposeImageFolderPath, page.Type + frame.Id.ToString() + ".yaim");
                             Bitmap curMaskImage = null;
+                            FileStream jaimStream = null;
                             try
                             {
-                                FileStream jaimStream = new FileStream(curMaskImagePathYaim, FileMode.Open, FileAccess.Read);
+                                jaimStream = new FileStream(curMaskImagePathYaim, FileMode.Open, FileAccess.Read);
                                 curMaskImage = new Bitmap(jaimStream);
-                                jaimStream.Close();
                                 Rectangle jaimExactRect = new Rectangle(cutX, cutY, curMaskImage.Width, curMaskImage.Height);
                                 Rectangle jaumExactRectScaled = ImageUtility.ScaleRectangle(jaimExactRect, photobook.SizeInfo.PreviewImageScale * scale);
                                 graphics.DrawImage(curMaskImage, curFrameRect.X + offset.X - jaumExactRectScaled.X, curFrameRect.Y + offset.Y - jaumExactRectScaled.Y, jaumExactRectScaled.Width, jaumExactRectScaled.Height);
@@ -799,6 +799,11 @@ namespace ServiceApp.Common.Controller
                                 {
                                     curMaskImage.Dispose();
                                     curMaskImage = null;
+                                }
+                                if (jaimStream != null)
+                                {
+                                    jaimStream.Close();
+                                    jaimStream = null;
                                 }
                             }
                         }
