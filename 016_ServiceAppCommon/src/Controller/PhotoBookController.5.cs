@@ -128,16 +128,20 @@ namespace ServiceApp.Common.Controller
                 img.SetColorMatrix(cmat);
 
                 var graph = Graphics.FromImage(originalImage);
-                // The image is drawn onto itself through the half-alpha attributes, so
-                // originalImage is changed in place and nothing is returned.
-                graph.DrawImage
-                    (
-                        originalImage,
-                        new Rectangle(0, 0, dragImageSize.Width, dragImageSize.Height),
-                        0, 0, dragImageSize.Width, dragImageSize.Height,
-                        GraphicsUnit.Pixel,
-                        img
-                    );
+                // A copy of the image replaces its own pixels through the half-alpha attributes,
+                // so originalImage is changed in place and nothing is returned.
+                using (Bitmap source = new Bitmap(originalImage))
+                {
+                    graph.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
+                    graph.DrawImage
+                        (
+                            source,
+                            new Rectangle(0, 0, dragImageSize.Width, dragImageSize.Height),
+                            0, 0, dragImageSize.Width, dragImageSize.Height,
+                            GraphicsUnit.Pixel,
+                            img
+                        );
+                }
             }
             finally
             {
@@ -299,7 +303,7 @@ namespace ServiceApp.Common.Controller
                             editImage = (Bitmap)Bitmap.FromFile(MissingImagePath);
                         }
                     }
-                    else if (frame2.ImageData.NoImage)
+                    else if (frame2.ImageData != null && frame2.ImageData.NoImage)
                     {
                         editImage = (Bitmap)Bitmap.FromFile(MissingImagePath);
                     }
@@ -934,6 +938,10 @@ namespace ServiceApp.Common.Controller
                 if (book.Design == null || book.Design.SelectedMiddlePageDesign == null)
                 {
                     NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Info, string.Format(@"new middle design [{0}]", design.LayoutID));
+                }
+                if (book.Design == null)
+                {
+                    return false;
                 }
 
                 // 背景画像（編集エリアに描画するための背景画像）を削除
