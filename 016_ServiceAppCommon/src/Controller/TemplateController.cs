@@ -2681,7 +2681,7 @@ namespace ServiceApp.Common.Controller
                                 }
                                 else
                                 {
-                                    if (design.StampCategoryList.Count > 0)
+                                    if (design.StampCategoryList != null && design.StampCategoryList.Count > 0)
                                     {
                                         var f = false;
                                         for (int i = 0; i < design.StampCategoryList.Count; i++)
