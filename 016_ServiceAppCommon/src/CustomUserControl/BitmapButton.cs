@@ -79,6 +79,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool wasShown = (_waitImage != null && BackgroundImage == _waitImage);
                     if (_waitImage != null)
                     {
                         _waitImage.Dispose();
@@ -94,6 +95,10 @@ namespace ServiceApp.Common.CustomUserControl
                     _waitBitmap = value;
                     _wait = (IntPtr)_waitBitmap.GetHbitmap();
                     _waitImage = System.Drawing.Image.FromHbitmap(_wait);
+                    if (wasShown)
+                    {
+                        BackgroundImage = _waitImage;
+                    }
                 }
             }
         }
@@ -108,6 +113,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool wasShown = (_pushedImage != null && BackgroundImage == _pushedImage);
                     if (_pushedImage != null)
                     {
                         _pushedImage.Dispose();
@@ -123,6 +129,10 @@ namespace ServiceApp.Common.CustomUserControl
                     _pushedBitmap = value;
                     _pushed = (IntPtr)_pushedBitmap.GetHbitmap();
                     _pushedImage = System.Drawing.Image.FromHbitmap(_pushed);
+                    if (wasShown)
+                    {
+                        BackgroundImage = _pushedImage;
+                    }
                 }
             }
         }
@@ -141,6 +151,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool wasShown = (_disableImage != null && BackgroundImage == _disableImage);
                     if (_disableImage != null)
                     {
                         _disableImage.Dispose();
@@ -155,6 +166,10 @@ namespace ServiceApp.Common.CustomUserControl
                     _disableBitmap = value;
                     _disable = (IntPtr)_disableBitmap.GetHbitmap();
                     _disableImage = System.Drawing.Image.FromHbitmap(_disable);
+                    if (wasShown)
+                    {
+                        BackgroundImage = _disableImage;
+                    }
                 }
             }
         }
@@ -334,9 +349,9 @@ namespace ServiceApp.Common.CustomUserControl
             ThrowExceptionWhenDisposed();
             if (bb != null)
             {
-                _waitImage = (System.Drawing.Image)bb._waitImage.Clone();
-                _pushedImage = (System.Drawing.Image)bb._pushedImage.Clone();
-                _disableImage = (System.Drawing.Image)bb._disableImage.Clone();
+                if (bb._waitImage != null) _waitImage = (System.Drawing.Image)bb._waitImage.Clone();
+                if (bb._pushedImage != null) _pushedImage = (System.Drawing.Image)bb._pushedImage.Clone();
+                if (bb._disableImage != null) _disableImage = (System.Drawing.Image)bb._disableImage.Clone();
             }
         }
 
@@ -476,22 +491,32 @@ namespace ServiceApp.Common.CustomUserControl
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                RepeatStop();
+            }
             base.Dispose(disposing);
 
             if (_waitImage != null)
             {
                 _waitImage.Dispose();
                 DeleteObject(_wait);
+                _waitImage = null;
+                _wait = IntPtr.Zero;
             }
             if (_pushedImage != null)
             {
                 _pushedImage.Dispose();
                 DeleteObject(_pushed);
+                _pushedImage = null;
+                _pushed = IntPtr.Zero;
             }
             if (_disableImage != null)
             {
                 _disableImage.Dispose();
                 DeleteObject(_disable);
+                _disableImage = null;
+                _disable = IntPtr.Zero;
             }
 
             if (_waitBitmap != null)
