@@ -85,6 +85,7 @@ namespace ServiceApp.Common.CustomUserControl
                 // through this setter.
                 if (value != null)
                 {
+                    bool shown = this.BackgroundImage != null && this.BackgroundImage == this._unCheckedWaitImage;
                     if (this._unCheckedWaitImage != null)
                     {
                         this._unCheckedWaitImage.Dispose();
@@ -101,6 +102,10 @@ namespace ServiceApp.Common.CustomUserControl
                     // pair with a DeleteObject or GDI handles accumulate.
                     this._unCheckedWait = this._unCheckedWaitBitmap.GetHbitmap();
                     this._unCheckedWaitImage = System.Drawing.Image.FromHbitmap(this._unCheckedWait);
+                    if (shown)
+                    {
+                        this.BackgroundImage = this._unCheckedWaitImage;
+                    }
 
                 }
             }
@@ -113,6 +118,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool shown = this.BackgroundImage != null && this.BackgroundImage == this._unCheckedPushImage;
                     if (this._unCheckedPushImage != null)
                     {
                         this._unCheckedPushImage.Dispose();
@@ -125,6 +131,10 @@ namespace ServiceApp.Common.CustomUserControl
                     this._unCheckedPushBitmap = value;
                     this._unCheckedPush = this._unCheckedPushBitmap.GetHbitmap();
                     this._unCheckedPushImage = System.Drawing.Image.FromHbitmap(this._unCheckedPush);
+                    if (shown)
+                    {
+                        this.BackgroundImage = this._unCheckedPushImage;
+                    }
                 }
             }
         }
@@ -136,6 +146,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool shown = this.BackgroundImage != null && this.BackgroundImage == this._unCheckedDisableImage;
                     if (this._unCheckedDisableImage != null)
                     {
                         this._unCheckedDisableImage.Dispose();
@@ -148,6 +159,10 @@ namespace ServiceApp.Common.CustomUserControl
                     this._unCheckedDisableBitmap = value;
                     this._unCheckedDisable = this._unCheckedDisableBitmap.GetHbitmap();
                     this._unCheckedDisableImage = System.Drawing.Image.FromHbitmap(this._unCheckedDisable);
+                    if (shown)
+                    {
+                        this.BackgroundImage = this._unCheckedDisableImage;
+                    }
                 }
             }
         }
@@ -159,6 +174,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool shown = this.BackgroundImage != null && this.BackgroundImage == this._checkedWaitImage;
                     if (this._checkedWaitImage != null)
                     {
                         this._checkedWaitImage.Dispose();
@@ -171,6 +187,10 @@ namespace ServiceApp.Common.CustomUserControl
                     this._checkedWaitBitmap = value;
                     this._checkedWait = this._checkedWaitBitmap.GetHbitmap();
                     this._checkedWaitImage = System.Drawing.Image.FromHbitmap(this._checkedWait);
+                    if (shown)
+                    {
+                        this.BackgroundImage = this._checkedWaitImage;
+                    }
                 }
             }
         }
@@ -182,6 +202,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool shown = this.BackgroundImage != null && this.BackgroundImage == this._checkedPushImage;
                     if (this._checkedPushImage != null)
                     {
                         this._checkedPushImage.Dispose();
@@ -194,6 +215,10 @@ namespace ServiceApp.Common.CustomUserControl
                     this._checkedPushBitmap = value;
                     this._checkedPush = this._checkedPushBitmap.GetHbitmap();
                     this._checkedPushImage = System.Drawing.Image.FromHbitmap(this._checkedPush);
+                    if (shown)
+                    {
+                        this.BackgroundImage = this._checkedPushImage;
+                    }
                 }
             }
         }
@@ -205,6 +230,7 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (value != null)
                 {
+                    bool shown = this.BackgroundImage != null && this.BackgroundImage == this._checkedDisableImage;
                     if (this._checkedDisableImage != null)
                     {
                         this._checkedDisableImage.Dispose();
@@ -217,6 +243,10 @@ namespace ServiceApp.Common.CustomUserControl
                     this._checkedDisableBitmap = value;
                     this._checkedDisable = this._checkedDisableBitmap.GetHbitmap();
                     this._checkedDisableImage = System.Drawing.Image.FromHbitmap(this._checkedDisable);
+                    if (shown)
+                    {
+                        this.BackgroundImage = this._checkedDisableImage;
+                    }
                 }
             }
         }
@@ -407,13 +437,13 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 // Clone gives an independent copy, so disposing the source control does not affect
                 // these images; the cast requires the source Image to be a Bitmap.
-                this._unCheckedWaitImage = (System.Drawing.Bitmap)bcb._unCheckedWaitImage.Clone();
-                this._unCheckedPushImage = (System.Drawing.Bitmap)bcb._unCheckedPushImage.Clone();
-                this._unCheckedDisableImage = (System.Drawing.Bitmap)bcb._unCheckedDisableImage.Clone();
+                this._unCheckedWaitImage = bcb._unCheckedWaitImage != null ? (System.Drawing.Bitmap)bcb._unCheckedWaitImage.Clone() : null;
+                this._unCheckedPushImage = bcb._unCheckedPushImage != null ? (System.Drawing.Bitmap)bcb._unCheckedPushImage.Clone() : null;
+                this._unCheckedDisableImage = bcb._unCheckedDisableImage != null ? (System.Drawing.Bitmap)bcb._unCheckedDisableImage.Clone() : null;
 
-                this._checkedWaitImage = (System.Drawing.Bitmap)bcb._checkedWaitImage.Clone();
-                this._checkedPushImage = (System.Drawing.Bitmap)bcb._checkedPushImage.Clone();
-                this._checkedDisableImage = (System.Drawing.Bitmap)bcb._checkedDisableImage.Clone();
+                this._checkedWaitImage = bcb._checkedWaitImage != null ? (System.Drawing.Bitmap)bcb._checkedWaitImage.Clone() : null;
+                this._checkedPushImage = bcb._checkedPushImage != null ? (System.Drawing.Bitmap)bcb._checkedPushImage.Clone() : null;
+                this._checkedDisableImage = bcb._checkedDisableImage != null ? (System.Drawing.Bitmap)bcb._checkedDisableImage.Clone() : null;
             }
         }
 

@@ -47,10 +47,12 @@ namespace ServiceApp.Common.CustomUserControl
 		/// </summary>
 		public Bitmap NonSelectiveBitmap {
 			// A null value is ignored and the current image is kept. Otherwise the previous Image,
-			// Bitmap and GDI handle are released, and the Image is rebuilt from a new HBITMAP. The
-			// five setters below follow the same rule.
+			// Bitmap and GDI handle are released, and the Image is rebuilt from a new HBITMAP and
+			// shown in place of the old one if that was shown. The five setters below follow the
+			// same rule.
 			set {
 				if (null != value) {
+					bool shown = (null != _nonSelectiveImage && BackgroundImage == _nonSelectiveImage);
 					if (null != _nonSelectiveImage) {
 						_nonSelectiveImage.Dispose();
 					}
@@ -65,6 +67,9 @@ namespace ServiceApp.Common.CustomUserControl
 					// when it is replaced or when the control is disposed.
 					_nonSelective = _nonSelectiveBitmap.GetHbitmap();
 					_nonSelectiveImage = Image.FromHbitmap(_nonSelective);
+					if (shown) {
+						BackgroundImage = _nonSelectiveImage;
+					}
 				}
 			}
 		}
@@ -75,6 +80,7 @@ namespace ServiceApp.Common.CustomUserControl
 		public Bitmap NonSelectivePushBitmap {
 			set {
 				if (null != value) {
+					bool shown = (null != _nonSelectivePushImage && BackgroundImage == _nonSelectivePushImage);
 					if (null != _nonSelectivePushImage) {
 						_nonSelectivePushImage.Dispose();
 					}
@@ -87,6 +93,9 @@ namespace ServiceApp.Common.CustomUserControl
 					_nonSelectivePushBitmap = value;
 					_nonSelectivePush = _nonSelectivePushBitmap.GetHbitmap();
 					_nonSelectivePushImage = Image.FromHbitmap(_nonSelectivePush);
+					if (shown) {
+						BackgroundImage = _nonSelectivePushImage;
+					}
 				}
 			}
 		}
@@ -97,6 +106,7 @@ namespace ServiceApp.Common.CustomUserControl
 		public Bitmap NonSelectiveDisableBitmap {
 			set {
 				if (null != value) {
+					bool shown = (null != _nonSelectiveDisableImage && BackgroundImage == _nonSelectiveDisableImage);
 					if (null != _nonSelectiveDisableImage) {
 						_nonSelectiveDisableImage.Dispose();
 					}
@@ -109,6 +119,9 @@ namespace ServiceApp.Common.CustomUserControl
 					_nonSelectiveDisableBitmap = value;
 					_nonSelectiveDisable = _nonSelectiveDisableBitmap.GetHbitmap();
 					_nonSelectiveDisableImage = Image.FromHbitmap(_nonSelectiveDisable);
+					if (shown) {
+						BackgroundImage = _nonSelectiveDisableImage;
+					}
 				}
 			}
 		}
@@ -119,6 +132,7 @@ namespace ServiceApp.Common.CustomUserControl
 		public Bitmap SelectedBitmap {
 			set {
 				if (null != value) {
+					bool shown = (null != _selectedImage && BackgroundImage == _selectedImage);
 					if (null != _selectedImage) {
 						_selectedImage.Dispose();
 					}
@@ -131,6 +145,9 @@ namespace ServiceApp.Common.CustomUserControl
 					_selectedBitmap = value;
 					_selected = _selectedBitmap.GetHbitmap();
 					_selectedImage = Image.FromHbitmap(_selected);
+					if (shown) {
+						BackgroundImage = _selectedImage;
+					}
 				}
 			}
 		}
@@ -141,6 +158,7 @@ namespace ServiceApp.Common.CustomUserControl
 		public Bitmap SelectedPushBitmap {
 			set {
 				if (null != value) {
+					bool shown = (null != _selectedPushImage && BackgroundImage == _selectedPushImage);
 					if (null != _selectedPushImage) {
 						_selectedPushImage.Dispose();
 					}
@@ -153,6 +171,9 @@ namespace ServiceApp.Common.CustomUserControl
 					_selectedPushBitmap = value;
 					_selectedPush = _selectedPushBitmap.GetHbitmap();
 					_selectedPushImage = Image.FromHbitmap(_selectedPush);
+					if (shown) {
+						BackgroundImage = _selectedPushImage;
+					}
 				}
 			}
 		}
@@ -163,6 +184,7 @@ namespace ServiceApp.Common.CustomUserControl
 		public Bitmap SelectedDisableBitmap {
 			set {
 				if (null != value) {
+					bool shown = (null != _selectedDisableImage && BackgroundImage == _selectedDisableImage);
 					if (null != _selectedDisableImage) {
 						_selectedDisableImage.Dispose();
 					}
@@ -175,6 +197,9 @@ namespace ServiceApp.Common.CustomUserControl
 					_selectedDisableBitmap = value;
 					_selectedDisable = _selectedDisableBitmap.GetHbitmap();
 					_selectedDisableImage = Image.FromHbitmap(_selectedDisable);
+					if (shown) {
+						BackgroundImage = _selectedDisableImage;
+					}
 				}
 			}
 		}
@@ -363,18 +388,17 @@ namespace ServiceApp.Common.CustomUserControl
 		/// <param name="brb">複製するビットマップラジオボタン</param>
 		public void CopyBitmap(BitmapRadioButton brb)
 		{
-			// The original images are cloned, so both buttons can be disposed separately. Every
-			// image other than the selected disable image must be non-null on the source button,
-			// or this throws a NullReferenceException.
+			// The original images are cloned, so both buttons can be disposed separately. An image
+			// that is null on the source button is null on this one too.
 			ThrowExceptionWhenDisposed();
 
 			if (null != brb) 
 			{
-				_nonSelectiveImage = (Image)brb._nonSelectiveImage.Clone();
-				_nonSelectivePushImage = (Image)brb._nonSelectivePushImage.Clone();
-				_nonSelectiveDisableImage = (Image)brb._nonSelectiveDisableImage.Clone();
-				_selectedImage = (Image)brb._selectedImage.Clone();
-				_selectedPushImage = (Image)brb._selectedPushImage.Clone();
+				_nonSelectiveImage = (null != brb._nonSelectiveImage) ? (Image)brb._nonSelectiveImage.Clone() : null;
+				_nonSelectivePushImage = (null != brb._nonSelectivePushImage) ? (Image)brb._nonSelectivePushImage.Clone() : null;
+				_nonSelectiveDisableImage = (null != brb._nonSelectiveDisableImage) ? (Image)brb._nonSelectiveDisableImage.Clone() : null;
+				_selectedImage = (null != brb._selectedImage) ? (Image)brb._selectedImage.Clone() : null;
+				_selectedPushImage = (null != brb._selectedPushImage) ? (Image)brb._selectedPushImage.Clone() : null;
 				_selectedDisableImage = (null != brb._selectedDisableImage) ? (Image)brb._selectedDisableImage.Clone() : null;
 			}
 		}
