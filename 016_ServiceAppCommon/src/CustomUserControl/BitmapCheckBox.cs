@@ -48,6 +48,7 @@ namespace ServiceApp.Common.CustomUserControl
         private IntPtr _checkedDisable;
 
         private bool _mousePushed;
+        private bool _resourcesReleased = false;
 
         /// <summary>
         /// Updated only when ToWait, ToPush or ToDisable find a non-null image for the target
@@ -505,7 +506,12 @@ namespace ServiceApp.Common.CustomUserControl
         protected override void Dispose(bool disposing)
         {
             // The base control is disposed first; the images are released afterwards, even when
-            // called from the finalizer with disposing false.
+            // called from the finalizer with disposing false, and only on the first call.
+            if (this._resourcesReleased)
+            {
+                return;
+            }
+            this._resourcesReleased = true;
             base.Dispose(disposing);
 
             if (this._unCheckedWaitImage != null)

@@ -448,6 +448,10 @@ namespace ServiceApp.Common.CustomUserControl
 		protected override void Dispose(bool disposing) {
 			// The handles are released even when disposing is false, that is, when this runs from
 			// the finalizer.
+			if (_resourcesReleased) {
+				return;
+			}
+			_resourcesReleased = true;
 			base.Dispose(disposing);
 
 			if (null != _nonSelectiveImage) {
@@ -666,6 +670,7 @@ namespace ServiceApp.Common.CustomUserControl
 
 
 		private bool _mousePushed = false;					//	MouseDownイベントが発生した場合のみtrueとして扱う
+		private bool _resourcesReleased = false;
 
 		//ビットマップの元データ扱いのファイルパス
 		private string _nonSelectiveBitmapFilePath			= null;
