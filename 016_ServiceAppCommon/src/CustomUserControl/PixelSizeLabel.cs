@@ -19,6 +19,7 @@ namespace ServiceApp.Common.CustomUserControl
 			// Setting Font here raises OnFontChanged again, so the conversion must settle on a
 			// font that stays unchanged when converted a second time.
 			this.Font = TextController.ConvertDispFontSizePoint2Pixel(this.Font);
+			base.OnFontChanged(e);
 		}
 	}
 }
