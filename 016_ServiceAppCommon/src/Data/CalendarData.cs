@@ -15,12 +15,13 @@ namespace ServiceApp.Common.Data
         /// </summary>
         public object Clone()
         {
-            // The clone receives only the two file paths; DateValue and any other state start
+            // The clone receives the two file paths and DateValue; any other state starts
             // fresh on the new instance.
             return new CalendarData()
             {
                 FilePath = this.FilePath,
-                FilePath4Print = this.FilePath4Print
+                FilePath4Print = this.FilePath4Print,
+                DateValue = this.DateValue
             };
         }
     }
