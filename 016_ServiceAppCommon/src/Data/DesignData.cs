@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Xml.Serialization;
 using AlroBex.Utility;
 using System.Reflection;
+using System.Threading;
 using ServiceApp.Common.Template;
 
 namespace ServiceApp.Common.Data
@@ -46,8 +47,8 @@ namespace ServiceApp.Common.Data
         protected override void Dispose(bool disposing)
         {
             // Button bitmaps and stamps are owned by the design and disposed here; clones share
-            // the stamp list reference, so disposing one design disposes the stamps of every
-            // clone.
+            // the stamp list reference, so the stamps are disposed only by the last design
+            // that still uses them.
             if (disposing)
             {
                 if (_designButtonImage != null)
@@ -64,8 +65,11 @@ namespace ServiceApp.Common.Data
 
                 if (_stampDataList != null)
                 {
-                    _stampDataList.ForEach(data => data.Dispose());
-                    _stampDataList.Clear();
+                    if (Interlocked.Decrement(ref _stampShareCount[0]) == 0)
+                    {
+                        _stampDataList.ForEach(data => data.Dispose());
+                        _stampDataList.Clear();
+                    }
                     _stampDataList = null;
                 }
             }
@@ -115,13 +119,14 @@ namespace ServiceApp.Common.Data
         public string ConfirmImageFilePath { set; get; }
 
         private List<StampData> _stampDataList;
+        private int[] _stampShareCount = new int[] { 1 };
         /// <summary>
         /// スタンプのリスト
         /// </summary>
         public List<StampData> StampDataList
         {
             get { return _stampDataList; }
-            set { _stampDataList = value; }
+            set { _stampDataList = value; _stampShareCount = new int[] { 1 }; }
         }
 
 
@@ -255,6 +260,8 @@ namespace ServiceApp.Common.Data
                     p.SetValue(d, cloneValue, null);
                 }
             }
+            d._stampShareCount = _stampShareCount;
+            Interlocked.Increment(ref _stampShareCount[0]);
             return d;
         }
 
