@@ -220,6 +220,7 @@ namespace ServiceApp.Common.Data
             obj.FontSize = this.FontSize;
             obj.FontStyle = this.FontStyle;
             obj.Format = this.Format;
+            obj.PixelFontSize = this.PixelFontSize;
             obj.Text = this.Text;
             // OnePointType must be set before NumberType. Its setter overwrites NumberType, and
             // the explicit copy on the next line restores the source's value.

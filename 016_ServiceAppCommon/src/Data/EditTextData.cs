@@ -237,7 +237,7 @@ namespace ServiceApp.Common.Data
         /// <returns>コピーしたデータ</returns>
         public virtual object Clone()
         {
-            // PixelFontSize is not copied, so the clone needs it set before its Font is usable.
+            // PixelFontSize is copied, so the clone's Font is usable as is.
             // Format is a shared reference, not a copy.
             return new EditTextData
                                    {
@@ -246,6 +246,7 @@ namespace ServiceApp.Common.Data
                                        FontSize = FontSize,
                                        FontStyle = FontStyle,
                                        Format = Format,
+                                       PixelFontSize = PixelFontSize,
                                        Text = Text
                                    };
         }
