@@ -72,11 +72,14 @@ namespace ServiceApp.Common.Data
             }
             set
             {
-                // Assigning a new original disposes the previous one even when ClearOriginal is
-                // false. Assigning the same instance disposes the bitmap just stored.
-                if (_original != null)
+                // Assigning a new original disposes the previous one only while ClearOriginal is
+                // true. Assigning the same instance keeps the bitmap stored.
+                if (_original != null && !ReferenceEquals(_original, value))
                 {
-                    _original.Dispose();
+                    if (_clearOriginal)
+                    {
+                        _original.Dispose();
+                    }
                     _original = null;
                 }
                 _original = value;
