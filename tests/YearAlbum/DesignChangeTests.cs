@@ -81,6 +81,19 @@ namespace Tests.YearAlbum
             controller.GetPageMaterialSetting(book, null);
         }
 
+        /// <summary>A copy of a page design (each repeat design of a middle page starts as one) takes its own background, leaving the original's.</summary>
+        [Fact]
+        public void PageDesignCopy_TakesItsOwnBackgroundAndLeavesTheOriginals()
+        {
+            var design = new PageDesign { BackgroundFilePath = "a.png", PreviewFilePath = "a.png" };
+            var copy = (PageDesign)design.Clone();
+            Assert.Equal("a.png", copy.PreviewFilePath);
+
+            copy.BackgroundFilePath = copy.PreviewFilePath = "b.png";
+
+            Assert.Equal(new[] { "a.png", "a.png" }, new[] { design.BackgroundFilePath, design.PreviewFilePath });
+        }
+
         /// <summary>The program's template, photo-book and text controllers, and the shipped templates read as at start-up (the selection on
         /// each design where the loader leaves it); returns the A5 template, the current one.</summary>
         internal static Template ReadA5Templates()

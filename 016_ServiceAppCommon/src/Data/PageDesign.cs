@@ -172,8 +172,8 @@ namespace ServiceApp.Common.Data
         [Tag("FilePath")]
         public string BackgroundFilePath
         {
-            // This is the print path of the shared BackGroundImageData, not a separate field, so
-            // it is copied and cleared together with it.
+            // This is the print path of BackGroundImageData, not a separate field; a copy of the
+            // design copies it into its own BackGroundImageData.
             get { return this.BackGroundImageData.FilePath4Print; }
             set { this.BackGroundImageData.FilePath4Print = value; }
         }
@@ -307,10 +307,9 @@ namespace ServiceApp.Common.Data
 
             // プロパティをコピー
             PropertyInfo[] infoArr =  typeof(PageDesign).GetProperties();
-            // This is a shallow copy. Lists, dictionaries, LaboData and the BackGroundImageData
-            // object itself are shared with the original, so the clone's background-backed
-            // properties change the original too, and disposing either PageDesign disposes the
-            // shared preview bitmap.
+            // This is a shallow copy. Lists, dictionaries and LaboData are shared with the original.
+            // The clone keeps its own BackGroundImageData, and the background-backed path and
+            // encryption values are copied into it through their pass-through properties.
             foreach (PropertyInfo info in infoArr)
             {
                 // 特定のプロパティはコピーしない
@@ -320,11 +319,15 @@ namespace ServiceApp.Common.Data
                     // directly.
                     continue;
                 }
+                else if (info.Name.Equals("BackGroundImageData", StringComparison.Ordinal))
+                {
+                    continue;
+                }
                 else if (info.PropertyType == typeof(Bitmap))
                 {
                     // Bitmaps are skipped so two designs never own the same image handle. This
-                    // leaves RegisterMarkImage and both button images null on the clone, but
-                    // BackgroundPreviewImage stays shared through BackGroundImageData.
+                    // leaves RegisterMarkImage, BackgroundPreviewImage and both button images null
+                    // on the clone.
                     continue;
                 }
 
