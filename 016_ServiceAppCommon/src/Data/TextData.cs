@@ -116,11 +116,12 @@ namespace ServiceApp.Common.Data
         {
             // EditData is set to null on purpose, so the copy has no edit state and the caller
             // must give it one. FontSizeDefinition is the same dictionary reference, so changing
-            // it in one object changes it in both. StringFormatFlags is not copied and stays at
-            // its default.
+            // it in one object changes it in both. StringFormatFlags is copied from the
+            // original.
             return new TextData
                                    {
                                        EditData = null,
+                                       StringFormatFlags = this.StringFormatFlags,
                                        FontChangeSizeRate = this.FontChangeSizeRate,
                                        FontLimitLargeSize = this.FontLimitLargeSize,
                                        FontLimitSmallSize = this.FontLimitSmallSize,
