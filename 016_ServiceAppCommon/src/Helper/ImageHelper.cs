@@ -166,7 +166,7 @@ namespace ServiceApp.Common.Helper
 
                 // The handle is closed through _SDKCImgOrg. This must happen before that wrapper's
                 // Uninitalize and Dispose below.
-                if (handle != System.IntPtr.Zero)
+                if (handle != System.IntPtr.Zero && _SDKCImgOrg != null)
                 {
                     int result = _SDKCImgOrg.CloseHandle(handle);
                     if (result != SDKCResultCode.NO_ERROR)
@@ -177,7 +177,7 @@ namespace ServiceApp.Common.Helper
                 }
 
                 // 終了処理
-                int ret = _SDKCImgOrg.Uninitalize();
+                int ret = _SDKCImgOrg != null ? _SDKCImgOrg.Uninitalize() : SDKCResultCode.NO_ERROR;
                 if (ret != SDKCResultCode.NO_ERROR)
                 {
                     string message = string.Format("Failed to finalize. (SDKC_ERR: {0})", ret);
