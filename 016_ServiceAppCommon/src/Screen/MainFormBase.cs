@@ -53,7 +53,7 @@ namespace ServiceApp.Common.Screen
                 // screen instead of the given client size.
                 this.FormBorderStyle = FormBorderStyle.None;
 
-				this.SetBounds(System.Windows.Forms.Screen.GetWorkingArea(this).Left, System.Windows.Forms.Screen.GetWorkingArea(this).Top, System.Windows.Forms.Screen.GetWorkingArea(this).Right, System.Windows.Forms.Screen.GetWorkingArea(this).Bottom);
+				this.SetBounds(System.Windows.Forms.Screen.GetWorkingArea(this).Left, System.Windows.Forms.Screen.GetWorkingArea(this).Top, System.Windows.Forms.Screen.GetWorkingArea(this).Width, System.Windows.Forms.Screen.GetWorkingArea(this).Height);
             }
 
             if (hasHeader == true)
