@@ -45,6 +45,9 @@ namespace ServiceApp.YAHomePC.Controller
 
         /// <summary>バーコードの挿入ページ番号</summary>
         private int _spinePageNo;
+
+        /// <summary>Output paths whose backup copy could not be made in the current run</summary>
+        private readonly HashSet<string> _backupFailedPaths = new HashSet<string>();
         #endregion
 
         #region パブリックメソッド
@@ -95,6 +98,7 @@ namespace ServiceApp.YAHomePC.Controller
                 id = CommonData.GetInstance().BootData.OrderFileName;
                 prefix = System.IO.Path.GetRandomFileName();
 
+                _backupFailedPaths.Clear();
                 BackupOutputFile(id + ZIP_EXTENSION, prefix + ZIP_EXTENSION_BACKUP);
                 BackupOutputFile(id + PROCESSING_EXTENSION, prefix + PROCESSING_EXTENSION_BACKUP);
                 BackupOutputFile(id + COMPLETE_EXTENSION, prefix + COMPLETE_EXTENSION_BACKUP);
@@ -326,6 +330,7 @@ namespace ServiceApp.YAHomePC.Controller
                 }
                 catch (Exception ex)
                 {
+                    _backupFailedPaths.Add(orgPath);
                     LogWriterCS.Instance.WriteLog(LogLevel.WARN, string.Format("Occured exception File.Copy(({0}), {1}, true).", orgPath, backupPath));
                     LogWriterCS.Instance.WriteLog(LogLevel.WARN, string.Format("Exception : {0}.", ex.ToString()));
                 }
@@ -342,6 +347,13 @@ namespace ServiceApp.YAHomePC.Controller
             {
                 string orgPath = Path.Combine(CommonData.GetInstance().BootData.ZipSaveDir, orgFileName);
                 string backupPath = Path.Combine(CommonData.GetInstance().BootData.ZipSaveDir, backupFileName);
+
+                // A file whose backup could not be made is left as it is.
+                if (_backupFailedPaths.Contains(orgPath))
+                {
+                    LogWriterCS.Instance.WriteLog(LogLevel.WARN, string.Format("Skip rollback({0}), backup was not created.", orgPath));
+                    return;
+                }
 
                 // With no backup there was no earlier output, so anything now at the original path
                 // was written by this run and is simply removed.
