@@ -15,7 +15,7 @@ namespace AlroBex.Core
 			var xmls = new XmlSerializer(typeof(SerializableDictionary<int, string>));
 			SerializableDictionary<int, string> stringTable;
 			// FileMode.Open throws if the file does not exist.
-			using (var fileStream = new FileStream(filepath, FileMode.Open))
+			using (var fileStream = new FileStream(filepath, FileMode.Open, FileAccess.Read))
 			{
 				stringTable = (SerializableDictionary<int, string>)xmls.Deserialize(fileStream);
 			}
