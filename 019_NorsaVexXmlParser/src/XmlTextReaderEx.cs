@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace NorsaVex.XmlParser {
   /// <summary>
@@ -26,6 +27,9 @@ namespace NorsaVex.XmlParser {
 
     // フォント情報を示している文字の置き換え用文字列
     private const string CONV_STR_SETUP = " setup=";
+
+    // 修正済みの実体参照・文字参照を示すパターン
+    private const string ENTITY_PATTERN = @"^&(?:lt|gt|quot|#[0-9]+|#x[0-9A-Fa-f]+);";
 
     // 文字&と'の置き換えで使用する一時ファイルの拡張子
     private const string TEMP_FILE_EXTENTION = "tmp";
@@ -125,9 +129,9 @@ namespace NorsaVex.XmlParser {
       int nextPos = 0;
       string strTmp = string.Empty;
 
-      // Only "&amp;" and "&apos;" count as already escaped. A line with neither has every "&"
-      // escaped in one pass.
-      if (str.Contains(CONV_STR_AMPERSAND) || str.Contains(CONV_STR_APOSTROPHE)) {
+      // The five predefined entity references ("&amp;", "&apos;", "&lt;", "&gt;", "&quot;") and
+      // character references count as already escaped. A line with no "&" is left as it is.
+      if (str.Contains(STR_AMPERSAND)) {
         do {
           nextPos = str.IndexOf(STR_AMPERSAND, nextPos);
           if (nextPos == NOT_FOUND) {
@@ -142,6 +146,10 @@ namespace NorsaVex.XmlParser {
           else if (strTmp.StartsWith(CONV_STR_APOSTROPHE)) {
             // 修正済みの文字列が見つかった。この文字列は無視。
             nextPos += CONV_STR_APOSTROPHE.Length;
+          }
+          else if (Regex.IsMatch(strTmp, ENTITY_PATTERN)) {
+            // 修正済みの文字列が見つかった。この文字列は無視。
+            nextPos += Regex.Match(strTmp, ENTITY_PATTERN).Length;
           }
           else {
             // 修正が必要な文字列が見つかった。置き換え処理。
