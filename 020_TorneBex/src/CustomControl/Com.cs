@@ -201,8 +201,8 @@ namespace TorneBex.CustomControl
 			/// </summary>
 			public System.IntPtr hwnd;
 			public uint message;
-			public uint wParam;
-			public int lParam;
+			public System.UIntPtr wParam;
+			public System.IntPtr lParam;
 			public uint time;
 			public POINT pt;
 		}
