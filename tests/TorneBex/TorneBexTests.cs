@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
@@ -115,6 +116,43 @@ namespace Tests.TorneBex
                         Thread.Sleep(20);
                     }
                     Assert.StartsWith("cartOrderCountSelectEntry|Order site: cartOrderCountSelectEntry|Order 1, line 1", page());
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void BehindTheKeyCheckAn1215UploadThatFailsOnAnyOtherErrorLeavesTheOrderFor0112()
+        {
+            string spool = Path.Combine(_dir, "Spool");
+            Directory.CreateDirectory(spool);
+            File.WriteAllText(Path.Combine(spool, "YA01.zip"), "zip");
+            OrderCompleteNoticeCreator.Create(spool, "YA01", "H_A5_D_P", "Summer");
+            Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
+            using (new StandInServer(_port, _data))
+            {
+                BehindTheKeyCheck();
+                // A ZIP password whose encoding throws IndexOutOfRangeException before the first piece (see README).
+                ServiceData.GetInstance().Config.DecryptionZipPassword = "password1";
+                typeof(MainForm).GetField("_mainFormInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);   // one per run
+                MainForm form = MainForm.GetInstance();
+                try
+                {
+                    CommonData.GetInstance().ScreenData.IsLogin = true;
+                    form.Show();
+                    Next(form.CurPageScreen);
+                    Next(form.CurFooterScreen);
+                    Next(form.CurFooterScreen);
+                    Assert.Equal("1215", form.CurPageScreen.ScreenID);
+                    for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end && form.CurPageScreen.ScreenID == "1215";)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    Assert.Equal("0112", form.CurPageScreen.ScreenID);
                 }
                 finally
                 {

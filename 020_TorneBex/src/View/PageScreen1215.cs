@@ -750,7 +750,8 @@ namespace TorneBex.View
                     // Set before handling the error so the wait-circle action started in Activate
                     // finishes instead of waiting for a page that will never load.
                     this._webViewCompeteEvent.Set();
-                    ServiceAppException serviceAppException = e.Error as ServiceAppException;
+                    ServiceAppException serviceAppException = e.Error as ServiceAppException
+                        ?? new ServiceAppException(Errorlevel.ERROR, ErrorCode.FatalLevel, e.Error.ToString(), e.Error);
                     this.HandleServiceAppException(serviceAppException);
                 }
                 else
