@@ -27,6 +27,8 @@ namespace TorneBex.View
 
 		private IContainer components = null;
 
+		private System.Drawing.Image bgImage = null;
+
 		#endregion // 定義
 
 		#region 初期化
@@ -611,6 +613,11 @@ namespace TorneBex.View
 				{
 					components.Dispose();
 				}
+				if (bgImage != null)
+				{
+					bgImage.Dispose();
+					bgImage = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -633,7 +640,8 @@ namespace TorneBex.View
             this.BackColor = System.Drawing.SystemColors.Control;
             this.Name = "PageScreenBase";
             this.ResumeLayout(false);
-            this.BackgroundImage = System.Drawing.Image.FromFile(PageScreenBaseSettings.Default.bg_ScreenCreamImagePath);
+            this.bgImage = System.Drawing.Image.FromFile(PageScreenBaseSettings.Default.bg_ScreenCreamImagePath);
+            this.BackgroundImage = this.bgImage;
 
         }
 		protected delegate void ClosePleaseWaitPopupDelegate(Popup pp);

@@ -31,6 +31,8 @@ namespace YearAlbum.View
         /// </summary>
         private IContainer components = null;
 
+        private System.Drawing.Image bgImage = null;
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -40,6 +42,11 @@ namespace YearAlbum.View
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (bgImage != null))
+            {
+                bgImage.Dispose();
+                bgImage = null;
             }
             base.Dispose(disposing);
         }
@@ -60,7 +67,8 @@ namespace YearAlbum.View
             this.BackColor = System.Drawing.SystemColors.Control;
             this.Name = "PageScreenBase";
             this.ResumeLayout(false);
-            this.BackgroundImage = System.Drawing.Image.FromFile(PageScreenBaseSetting.Default.bg_ScreenCreamImagePath);
+            this.bgImage = System.Drawing.Image.FromFile(PageScreenBaseSetting.Default.bg_ScreenCreamImagePath);
+            this.BackgroundImage = this.bgImage;
         }
         #endregion
 
