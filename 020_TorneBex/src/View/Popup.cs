@@ -75,7 +75,11 @@ namespace TorneBex.View
                     desktopWidth += scr.Bounds.Width;
                 }
                 // The first screen that fully contains the window ends the search. If no screen
-                // overlaps it at all, it still counts as inside.
+                // overlaps it at all, it counts as outside.
+                if (!Screen.AllScreens.Any(s => s.WorkingArea.IntersectsWith(desktopBounds)))
+                {
+                    isMainFormInside = false;
+                }
                 foreach (Screen scr in Screen.AllScreens)
                 {
                     if (scr.WorkingArea.Contains(desktopBounds))

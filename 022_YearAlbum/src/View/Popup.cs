@@ -95,6 +95,9 @@ namespace YearAlbum.View
                     totalMonitorWidth += scrn.Bounds.Width;
                 }
 
+                // A form that no monitor overlaps at all is recentred too.
+                IsPositionCorrect = Array.Exists(Screen.AllScreens, scr => scr.WorkingArea.IntersectsWith(rect));
+
                 	// The first monitor that fully contains the form accepts it. A monitor that
                 	// only partly overlaps it rejects the position when the form runs past that
                 	// monitor's bottom or past the total width.
