@@ -193,7 +193,7 @@ namespace TorneBex.View
 					// 同じアプリケーションを起動した場合は
 					// 「E016 デバッグ用エラー」固定を表示する仕様となっていたため、それに従います。
 					// E016 デバッグ用エラー
-					errm = ErrorMessageType.Error015;
+					errm = ErrorMessageType.Error016;
 					break;
 			}
 			return errm;
@@ -280,7 +280,7 @@ namespace TorneBex.View
 				this.BackgroundImage = Image.FromFile(PopupE001Setting.Default.bg_Error_ImagePath);
 				// [OK]ボタンに効果音をつける
 				ViewController.InitializeSoundButton(this.btnOk);
-				this.btnOk.DialogResult = DialogResult.OK;
+				this.btnOk.DialogResult = ButtonType.Yes.Equals(_button) ? DialogResult.Yes : DialogResult.OK;
 			}
 			// ボタン表示
 			this.showButton();
