@@ -180,7 +180,10 @@ namespace TorneBex.View
             }
             finally
             {
-                this.form.Dispose();
+                if (this.form != null)
+                {
+                    this.form.Dispose();
+                }
                 this.form = null;
             }
         }
