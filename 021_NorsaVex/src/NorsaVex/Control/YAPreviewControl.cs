@@ -862,6 +862,12 @@ namespace NorsaVex.Control
               --index;
               System.Threading.Thread.Sleep(500);
             }
+            catch (IOException)
+            {
+              this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) this._pageFileList[index].FileName));
+              --index;
+              System.Threading.Thread.Sleep(500);
+            }
           }
         }
       }
@@ -1075,7 +1081,7 @@ namespace NorsaVex.Control
     {
       this.SuspendLayout();
       this._timer.Stop();
-      this.Controls.Remove(this.axShockwaveFlash1);
+      this._splitContainer.Panel1.Controls.Remove(this.axShockwaveFlash1);
       this.axShockwaveFlash1.Dispose();
       this._proxy.ExternalInterfaceCall -= new ExternalInterfaceCallEventHandler(this._proxy_ExternalInterfaceCall);
       this._proxy = (ExternalInterfaceProxy) null;
@@ -1087,7 +1093,7 @@ namespace NorsaVex.Control
       this.axShockwaveFlash1.Enabled = true;
       this.axShockwaveFlash1.Name = "axShockwaveFlash1";
       this.axShockwaveFlash1.TabIndex = 0;
-      this.Controls.Add(this.axShockwaveFlash1);
+      this._splitContainer.Panel1.Controls.Add(this.axShockwaveFlash1);
       this.ResumeLayout(false);
       this.Start();
     }
@@ -1303,6 +1309,11 @@ namespace NorsaVex.Control
             flag = true;
         }
         catch (OutOfMemoryException)
+        {
+          this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) filePath));
+          flag = false;
+        }
+        catch (IOException)
         {
           this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) filePath));
           flag = false;
