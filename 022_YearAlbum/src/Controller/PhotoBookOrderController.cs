@@ -67,12 +67,6 @@ namespace YearAlbum.Controller
 
                 foreach (Page page in info.CommonData.PhotoBook.PageBase)
                 {
-                    // Spine pages are skipped, so spine frames never add images to the image list.
-                    if (page.Type == PageType.SPINE)
-                    {
-                        continue;
-                    }
-
                     foreach (Frame frame in page.FrameList)
                     {
                         if (frame.Type != FrameType.FRAME || frame.ImageData == null)
