@@ -212,6 +212,8 @@ namespace YearAlbum.Controller
                     // If the worker has already ended, the event is still signalled, so this
                     // returns at once.
                     _autoReset.WaitOne();
+                    // Keep the event signalled so a later wait also returns at once.
+                    _autoReset.Set();
 
                     LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.TRACE,
                         "To Wait Copy Thread End.");

@@ -429,13 +429,14 @@ namespace YearAlbum.Controller
 
                 }
 
-                // Blocks until the last worker has run ThreadCompleted and set _autoReset. If the
-                // threads have already finished and the event was consumed, for example by
-                // WaitOneProcess, this waits for good.
+                // Blocks until the last worker has run ThreadCompleted and set _autoReset. The
+                // event is set again afterwards, so a later call also returns at once. If the
+                // event was consumed by WaitOneProcess, this waits for good.
                 if (_th != null)
                 {
                     LogWriter.Instance.WriteLog(LogLevel.TERCE, "_autoReset.WaitOne() S");
                     _autoReset.WaitOne();
+                    _autoReset.Set();
                     LogWriter.Instance.WriteLog(LogLevel.TERCE, "_autoReset.WaitOne() E");
                 }
 
