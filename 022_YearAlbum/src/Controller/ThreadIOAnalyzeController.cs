@@ -73,8 +73,8 @@ namespace YearAlbum.Controller
         private object _taskWithJPEGLockObj = new object();
         private object _taskWithoutJPEGLockObj = new object();
         /// <summary>
-        /// Guards _needStop. Workers read it at the top of each loop and set it when an analysis
-        /// fails.
+        /// Guards _needStop. Workers read it at the top of each loop. A failed analysis sets the
+        /// flag without taking this lock.
         /// </summary>
         private object _stopLockObj = new object();
         /// <summary>
@@ -877,13 +877,10 @@ namespace YearAlbum.Controller
                 // Stop all threads when an error occurred
                 if (_threadError != null)
                 {
-                    LogWriter.Instance.WriteLog(LogLevel.TERCE, "lock (_stopLockObj) S");
-                    lock (_stopLockObj)
-                    {
-                        LogWriter.Instance.WriteLog(LogLevel.TERCE, "lock (_stopLockObj) E");
-
-                        _needStop = true;
-                    }
+                    // _stopLockObj is not taken here, because the caller may hold the JPEG queue
+                    // lock while a worker holds _stopLockObj and waits for that queue lock.
+                    _needStop = true;
+                    Thread.MemoryBarrier();
                 }
                 else
                 {
