@@ -59,7 +59,10 @@ namespace YearAlbum.Controller
                     imgStream = webClient.OpenRead(url);
 
                     //ストリームを指定してBitmapオブジェクトを作成する。
-                    imageData.ThumbnailLarge = new System.Drawing.Bitmap(imgStream);
+                    using (System.Drawing.Bitmap streamBitmap = new System.Drawing.Bitmap(imgStream))
+                    {
+                        imageData.ThumbnailLarge = new System.Drawing.Bitmap(streamBitmap);
+                    }
                 }
 
                 return imageData;
