@@ -133,10 +133,9 @@ namespace YearAlbum.Controller
             {
                 LogWriterCS.Instance.WriteLog(Interfaces.LogLevel.LL_ENTER, Interfaces.LogMessage.MSG_ENTER_M);
 
-                // Created signalled, so CloseProcess does not block when the thread exits before
-                // it ever takes a task. The thread resets it while it holds a task and sets it
-                // again only when the thread ends.
-                _autoReset = new AutoResetEvent(true);
+                // Created unsignalled, so CloseProcess waits until the thread has ended, even when
+                // it ends before it ever takes a task. The thread sets it only when it ends.
+                _autoReset = new AutoResetEvent(false);
                 this._th = new Thread(new ThreadStart(this.LoadThumbnail));
                 // Cleared before Start so that an earlier CloseProcess does not make the new
                 // thread return at once.
