@@ -533,8 +533,21 @@ namespace YearAlbum.Controller
             // ConfigCategoryList, so any category objects held from before are no longer in that
             // list.
             YearAlbum.Model.ServiceData serviceData = global::YearAlbum.Model.ServiceData.GetInstance();
+            ConfigCategory previousSelected = serviceData.Config.SelectedConfigCateogory;
             // レジストリ読み出し
             ReadContentsInfo(serviceData);
+            // IPS
+            ReadIPSInfo(serviceData.CommonData.MyPhotoBox, serviceData.CommonData.ConfigCategoryList);
+            ConfigCategory reselected = serviceData.CommonData.ConfigCategoryList.FirstOrDefault(
+                c => previousSelected != null && c.CategoryName == previousSelected.CategoryName);
+            if (reselected == null && serviceData.CommonData.ConfigCategoryList.Count > 0)
+            {
+                reselected = serviceData.CommonData.ConfigCategoryList[0];
+            }
+            if (reselected != null)
+            {
+                serviceData.Config.SelectedConfigCateogory = reselected;
+            }
             // Controller間で共有するデータ作成
             CreateControllerInitializeData(commonData);
         }
