@@ -273,7 +273,7 @@ namespace YearAlbum.Controller
                 string tempPath = Path.Combine(ServiceData.GetInstance().Config.TempFoldr, TEMP_FOLDER_NAME);
                 if (System.IO.Directory.Exists(tempPath))
                 {
-                    System.IO.Directory.Delete(tempPath);
+                    System.IO.Directory.Delete(tempPath, true);
                 }
             }
             catch (Exception ex)
