@@ -194,8 +194,8 @@ namespace YearAlbum.CustomControl
 			/// </summary>
 			public IntPtr hwnd;
 			public uint message;
-			public uint wParam;
-			public int lParam;
+			public UIntPtr wParam;
+			public IntPtr lParam;
 			public uint time;
 			public POINT pt;
 		}
