@@ -499,13 +499,12 @@ namespace YearAlbum.CustomControl
                         lastError = Marshal.GetLastWin32Error();
                     }
                     //  ->ファイルシステムキャッシュグループ→メモリキャッシュグループ
-                    if ((false == couldContinue)
-                        && (ERROR_FILE_NOT_FOUND == lastError))
+                    if (false == couldContinue)
                     {
                         //  ->次グループの検索
                         {
-                            // When the delete reports ERROR_FILE_NOT_FOUND, the loop moves on to
-                            // the next group id and keeps going.
+                            // When the delete fails, the loop moves on to the next group id and
+                            // keeps going.
                             couldContinue = FindNextUrlCacheGroup(find, ref groupId, IntPtr.Zero);
                             lastError = Marshal.GetLastWin32Error();
                         }
@@ -532,7 +531,7 @@ namespace YearAlbum.CustomControl
                         // allocate the real buffer.
                         find = FindFirstUrlCacheEntry(null, IntPtr.Zero, ref firstCacheEntryInfoBufferSize);
                         lastError = Marshal.GetLastWin32Error();
-                        if ((find != IntPtr.Zero)
+                        if ((find == IntPtr.Zero)
                             && (ERROR_NO_MORE_ITEMS == lastError))
                         {
                             //  最初のエントリがないときはURLメモリキャッシュは初期状態にある
