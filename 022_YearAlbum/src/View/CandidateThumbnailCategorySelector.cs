@@ -419,7 +419,7 @@ namespace YearAlbum.View
                 this.UpdateCategoryStatus();
                 // The whole control is invalidated because each button's drawing depends on
                 // _startPoint, and that has just changed.
-                this.Invalidate();
+                this.Invalidate(true);
             }
             finally
             {
@@ -439,7 +439,7 @@ namespace YearAlbum.View
             {
                 this._startPoint -= 1;
                 this.UpdateCategoryStatus();
-                this.Invalidate();
+                this.Invalidate(true);
             }
             finally
             {
