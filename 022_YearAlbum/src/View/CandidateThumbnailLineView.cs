@@ -320,11 +320,10 @@ namespace YearAlbum.View {
         private void buttonLineDown_Click(object sender, EventArgs e) {
             if (this.NotControlActive) { return; }
 
-            // The row is clamped at _rows - 1. If _rows is 0 (an empty list), the row becomes -1
-            // here.
+            // The row is clamped at _rows - 1. If _rows is 0 (an empty list), the row stays at 0.
             this._currentRow++;
             if (this._currentRow > (this._rows - 1)) {
-                this._currentRow = (this._rows - 1);
+                this._currentRow = Math.Max(0, this._rows - 1);
             }
             // スレッドロード
             AddThumbnailLoadTaskAsNecessary();
@@ -685,12 +684,19 @@ namespace YearAlbum.View {
         public void RemoveAll() {
             NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Debug, NorsaVex.Interfaces.LogMessage.MethodStart);
             try {
+                if (this._thLtc != null) {
+                    this._thLtc.SuspendProcess();
+                }
                 if (this._imageList != null) {
                     for (int i = 0; i < this._imageList.Count; i++) {
                         // Both cached thumbnail sizes are released before the list is cleared, so
                         // that no bitmaps are left tied to removed entries.
+                        this._imageList[i].ThumbnailSmallImageAutoReset.WaitOne();
                         this._imageList[i].DisposeThumbnailSmall();
+                        this._imageList[i].ThumbnailSmallImageAutoReset.Set();
+                        this._imageList[i].ThumbnailLargeImageAutoReset.WaitOne();
                         this._imageList[i].DisposeThumbnailLarge();
+                        this._imageList[i].ThumbnailLargeImageAutoReset.Set();
                     }
                     this._imageList.Clear();
                 }
@@ -1039,6 +1045,10 @@ namespace YearAlbum.View {
 
 			// 主にS0をとるためのwork用
 			ImageData workImageData = CommonData.GetInstance().ImageDataList.FindFromImageID(this._imageList[index].ImageID());
+			if (workImageData == null) {
+				g.DrawImage(this.imageThumbnailBase, x, y);
+				return;
+			}
 
 			// The frame is drawn before the image is checked, so broken, missing and unloaded
 			// images still show a cell.

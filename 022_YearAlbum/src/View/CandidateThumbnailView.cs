@@ -285,8 +285,12 @@ namespace YearAlbum.View
 
                     for (int i = 0; i < this.imageList.Count; ++i)
                     {
+                        this.imageList[i].ThumbnailSmallImageAutoReset.WaitOne();
                         this.imageList[i].DisposeThumbnailSmall();
+                        this.imageList[i].ThumbnailSmallImageAutoReset.Set();
+                        this.imageList[i].ThumbnailLargeImageAutoReset.WaitOne();
                         this.imageList[i].DisposeThumbnailLarge();
+                        this.imageList[i].ThumbnailLargeImageAutoReset.Set();
                     }
 
                     this.imageList.Clear();
