@@ -1097,8 +1097,7 @@ namespace YearAlbum.View {
 				// 日付表示
 				if (this.showDate == true) {
 					// The date is drawn when the image has an original date, or when layout with
-					// JFIF images is on. In the second case, DateTimeOriginal.Value is read
-					// regardless.
+					// JFIF images is on. An image without a date then shows an empty date.
 					if (workImageData.MetaData.HasDateTimeOriginal == true
 							|| CommonData.GetInstance().ScreenData.IsLayoutWithJFIFImage == true
 							) {
@@ -1106,7 +1105,7 @@ namespace YearAlbum.View {
 						g.DrawImage(this.imageDateBase, x + 10, y + 73);
 						// 文字
 						string dateTimeFormat = StringTable.GetInstance().GetString(101);
-						string date = workImageData.MetaData.DateTimeOriginal.Value.ToString(dateTimeFormat);
+						string date = workImageData.MetaData.DateTimeOriginal.HasValue ? workImageData.MetaData.DateTimeOriginal.Value.ToString(dateTimeFormat) : string.Empty;
 						Rectangle rect = new Rectangle(x + 10, y + 73, this.imageDateBase.Width, this.imageDateBase.Height);
 						using (Font font = TextController.ConvertDispFontSizePoint2Pixel(new Font("メイリオ", 8.0F, FontStyle.Regular))) {
 							using (SolidBrush brush = new SolidBrush(Color.FromArgb(255, 255, 255))) {

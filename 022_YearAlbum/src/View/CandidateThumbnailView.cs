@@ -632,7 +632,7 @@ namespace YearAlbum.View
 
                         // フォーマットを取得
                         String format = StringTable.GetInstance().GetString(101);
-                        String date = this.imageList[index].MetaData.DateTimeOriginal.Value.ToString(format);
+                        String date = this.imageList[index].MetaData.DateTimeOriginal.HasValue ? this.imageList[index].MetaData.DateTimeOriginal.Value.ToString(format) : String.Empty;
 
                         Rectangle rect = new Rectangle(x + 10, y + 90, this.imageDateBase.Width, this.imageDateBase.Height);
                         using (Font font = TextController.ConvertDispFontSizePoint2Pixel(new Font("メイリオ", 8, FontStyle.Regular)))
