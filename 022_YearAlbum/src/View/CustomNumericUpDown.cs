@@ -612,12 +612,8 @@ namespace YearAlbum.View
             }
             else
             {
-                // When the flag is false the down button keeps whatever Enabled state it already
-                // had. Unlike the up button, it is not forced to the flag's value.
-                if (_DownButtonEnable)
-                {
-                    this.btnDown.Enabled = true;
-                }
+                // Like the up button, the down button follows the flag's value.
+                this.btnDown.Enabled = _DownButtonEnable;
             }
         }
 
