@@ -309,9 +309,12 @@ namespace YearAlbum.View
             set
             {
                 moValue = value;
-                // The value and the thumb's pixel offset in the track are set to the same number,
-                // unscaled. OnPaint later clamps the offset, but not the value.
-                moThumbTop = value;
+                // The value is scaled onto the thumb's travel in the track, as in MoveThumb.
+                // OnPaint later clamps the offset, but not the value.
+                int panelLength = moHVScroll.Equals(VHScroll.Vertical.ToString()) ? this.Height - (moStartArrowImage.Height + moEndArrowImage.Height) : this.Width - (moStartArrowImage.Width + moEndArrowImage.Width);
+                int valueRange = moLargeChange - Maximum;
+                int thumbTravelRange = panelLength - GetThumbLength2();
+                moThumbTop = (valueRange > 0 && thumbTravelRange > 0) ? (int)((float)value / valueRange * thumbTravelRange) : 0;
                 Invalidate();
             }
         }
@@ -369,6 +372,13 @@ namespace YearAlbum.View
             set { this.moThumbMiddleImage = value; }
         }
 
+        private static Image ReplaceImage(Image oldImage, string path)
+        {
+            if (oldImage != null)
+                oldImage.Dispose();
+            return Image.FromFile(path);
+        }
+
         /// <summary>
         /// OnPaintコントロール
         /// </summary>
@@ -397,9 +407,9 @@ namespace YearAlbum.View
                 {
                     lengthToReturn = panelLength;
                     moThumbTop = 0;
-                    moStartArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_up_d);
-                    moEndArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_down_d);
-                    moThumbMiddleImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_bar_d);
+                    moStartArrowImage = ReplaceImage(moStartArrowImage, FolderTreeViewSetting.Default.btn_scroll_up_d);
+                    moEndArrowImage = ReplaceImage(moEndArrowImage, FolderTreeViewSetting.Default.btn_scroll_down_d);
+                    moThumbMiddleImage = ReplaceImage(moThumbMiddleImage, FolderTreeViewSetting.Default.btn_scroll_bar_d);
                 }
                 else
                 {
@@ -407,9 +417,9 @@ namespace YearAlbum.View
                     // Otherwise the next paint would put the normal skin back mid-click.
                     if (!moOnclick)
                     {
-                        moStartArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_up_n);
-                        moEndArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_down_n);
-                        moThumbMiddleImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_bar_n);
+                        moStartArrowImage = ReplaceImage(moStartArrowImage, FolderTreeViewSetting.Default.btn_scroll_up_n);
+                        moEndArrowImage = ReplaceImage(moEndArrowImage, FolderTreeViewSetting.Default.btn_scroll_down_n);
+                        moThumbMiddleImage = ReplaceImage(moThumbMiddleImage, FolderTreeViewSetting.Default.btn_scroll_bar_n);
                     }
                     if (lengthToReturn < 56) lengthToReturn = 56;
                     // Keeps the thumb's far end inside the track. Value, a resize or a shorter
@@ -452,17 +462,17 @@ namespace YearAlbum.View
                 {
                     lengthToReturn = panelLength;
                     moThumbTop = 0;
-                    moStartArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_left_d);
-                    moEndArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_right_d);
-                    moThumbMiddleImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_bar2_d);
+                    moStartArrowImage = ReplaceImage(moStartArrowImage, FolderTreeViewSetting.Default.btn_scroll_left_d);
+                    moEndArrowImage = ReplaceImage(moEndArrowImage, FolderTreeViewSetting.Default.btn_scroll_right_d);
+                    moThumbMiddleImage = ReplaceImage(moThumbMiddleImage, FolderTreeViewSetting.Default.btn_scroll_bar2_d);
                 }
                 else
                 {
                     if (!moOnclick)
                     {
-                        moStartArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_left_n);
-                        moEndArrowImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_right_n);
-                        moThumbMiddleImage = Image.FromFile(FolderTreeViewSetting.Default.btn_scroll_bar2_n);
+                        moStartArrowImage = ReplaceImage(moStartArrowImage, FolderTreeViewSetting.Default.btn_scroll_left_n);
+                        moEndArrowImage = ReplaceImage(moEndArrowImage, FolderTreeViewSetting.Default.btn_scroll_right_n);
+                        moThumbMiddleImage = ReplaceImage(moThumbMiddleImage, FolderTreeViewSetting.Default.btn_scroll_bar2_n);
                     }
                     if (lengthToReturn < 56)
                         lengthToReturn = 56;
@@ -612,14 +622,14 @@ namespace YearAlbum.View
             {
                 thumbTop = thumbTop + moStartArrowImage.Height;
                 thumbRect = new Rectangle(new Point(0, thumbTop), new Size(moThumbMiddleImage.Width, thumbLength));
-                topChannelRect = new Rectangle(new Point(0, moStartArrowImage.Height), new Size(moThumbMiddleImage.Width, thumbTop));
+                topChannelRect = new Rectangle(new Point(0, moStartArrowImage.Height), new Size(moThumbMiddleImage.Width, thumbTop - moStartArrowImage.Height));
                 bottomChannelRect = new Rectangle(new Point(0, (thumbTop + thumbLength)), new Size(moThumbMiddleImage.Width, (panelLength - thumbLength)));
             }
             else
             {
                 thumbTop = thumbTop + moStartArrowImage.Width;
                 thumbRect = new Rectangle(new Point(thumbTop, 0), new Size(thumbLength, moThumbMiddleImage.Height));
-                topChannelRect = new Rectangle(new Point(moStartArrowImage.Width, 0), new Size(thumbTop, moThumbMiddleImage.Height));
+                topChannelRect = new Rectangle(new Point(moStartArrowImage.Width, 0), new Size(thumbTop - moStartArrowImage.Width, moThumbMiddleImage.Height));
                 bottomChannelRect = new Rectangle(new Point((thumbTop + thumbLength), 0), new Size((panelLength - thumbLength), moThumbMiddleImage.Height));
             }
             // Records where on the thumb the press landed. During the drag, MoveThumb subtracts
