@@ -184,8 +184,8 @@ namespace YearAlbum.View
             // Looks the photo up again by ID from the shared list on every paint, so reserve,
             // broken and rotation state follow the current list entry rather than the assigned
             // reference.
-            ImageData data = CommonData.GetInstance().ImageDataList.FindFromImageID(this.ImageData.ImageID());
-            if (data.ReserveType == ImageEditReserveType.ADD)
+            ImageData data = (this.ImageData == null) ? null : CommonData.GetInstance().ImageDataList.FindFromImageID(this.ImageData.ImageID());
+            if ((data != null) && (data.ReserveType == ImageEditReserveType.ADD))
             {
                 e.Graphics.DrawImage(this.imageThumbnailBaseAddReserve, 0, 0);
             }
@@ -193,7 +193,7 @@ namespace YearAlbum.View
             {
                 e.Graphics.DrawImage(this.imageThumbnailBase, 0, 0);
             }
-            if (data.BrokenImage || data.NoImage)
+            if ((data != null) && (data.BrokenImage || data.NoImage))
             {
                 this.drawImageCenter(e.Graphics, this.imageBroken, this._transparentOffset, this._transparentOffset, 0x7e, 0x7e);
             }
@@ -241,7 +241,7 @@ namespace YearAlbum.View
         private void OnChangedImageData(ImageData imageData)
         {
             ImageData data = CommonData.GetInstance().ImageDataList.FindFromImageID(this.ImageData.ImageID());
-            if (data.BrokenImage || data.NoImage)
+            if ((data == null) || data.BrokenImage || data.NoImage)
             {
                 this.buttonAdd.Enabled = false;
                 this.buttonRotation.Enabled = false;
@@ -274,6 +274,7 @@ namespace YearAlbum.View
                 this.imageThumbnailBaseAddReserve.Dispose();
                 this.imageThumbnailBaseAddReserve = null;
             }
+            this.imageThumbnailBaseAddReserve = Image.FromFile(CandidateThumbnailSetting.Default.bg_ThumbL2_ImagePath);
             // The bordered tile is 134x134 with a 4 pixel transparent margin, which leaves a 126
             // pixel photo area. With 39 pixel buttons placed at 95, their outer edges line up with
             // the tile edge (95 + 39 = 134).
