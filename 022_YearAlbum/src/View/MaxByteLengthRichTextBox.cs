@@ -193,11 +193,18 @@ namespace YearAlbum.View
                 string editText = this.Text;
                 // Characters are removed one at a time just before the caret until the text fits;
                 // for example, with a limit of 4, "abcあ" (5 bytes in Shift_JIS) loses "あ" if the
-                // caret is after it. The caret must be past the extra text, or SelectionStart
-                // reaches 0 and Remove fails.
+                // caret is after it. Once the caret reaches the start, characters are removed from
+                // the end instead.
                 while (System.Text.Encoding.GetEncoding(this._EnCoding).GetByteCount(editText) > this._MaxByteLength)
                 {
-                    editText = editText.Remove(this.SelectionStart = this.SelectionStart - 1, 1);
+                    if (this.SelectionStart > 0)
+                    {
+                        editText = editText.Remove(this.SelectionStart = this.SelectionStart - 1, 1);
+                    }
+                    else
+                    {
+                        editText = editText.Remove(editText.Length - 1, 1);
+                    }
                 }
 
                 int nowPos = this.SelectionStart;
