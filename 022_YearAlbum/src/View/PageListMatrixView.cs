@@ -57,10 +57,10 @@ namespace YearAlbum.View
             if ((scrollPosition.Y + e.ClipRectangle.Y + e.ClipRectangle.Height - Margin.Vertical) % gridSize.Height != 0)
                 endRow++;
 
-            // Bounded by items.Count while drawPageItem indexes _pageImages. Items whose
+            // Bounded by both items.Count and _pageImages.Count since drawPageItem indexes _pageImages. Items whose
             // pageImagePath was empty are added to items without an image, so the two lists can
             // differ in length.
-            for (int i = startRow * columns; i < Math.Min(endRow * columns, items.Count); i++)
+            for (int i = startRow * columns; i < Math.Min(endRow * columns, Math.Min(items.Count, _pageImages.Count)); i++)
                 drawPageItem(e.Graphics, i);
         }
 
@@ -142,7 +142,11 @@ namespace YearAlbum.View
 
                 // An image is added only for a non-empty path, so _pageImages stays aligned with
                 // items only when every item has a path.
-                Image image = (Image)new Bitmap(pageImage);
+                Image image;
+                using (Bitmap loaded = new Bitmap(pageImage))
+                {
+                    image = (Image)new Bitmap(loaded);
+                }
                 _pageImages.Add(image);
                 pageImage.Close();
             }
