@@ -585,7 +585,8 @@ namespace YearAlbum.View {
         /// Rebuilds both dates from the picker fields as "y/M/d" text and parses them with the
         /// current culture. Parsing fails for impossible days such as 4/31. The out parameters
         /// overwrite startTime and endTime even when the check fails. An end equal to the start is
-        /// accepted, and an end before the start is not.
+        /// accepted, and an end before the start is not, nor a period reaching outside
+        /// minDate..maxDate.
         /// </summary>
         private bool CheckDate() {
             NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Info, NorsaVex.Interfaces.LogMessage.M_X001_00001);
@@ -600,6 +601,9 @@ namespace YearAlbum.View {
                 }
                 System.TimeSpan diff = this.endTime - this.startTime;
                 if (diff.TotalDays < 0.0) {
+                    return false;
+                }
+                if (this.startTime < this.minDate || this.endTime > this.maxDate) {
                     return false;
                 }
                 return true;
