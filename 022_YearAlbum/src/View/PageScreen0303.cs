@@ -595,6 +595,7 @@ namespace YearAlbum.View
                 }
                 ControllerContainer.Instance().UpdateController(data.CommonData);
                 ConfigCategory cc = data.CommonData.SelectedConfigCategory;
+                configCategory = cc;
                 switch (courseNo)
                 {
                     case 1:
