@@ -465,10 +465,10 @@ namespace YearAlbum.View
                             {
                                 foreach (var x in album.Value)
                                 {
-                                    // Add throws if the same URL appears in two albums. Every
+                                    // A URL that appears in two albums is stored once. Every
                                     // value starts empty, so each entry is downloaded in the loop
                                     // below.
-                                    localImagePathMap.Add(x.URL, "");
+                                    localImagePathMap[x.URL] = "";
                                 }
                             }
                         }

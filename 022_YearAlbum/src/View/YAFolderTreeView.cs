@@ -625,7 +625,7 @@ namespace YearAlbum.View
                             foreach (ImageInfo img in albumList[alm])
                             {
                                 // 取得URLリストに格納する。URLはKeyとする。
-                                useUrlList.Add(img.URL, "");
+                                useUrlList[img.URL] = "";
                             }
                             // 取得URLリスト生成完了
                             break;
