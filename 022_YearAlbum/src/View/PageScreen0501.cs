@@ -392,10 +392,19 @@ namespace YearAlbum.View
 					// before calling BeginComposeFrontPage or EndComposeFrontPage. Those handlers
 					// use the blocking Invoke, and the UI thread is about to wait on the signal.
 					// Once this block exits, the worker can no longer queue a cover event that the
-					// waiting UI thread would never run.
-					lock (this._outputImageWorker)
+					// waiting UI thread would never run. Messages are pumped while the lock is
+					// awaited, so a worker blocked in that Invoke can finish and release it.
+					while (!Monitor.TryEnter(this._outputImageWorker, 10))
+					{
+						Application.DoEvents();
+					}
+					try
 					{
 						this._outputImageWorker.CancelAsync();
+					}
+					finally
+					{
+						Monitor.Exit(this._outputImageWorker);
 					}
 
 					if (this._outputImageWorkerCompleteSignal != null)
@@ -755,7 +764,6 @@ namespace YearAlbum.View
 				}
 
 				this.SetupPreview();
-				this.bookPreviewControl1.Start();
 				this.ClosePleaseWaitPopupControl(this._waitPopUp, false);
 			}
 			finally
