@@ -1480,15 +1480,15 @@ namespace YearAlbum.View
 					{
 						case ServiceApp.Common.Data.OnePointType.IN_NUMBER4: // fall through
 						case ServiceApp.Common.Data.OnePointType.IN_NUMBER6:
-							OnePointData.Color = PageScreen0701Setting.Default.color_OnePointNumberDotPot; break;
+							OnePointEditTextData.Color = PageScreen0701Setting.Default.color_OnePointNumberDotPot; break;
 						case ServiceApp.Common.Data.OnePointType.IN_NUMBER5:
-							OnePointData.Color = PageScreen0701Setting.Default.color_OnePointNumberBear; break;
+							OnePointEditTextData.Color = PageScreen0701Setting.Default.color_OnePointNumberBear; break;
 					}
 				}
 				// IN_PERIOD1 〜 4
 				else if (onePointType >= ServiceApp.Common.Data.OnePointType.IN_PERIOD1 && onePointType <= ServiceApp.Common.Data.OnePointType.IN_PERIOD4)
 				{
-					OnePointData.Color = PageScreen0701Setting.Default.color_OnePointPeriod;
+					OnePointEditTextData.Color = PageScreen0701Setting.Default.color_OnePointPeriod;
 				}
 			}
 			finally
