@@ -47,8 +47,8 @@ namespace YearAlbum.View
         private ImageList _dragImageList;
         /// <summary>
         /// Set true only after BeginDrag has started the image-list drag and cleared in EndDrag;
-        /// Dragging and a second BeginDrag check it so that drag-image calls are never made without
-        /// a matching ImageList_BeginDrag.
+        /// Dragging, EndDrag and a second BeginDrag check it so that drag-image calls are never
+        /// made without a matching ImageList_BeginDrag.
         /// </summary>
         private volatile bool _isDragging; // ※マルチスレッドのイベントから参照するのでvolatile修飾
         private static readonly Size _draggingBmpSize = new Size(124, 124);
@@ -515,6 +515,11 @@ namespace YearAlbum.View
         /// <param name="e"></param>
         private void _candidateThumbnailLineView_EndDrag( ImageData imageData )
         {
+            if ( !this._isDragging )
+            {
+                return;
+            }
+
             // ドラッグを中止
             DragHelper.ImageList_DragLeave( this.Handle );
 
