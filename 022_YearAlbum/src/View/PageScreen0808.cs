@@ -553,7 +553,7 @@ namespace YearAlbum.View
             // The move is applied for real here (isDryRun is false), and the delegate pushes an
             // undo entry. The controller decides whether the delegate runs, so an undo entry is
             // pushed only on the paths the controller chooses, never by this screen directly.
-            bool isMoveSuccess = container.StampController.MoveStampFrameMM(movingFrame, this._currentPage, offsetX, offsetY, resolution, isDryRun, delegate {base.PushUndoStackInPageScreen(true); });
+            bool isMoveSuccess = container.StampController.MoveStampFrameMM(movingFrame, this.currentPage, offsetX, offsetY, resolution, isDryRun, delegate {base.PushUndoStackInPageScreen(true); });
 
             if (isMoveSuccess)
             {
@@ -700,7 +700,7 @@ namespace YearAlbum.View
                 int resolution = ServiceData.GetInstance().CommonData.TemplateList.ProductData.Resolution;
 
                 //上
-                bool isMoveUp = container.StampController.MoveStampFrameMM(changingFrame, this._currentPage, 0, -1 * move, resolution, isDryRun, null);
+                bool isMoveUp = container.StampController.MoveStampFrameMM(changingFrame, this.currentPage, 0, -1 * move, resolution, isDryRun, null);
                 if (!isMoveUp)
                 {
                     this.stampEditControlPanel.SetMoveupDisable();
@@ -711,7 +711,7 @@ namespace YearAlbum.View
                 }
 
                 //右
-                bool isMoveRight = container.StampController.MoveStampFrameMM(changingFrame, this._currentPage, move, 0, resolution, isDryRun, null);
+                bool isMoveRight = container.StampController.MoveStampFrameMM(changingFrame, this.currentPage, move, 0, resolution, isDryRun, null);
                 if (!isMoveRight)
                 {
                     this.stampEditControlPanel.SetMoverightDisable();
@@ -722,7 +722,7 @@ namespace YearAlbum.View
                 }
 
                 //下
-                bool isMoveDown = container.StampController.MoveStampFrameMM(changingFrame, this._currentPage, 0, move, resolution, isDryRun, null);
+                bool isMoveDown = container.StampController.MoveStampFrameMM(changingFrame, this.currentPage, 0, move, resolution, isDryRun, null);
                 if (!isMoveDown)
                 {
                     this.stampEditControlPanel.SetMovedownDisable();
@@ -733,7 +733,7 @@ namespace YearAlbum.View
                 }
 
                 //左
-                bool isMoveLeft = container.StampController.MoveStampFrameMM(changingFrame, this._currentPage, -1 * move, 0, resolution, isDryRun, null);
+                bool isMoveLeft = container.StampController.MoveStampFrameMM(changingFrame, this.currentPage, -1 * move, 0, resolution, isDryRun, null);
                 if (!isMoveLeft)
                 {
                     this.stampEditControlPanel.SetMoveleftDisable();
