@@ -364,7 +364,7 @@ namespace YearAlbum.View
         /// </summary>
         public void ckbMainPerson_CheckedChanged(object sender, EventArgs e)
         {
-            // _eventFlag is true only after the popup callback CheckedChangeStateUpdate* has run,
+            // _eventFlag is true only while the popup callback CheckedChangeStateUpdate* runs,
             // so only confirmed user changes update the image and PersonData. Clearing the other
             // box here raises the partner's CheckedChanged, which redraws and updates the class
             // again.
@@ -465,14 +465,15 @@ namespace YearAlbum.View
         public void CheckedChangeStateUpdateMainPerson(Popup0502.CheckBoxEventArgs e)
         {
             // Sets _eventFlag to true before toggling so that the resulting CheckedChanged runs
-            // its handler. The flag stays true until the next MouseDown.
+            // its handler. The flag is cleared again once the toggle has been handled.
             this._eventFlag = true;
             if (e.CheckBoxUpdateFlag == true)
             {
                 // A false CheckBoxUpdateFlag means the request was declined; the box keeps its
-                // state, but the flag is still left true.
+                // state.
                 this.mainPerson_ckb.Checked = !this.mainPerson_ckb.Checked;
             }
+            this._eventFlag = false;
         }
 
         /// <summary>
@@ -487,6 +488,7 @@ namespace YearAlbum.View
             {
                 this.priorityPerson_ckb.Checked = !this.priorityPerson_ckb.Checked;
             }
+            this._eventFlag = false;
         }
         #endregion
 
