@@ -155,7 +155,14 @@ namespace YearAlbum.View
             this.matrixView.ResumeLayout(false);
 
             // イベントハンドラを登録
-            (this.matrixView as PersonStatusControlView).OnPersonSettingChanged += this.OnPersonSettingChanged;
+            (this.matrixView as PersonStatusControlView).OnPersonSettingChanged += (s, personClass, changeFlag, changeNumFlag) =>
+            {
+                CheckedChangeEventHandler handler = this.OnPersonSettingChanged;
+                if (handler != null)
+                {
+                    handler(s, personClass, changeFlag, changeNumFlag);
+                }
+            };
             NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.DEBUG, NorsaVex.Interfaces.LogMessage.End);
         }
         #endregion // privete method
