@@ -1075,7 +1075,7 @@ namespace YearAlbum.View
                         int reserveRemoveIconMargin = 3;
                         g.DrawImage(this._iconRemoveReserve, frame.Rect.Right - this._iconRemoveReserve.Width - reserveRemoveIconMargin, frame.Rect.Top + reserveRemoveIconMargin);
                     }
-                    else if (this._currentSelectedFrameRec.Id != frame.FrameData.Id)
+                    else if (this._currentSelectedFrameRec == null || this._currentSelectedFrameRec.Id != frame.FrameData.Id)
                     {
                         int x = frame.Rect.Right;
                         int y = frame.Rect.Top;
@@ -1345,9 +1345,14 @@ namespace YearAlbum.View
 
             if (_currentSelectedFrameRec != null)
             {
+                var foundRects = _frameRect.Where(x => x.FrameData.FrameInstanceId == _currentSelectedFrameRec.FrameInstanceId).Select(x => x.Rect).ToList();
+                if (foundRects.Count == 0)
+                {
+                    return;
+                }
                 if (_currentSelectedFrameRec.Type == SA.FrameType.Text)
                 {
-                    rec = _frameRect.Single(x => x.FrameData.FrameInstanceId == _currentSelectedFrameRec.FrameInstanceId).Rect;
+                    rec = foundRects[0];
 
                     // Text frames get the outline grown outward by the pen width on the top and
                     // left, so the thick pen does not cover the text.
@@ -1356,7 +1361,7 @@ namespace YearAlbum.View
                 }
                 else
                 {
-                    g.DrawRectangle(_selectedEdgePen, this._frameRect.Single(x => x.FrameData.FrameInstanceId == _currentSelectedFrameRec.FrameInstanceId).Rect);
+                    g.DrawRectangle(_selectedEdgePen, foundRects[0]);
                 }
             }
         }
@@ -2520,10 +2525,10 @@ namespace YearAlbum.View
                             marketLog.IncrementActionList("801", "ImageChange1", "");
                         else
                             marketLog.IncrementActionList("803", "ImageChange1", "");
-                        // The loop does not break after a swap. Only another image rectangle that
-                        // also contains the point and is not now the selected frame could be
-                        // swapped again.
+                        // The loop stops after a swap, so another image rectangle that also
+                        // contains the point is not swapped again.
                         ControllerContainer.Instance().PhotoBookController.ExchangeImageOfPage(ServiceData.GetInstance().CommonData.PhotoBook, this.CurrentPage, this._currentSelectedFrameRec, frameRWDR.FrameData);
+                        break;
                     }
                 }
             }
