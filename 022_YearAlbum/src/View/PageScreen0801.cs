@@ -1033,9 +1033,8 @@ namespace YearAlbum.View
                 cdint.Sort(
                     delegate( ImageData a, ImageData b )
                     {
-                        // Sorts by capture time; DateTimeOriginal.Value throws if an image has no
-                        // capture time.
-                        return a.MetaData.DateTimeOriginal.Value.CompareTo( b.MetaData.DateTimeOriginal.Value );
+                        // Sorts by capture time; images without a capture time come first.
+                        return Nullable.Compare( a.MetaData.DateTimeOriginal, b.MetaData.DateTimeOriginal );
                     }
                 );
 

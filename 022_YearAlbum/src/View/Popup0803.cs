@@ -607,9 +607,9 @@ namespace YearAlbum.View
                         }
                     );
 
-                // This sort reads DateTimeOriginal.Value, so every image in the group must carry
-                // that date, or the comparison throws. The resulting order is oldest shot first.
-                candidateImageDataList.Sort((a, b) => a.MetaData.DateTimeOriginal.Value.CompareTo(b.MetaData.DateTimeOriginal.Value));
+                // This sort compares DateTimeOriginal; images without that date are placed before
+                // dated ones. The resulting order is oldest shot first.
+                candidateImageDataList.Sort((a, b) => Nullable.Compare(a.MetaData.DateTimeOriginal, b.MetaData.DateTimeOriginal));
                 return candidateImageDataList;
 
 
