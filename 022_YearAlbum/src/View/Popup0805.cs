@@ -303,6 +303,8 @@ namespace YearAlbum.View
             LogWriterCS.Instance.WriteLog(LogLevel.Info, LogMessage.M1081_001);
             try
             {
+                _layoutChangeList.Clear();
+
                 if (_currentPage == null)
                 {
                     return;
