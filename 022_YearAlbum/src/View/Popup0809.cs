@@ -958,10 +958,10 @@ namespace YearAlbum.View
 
 				if (exList.Count >= 2)
 				{
-					// Builds the pattern from every extension except the last: "*a;*b;" is
+					// Builds the pattern from every extension: "*a;*b;" is
 					// followed by ")|" and the same list. For three extensions a, b, c this gives
-					// "*a;*b;)|*a;*b;", so c does not appear in the argument passed to Format.
-					for (int i = 0; i < exList.Count - 1; i++)
+					// "*a;*b;*c;)|*a;*b;*c;", which is the argument passed to Format.
+					for (int i = 0; i < exList.Count; i++)
 					{
 						filterLast = string.Format("*{0};", exList[i]);
 
@@ -1256,10 +1256,9 @@ namespace YearAlbum.View
 				}
 
 				List<ImageData> candidateImageDataList = CommonData.GetInstance().ImageDataList.List.FindAll(i => i.GroupIndex == pageIndex);
-				// The sort reads DateTimeOriginal.Value, so every image in the group must have
-				// that date set; a missing value throws. The same applies to the unassigned list
-				// below.
-				candidateImageDataList.Sort((a, b) => a.MetaData.DateTimeOriginal.Value.CompareTo(b.MetaData.DateTimeOriginal.Value));
+				// The sort compares the nullable dates, as the unassigned list below does, so images
+				// without a date sort first.
+				candidateImageDataList.Sort((a, b) => Nullable.Compare(a.MetaData.DateTimeOriginal, b.MetaData.DateTimeOriginal));
 				
 				return candidateImageDataList;
 			}
@@ -1285,7 +1284,7 @@ namespace YearAlbum.View
 				}
 				
 				List<ImageData> candidateImageDataList = CommonData.GetInstance().ImageDataList.List.FindAll(i => i.GroupIndex == groupIndex);
-				candidateImageDataList.Sort((a, b) => a.MetaData.DateTimeOriginal.Value.CompareTo(b.MetaData.DateTimeOriginal.Value));
+				candidateImageDataList.Sort((a, b) => Nullable.Compare(a.MetaData.DateTimeOriginal, b.MetaData.DateTimeOriginal));
 				
 				return candidateImageDataList;
 			}
