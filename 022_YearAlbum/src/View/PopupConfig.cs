@@ -738,7 +738,10 @@ namespace YearAlbum.View
                     var config = this.serviceData.Config;
 
                     //自動保存
-                    config.SelectAutoSaveTime = int.Parse(config.AutoSaveTimeList[this.cmb_Save.SelectedIndex].ToString());
+                    if (this.cmb_Save.SelectedIndex >= 0)
+                    {
+                        config.SelectAutoSaveTime = int.Parse(config.AutoSaveTimeList[this.cmb_Save.SelectedIndex].ToString());
+                    }
                     ((YAConfigController)CController.Instance().ConfigController).Save(this.serviceData);
                 }
                 catch (ServiceApp.Common.Exception.ServiceAppException)
