@@ -487,7 +487,7 @@ namespace YearAlbum.View
                 this.BackgroundImage = Image.FromFile(PopupE001Setting.Default.bg_Error_ImagePath);
 
                 ViewController.InitializeSoundButton(this.btnOk);
-                this.btnOk.DialogResult = DialogResult.OK;
+                this.btnOk.DialogResult = ButtonType.Yes.Equals(_button) ? DialogResult.Yes : DialogResult.OK;
             }
             this.showButton();
 
