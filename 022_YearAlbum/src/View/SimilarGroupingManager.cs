@@ -41,9 +41,9 @@ namespace YearAlbum.View
                 }
             }
 
-            // Image index relative to the page start must fall inside the box list; an image on a
-            // later page is only logged and skipped.
-            if ((currentIndex - currentStartIndex) > (currentThumbnailBoxList.Count - 1))
+            // Image index relative to the page start must fall inside the box list; an image on an
+            // earlier or later page is only logged and skipped.
+            if ((currentIndex - currentStartIndex) < 0 || (currentIndex - currentStartIndex) > (currentThumbnailBoxList.Count - 1))
             {
                 var log = "thumbnailbox Count over current page.";
                 NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Debug, log);
