@@ -282,6 +282,13 @@ namespace YearAlbum.View.SubPopup
             // The caller's list is stored as is, not copied, so later changes to it change the
             // paging count.
             this.stampCategoryItemList = stampCategoryItem;
+            if (this._currentStampButtonList != null)
+            {
+                foreach (SoundRadioButton oldButton in this._currentStampButtonList)
+                {
+                    this.Controls.Remove(oldButton);
+                }
+            }
             // 描画位置で以下の処理
             {
                 int i = 0;
