@@ -137,10 +137,11 @@ namespace YearAlbum.View
 				{
 					LogWriterCS.Instance.WriteLog(LogLevel.SENDINFO, "_autoReset.WaitOne() S");
 					
-					// Blocks until LoadThumbnail's finally block signals. Calling this with no
-					// thread started since the last signal would wait with nothing left to signal
-					// it.
+					// Blocks until LoadThumbnail's finally block signals. The thread is cleared
+					// after the wait, so a second call with no thread started since returns at
+					// once.
 					_autoReset.WaitOne();
+					_th = null;
 					
 					LogWriterCS.Instance.WriteLog(LogLevel.SENDINFO, "_autoReset.WaitOne() E");
 				}
