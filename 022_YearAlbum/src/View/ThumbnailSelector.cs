@@ -1374,6 +1374,11 @@ namespace YearAlbum.View
 
             if (currentList != null)
             {
+                foreach (ThumbnailBox tb in currentList)
+                {
+                    DisposeThumbnailBox(tb);
+                }
+
                 currentList.Clear();
             }
 
