@@ -253,8 +253,9 @@ namespace YearAlbum.View
                     _dragToIndex = -1;
                     var baseIdx = 0;
                     // baseIdx is the first panel slot that may receive a drop. It is zero when all
-                    // fixed pages are scrolled out of view, the fixed count when they end within
-                    // this panel, and the control count when every visible slot is fixed.
+                    // fixed pages are scrolled out of view, the fixed count less the start index
+                    // when they end within this panel, and the control count when every visible
+                    // slot is fixed.
                     if (FixedThumbnailBoxCount > 0)
                     {
                         if (FixedThumbnailBoxCount <= CurrentStartIndex)
@@ -264,7 +265,7 @@ namespace YearAlbum.View
                         else
                         {
                             baseIdx = FixedThumbnailBoxCount <= (CurrentStartIndex + p.Controls.Count)
-                                ? FixedThumbnailBoxCount
+                                ? FixedThumbnailBoxCount - CurrentStartIndex
                                 : p.Controls.Count;
                         }
                     }
@@ -549,7 +550,10 @@ namespace YearAlbum.View
                     }
                     tb.FileName = GetCurrentFileName(CurrentStartIndex + i);
                 }
-                _thLtc.AddThumbnailLoadTask(atList);
+                if (_thLtc != null)
+                {
+                    _thLtc.AddThumbnailLoadTask(atList);
+                }
                 panel.Refresh();
             }
             catch (ServiceAppException)
