@@ -96,6 +96,7 @@ namespace YearAlbum.View
             lock (_readLockObj)
             {
                 this._currentFolderPath = newPath;
+                this._currentStoragePath = null;
 
                 if (!string.IsNullOrEmpty(this._currentFolderPath))
                 {
@@ -203,6 +204,7 @@ namespace YearAlbum.View
             lock (_readLockObj)
             {
                 this._currentStoragePath = newPath;
+                this._currentFolderPath = null;
                 if (!string.IsNullOrEmpty(this._currentStoragePath))
                 {
                     this._folderNameLabel.Text = selectedAlbumInfo.Name;
@@ -268,7 +270,10 @@ namespace YearAlbum.View
                             }
 
                             tmpStream = wc.OpenRead(imgdata.FileThumbnailUrl);
-                            bmap = new Bitmap(tmpStream);
+                            using (Bitmap srcBmap = new Bitmap(tmpStream))
+                            {
+                                bmap = new Bitmap(srcBmap);
+                            }
 
                             imgdata.ThumbnailLarge = bmap;
                         }
@@ -407,8 +412,9 @@ namespace YearAlbum.View
         /// <summary>最初の画像を大画像に表示する。</summary>
         private void SetFirstImageTothBox()
         {
-            // Does nothing when the list is empty, so the slider stays locked.
-            if (this._imageList != null && this._imageList.Size() > 0)
+            // Does nothing when the list is empty, so the slider stays locked, or once the slider
+            // is unlocked, so later updates keep the image the user chose.
+            if (this._imageList != null && this._imageList.Size() > 0 && !this._viewSliderBar.CanOperation)
             {
                 this._thumbnailBox.ImageSource = this._thLoadThumbnail.ImageDataList.Get(0);
                 this._thumbnailBox.FullScreenImage = this._thLoadThumbnail.ImageDataList.Get(0).ThumbnailLarge;
