@@ -557,19 +557,21 @@ namespace YearAlbum.View
                         // with "C:\A" as AllDirectories, a previous "C:\A\B" is skipped; with
                         // "C:\A" as TopDirectoryOnly it is added. It gets TopDirectoryOnly when
                         // the previous list holds entries below its FullPath, since those carry
-                        // their own entries; otherwise AllDirectories.
+                        // their own entries, unless its path already reads AllDirectories;
+                        // otherwise AllDirectories.
                         if (!exsistPath.Exists(readImagePath => readImagePathList[readImagePath] == SearchOption.AllDirectories))
                         {
                             //指定ディレクトリー配下の写真を取得
                             if (this.PreviousExpandedNodeInfoList.Exists(expandedNodeInfo => expandedNodeInfo.NodeFullPath.StartsWith(previousExpandedNodeInfo.NodeFullPath + @"\")) == true)
                             {
                                 //取得範囲を自分自身のフォルダに絞る
-                                readImagePathList.Add(previousExpandedNodeInfo.NodePhysicalPathName, SearchOption.TopDirectoryOnly);
+                                if (!readImagePathList.ContainsKey(previousExpandedNodeInfo.NodePhysicalPathName))
+                                    readImagePathList.Add(previousExpandedNodeInfo.NodePhysicalPathName, SearchOption.TopDirectoryOnly);
                             }
                             else
                             {
                                 //取得範囲を自分自身の指定フォルダ以下にする。
-                                readImagePathList.Add(previousExpandedNodeInfo.NodePhysicalPathName, SearchOption.AllDirectories);
+                                readImagePathList[previousExpandedNodeInfo.NodePhysicalPathName] = SearchOption.AllDirectories;
                             }
                             // ノード情報へ出力用の登録
                             ExpandedNodeInfo newExpandedNodeInfo = new ExpandedNodeInfo();
