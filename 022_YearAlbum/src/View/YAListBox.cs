@@ -29,6 +29,7 @@ namespace YearAlbum.View
         }
         
         public YAListBox(IContainer container)
+            : this()
         {
             ///
             /// Required for Windows.Forms Class Composition Designer support
