@@ -536,6 +536,7 @@ namespace YearAlbum.View
                         this.maxWidth4VisibleNodes = nodeWidth;
                     }
                 }
+                g.Dispose();
                 this.allVisibleNoteCount++;
             }
 
