@@ -45,7 +45,6 @@ namespace ServiceApp.Common.Controller
 				// first recorded end of acceptance.
 				if (_orderInfo.AcceptanceEnd == DateTime.MinValue)
 				{
-					//BZ8047
 					_orderInfo.AcceptanceEnd = DateTime.Now;
 				}
 
@@ -234,7 +233,6 @@ namespace ServiceApp.Common.Controller
                 // The end time is stamped only once, so an earlier suspend's end time is kept.
                 if (_orderInfo.AcceptanceEnd == DateTime.MinValue)
                 {
-                    //BZ8047
                     _orderInfo.AcceptanceEnd = DateTime.Now;
                 }
  

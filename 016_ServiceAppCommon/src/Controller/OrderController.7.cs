@@ -292,7 +292,7 @@ namespace ServiceApp.Common.Controller
 
                 // ShopInfo
                 info.ShopInfo = new ShopInfo();
-                // @correspond:PBPrint-1192 ラボ情報ファイルからの取得に変更
+                // ラボ情報ファイルからの取得に変更
                 info.ShopInfo.ShopName = shoipInfo.ShopName;
                 info.ShopInfo.ChainCode = laboInfo.ChainCode;
                 info.ShopInfo.PointName = laboInfo.PointName;
@@ -321,7 +321,7 @@ namespace ServiceApp.Common.Controller
 
                 // ShippingInfo
                 info.ShippingInfo = new ShippingInfo();
-                // @correspond:PBPrint-1192 ラボ情報ファイルからの取得に変更
+                // ラボ情報ファイルからの取得に変更
                 info.ShippingInfo.ShopName = shoipInfo.ShopName;
                 info.ShippingInfo.ChainCode = laboInfo.ChainCode;
                 info.ShippingInfo.PointName = laboInfo.PointName;

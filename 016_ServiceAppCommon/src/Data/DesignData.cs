@@ -92,7 +92,6 @@ namespace ServiceApp.Common.Data
         public string LayoutId { set; get; }
 
         // ------------------------------------------------------
-        // Req.#95
         // MC2009以降一元化対応
         // 追加項目
         // 使った部分もあれば、使わなかった部分もある。名前も微妙に異なる
