@@ -178,7 +178,7 @@ namespace YearAlbum.Controller.Command
                 // The candidate's current Rotate value becomes its starting ImageRotation, so it
                 // keeps its orientation when placed.
                 this._candidateImage.EditData.ImageRotation = this._candidateImage.EditData.Rotate;
-                // #1154 画像の初期化(変更前の画像を選択画像一覧から削除)前に最終フレームサイズを取得して更新
+                // 画像の初期化(変更前の画像を選択画像一覧から削除)前に最終フレームサイズを取得して更新
                 if (this._imageFrame.IsSquareFrame)
                 {
                     // This must happen before DeselectImageData on the old image. For square
