@@ -664,12 +664,12 @@ namespace YearAlbum.View
 
             try
             {
-                // scene#0452(UNDOスタックにPUSH)
+                // UNDOスタックにPUSH
                 //Undoの対象がスタンプかどうかはControllerで判定を行うので
                 //対象かどうかの判定は行わずにJudgeUndoTypeStampAndPushメソッドを呼ぶ
-                this.PushUndoStackInPageScreen(true); //scene#0452
+                this.PushUndoStackInPageScreen(true);
 
-                // scene#0454(スタンプ追加処理)
+                // スタンプ追加処理
                 StampController stampCon = ControllerContainer.Instance().StampController;
 
                 // テンプレートインスタンスを取得します
