@@ -248,9 +248,6 @@ namespace YearAlbum.View
 		/// </summary>
 		/// <param name="sender">イベント送信元</param>
 		/// <param name="e">イベントデータ</param>
-		/// <remarks>
-		/// D070724001
-		/// </remarks>
 		protected virtual void btnBackPage_Click(object sender, System.EventArgs e)
 		{
 			LogWriter.Instance.WriteLog(LogLevel.Trace, LogMessage.START_METHOD);
@@ -268,9 +265,6 @@ namespace YearAlbum.View
 		/// </summary>
 		/// <param name="sender">イベント送信元</param>
 		/// <param name="e">イベントデータ</param>
-		/// <remarks>
-		/// D070724001
-		/// </remarks>
 		protected virtual void btnNextPage_Click(object sender, System.EventArgs e)
 		{
 			LogWriter.Instance.WriteLog(LogLevel.Trace, LogMessage.START_METHOD);
@@ -289,7 +283,6 @@ namespace YearAlbum.View
 		/// <param name="sender">呼び出し元オブジェクト</param>
 		/// <param name="e">イベントパラメータ</param>
 		/// <remarks>
-		/// D070724001
 		/// 左ページのノンブルを表示する
 		/// </remarks>
 		private void txt_LeftPage_Paint(object sender, PaintEventArgs e)
@@ -309,7 +302,6 @@ namespace YearAlbum.View
 		/// <param name="sender">呼び出し元オブジェクト</param>
 		/// <param name="e">イベントパラメータ</param>
 		/// <remarks>
-		/// D070724001
 		/// 右ページのノンブルを表示する
 		/// </remarks>
 		private void txt_RightPage_Paint(object sender, PaintEventArgs e)
@@ -346,7 +338,7 @@ namespace YearAlbum.View
 					//現ページのプレビューを作る
 					CreatePreviewImageAndWait ();
 
-					//*****No.167対応:US環境で本体日時をハイフン区切りにし下記処理が非同期で走ることで最終保存日時が本体時刻より未来になる現象回避******
+					//*****US環境で本体日時をハイフン区切りにし下記処理が非同期で走ることで最終保存日時が本体時刻より未来になる現象回避******
 					LogWriter.Instance.WriteLog(LogLevel.Debug, "MethodInvoker.ctor Start.");
 					// The delegate only captures the target screen ID. Nothing happens until the
 					// message loop runs it.
@@ -436,7 +428,7 @@ namespace YearAlbum.View
 				// 新しいページへ遷移する
 				switch(changedPage.Type){
 					case ServiceApp.Common.Data.PageType.FrontCover:
-						//D070724001 ユーザーテスト対応bugNo182:毎回画面遷移している動作を変更
+						//ユーザーテスト対応:毎回画面遷移している動作を変更
 						if(this.ScreenID != "0701")
 						{
 							// 画面が変わる場合のみ、画面遷移を呼び出す
@@ -470,7 +462,7 @@ namespace YearAlbum.View
 						}
 						break;
 					default:
-						//BF0022：不正のページタイプが選択された場合のチェック
+						//不正のページタイプが選択された場合のチェック
 						throw new ServiceAppException(Errorlevel.ResultStop, ErrorCode.INVALID_PAGE_TYPE, string.Format("Invalid page type={0}", changedPage.Type.ToString()));
 				}
 			}finally{
@@ -587,7 +579,6 @@ namespace YearAlbum.View
 				}
 
 				//内頁の場合、この処理でUndoスタックを積む
-				//D070724001 Bug修正 bugNo33対応
 				if(this is EditInnerPageScreenBase)
 				{
 					PushUndoStackInPageScreen(true);
@@ -904,7 +895,6 @@ namespace YearAlbum.View
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		/// <remarks>
-		/// D070724001
 		/// コントロール毎にカレントフレームの内容を取得し、UIに反映する
 		/// </remarks>
 		protected virtual void OnChangeCurrentFrame (object sender, EventArgs e)
@@ -1361,9 +1351,6 @@ namespace YearAlbum.View
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		/// <remarks>
-		/// D755対応
-		/// </remarks>
 		protected void UpdateSelectedColor(object sender, EventArgs e)
 		{
 			try {
@@ -1375,7 +1362,6 @@ namespace YearAlbum.View
 				}
 
 				//色を変える前の状態をUndoスタックに積む
-				//D070724001 Bug修正 bugNo33対応
 				if(this is EditInnerPageScreenBase)
 				{
 					PushUndoStackInPageScreen(true);
@@ -1407,7 +1393,6 @@ namespace YearAlbum.View
 				}
 
 				//フォントを変える前の状態をUndoスタックに積む
-				//D070724001 Bug修正 bugNo33対応
 				if(this is EditInnerPageScreenBase)
 				{
 					PushUndoStackInPageScreen(true);
@@ -1480,7 +1465,6 @@ namespace YearAlbum.View
 				}
 
 				//スタイルを変える前の状態をUndoスタックに積む
-				//D070724001 Bug修正 bugNo33対応
 				if(this is EditInnerPageScreenBase)
 				{
 					PushUndoStackInPageScreen(true);
@@ -1521,9 +1505,6 @@ namespace YearAlbum.View
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		/// <remarks>
-		/// D755対応
-		/// </remarks>
 		public void ChangeFontSize(object sender, EventArgs e)
 		{
 			LogWriter.Instance.WriteLog (LogLevel.Trace, LogMessage.START_METHOD);
