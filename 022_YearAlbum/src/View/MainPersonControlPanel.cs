@@ -97,7 +97,7 @@ namespace YearAlbum.View
             this.notFace_pictureBox.Size = MainPersonControlPanelSetting.Default.notFace_pictureBoxSize;
 
 
-            this.notMainPerson_pictureBox.BackgroundImage = System.Drawing.Image.FromFile(MainPersonControlPanelSetting.Default.txt_NotSetMainChara);     // 20150410
+            this.notMainPerson_pictureBox.BackgroundImage = System.Drawing.Image.FromFile(MainPersonControlPanelSetting.Default.txt_NotSetMainChara);
             this.notMainPerson_pictureBox.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.notMainPerson_pictureBox.Name = "notMainPerson_pictureBox";
             this.notMainPerson_pictureBox.TabIndex = 2;
@@ -188,9 +188,7 @@ namespace YearAlbum.View
         /// </summary>
         public MainPersonControlPanel()
         {
-            //2015.02.28 不具合2424再対応
             this.InitializeComponent();
-            //2015.02.28 不具合2424再対応
             //ボタンの音を有効にする
             ViewController.InitializeSoundButton(setMainPerson_sBtn);
         }
@@ -256,7 +254,7 @@ namespace YearAlbum.View
                 for (int wki = 0; wki < MainPersonList[ix].PersonCluster.PersonClusterFace.Count(); wki++)
                 {
 
-                    if (MainPersonList[ix].PersonCluster.PersonClusterFace[wki].image != null && File.Exists(MainPersonList[ix].PersonCluster.PersonClusterFace[wki].image))   // 20150404 修正
+                    if (MainPersonList[ix].PersonCluster.PersonClusterFace[wki].image != null && File.Exists(MainPersonList[ix].PersonCluster.PersonClusterFace[wki].image))
                     {
                         wkList.Add(MainPersonList[ix].PersonCluster.PersonClusterFace[wki]);
                     }
@@ -274,7 +272,7 @@ namespace YearAlbum.View
                 // SIZE_NONE, so that person keeps their place in the ordering.
                 if (wkList.Count > 0)
                 {
-                    faceInfo.FaceImagePath = wkList[0].image;   //20150303 修正
+                    faceInfo.FaceImagePath = wkList[0].image;
 
                     try
                     {
