@@ -214,7 +214,7 @@ namespace YearAlbum.View
                 _orderIFController = ControllerContainer.Instance().OrderIFController;
                 _albumSumarry = Model.ServiceData.GetInstance().CommonData.PhotoBook.CurrentAlbumSummary;
 
-                // N003 NW監視
+                // NW監視
                 NetworkChange.NetworkAvailabilityChanged
                     += new NetworkAvailabilityChangedEventHandler(NetworkChange_NetworkAvailabilityChanged);
 
@@ -253,10 +253,10 @@ namespace YearAlbum.View
                 // Only the shop pages are shown.
                 if (_albumSumarry != null)
                 {
-                    // - C002 2011/12/07 Delegateによる通知でマーケットログをファイル名を変えずに保存するよう仕様変更
+                    // Delegateによる通知でマーケットログをファイル名を変えずに保存するよう仕様変更
                     YAConfigController config = ControllerContainer.Instance().ConfigController as YAConfigController;
                     config.ReadMarketLogData(YearAlbum.Model.ServiceData.GetInstance().CommonData);
-                    // M003 - 他に影響を及ぼさないようにローカルでハンドラを作成して購入のみを行う 2011/12/16
+                    // 他に影響を及ぼさないようにローカルでハンドラを作成して購入のみを行う
                     DelegateCompleteUploadMarketLog delegateCompleteUploadMarketLog = (failedMKLList) =>
                         {
                             (ControllerContainer.Instance().ConfigController as YAConfigController).WriteMarketLogData(failedMKLList);
@@ -265,7 +265,7 @@ namespace YearAlbum.View
                     // delegate on the market-log controller. Failed uploads are then written back
                     // through WriteMarketLogData.
                     ControllerContainer.Instance().MarketLogController.DelegateCompleteUploadMarketLog = delegateCompleteUploadMarketLog;
-//- C002 修正作成したカートごとのファイル名で作成するように機能変更 2011/12/07
+                    // 修正作成したカートごとのファイル名で作成するように機能変更
                     List<string> pathList = new List<string>();
                     // ToList makes a copy, so adding this album's log path below does not change
                     // the stored list of failed logs.
@@ -276,7 +276,6 @@ namespace YearAlbum.View
                     // "C:\A\Log\ML.xml".
                     string path = System.IO.Path.GetDirectoryName(_albumSumarry.IntermediateSavePath) + @"\Log\ML.xml";
                     pathList.Add(path);
-// - C002 修正作成したカートごとのファイル名で作成するように機能変更 2011/12/07
 
                     // MLファイルの店舗情報をコントローラーにあるRetailerIdに格納
                     ControllerContainer.Instance().MarketLogController.RetailerId = YearAlbum.Model.ServiceData.GetInstance().Config.RetailerID;
@@ -1055,7 +1054,6 @@ namespace YearAlbum.View
 
             try
             {
-                // SEQ#008 2011/08/10 -s
                 // ローダーの終了処理をCancelの後に行うことで
                 // AppLayerのGetOrderResultの完了処理中に途中で分岐して
                 // ServiceAppExceptionが発生していた対応
@@ -1105,7 +1103,6 @@ namespace YearAlbum.View
                     // The order data is deleted only after the polling loop ends, so it is never
                     // removed while the background order may still be using it.
                     _orderController4Net.DeletePhotobookOrder();
-                    // SEQ#008 2011/08/10 -e
                 }
 
             }
@@ -1162,7 +1159,6 @@ namespace YearAlbum.View
                 if (_orderController4Net != null)
                 {
                     _orderController4Net.DeletePhotobookOrder();
-                    // SEQ#008 2011/08/10 -e
                 }
 
             }
@@ -1591,7 +1587,7 @@ namespace YearAlbum.View
             return isconnected;
         }
 
-        /// <summary>N003NW監視
+        /// <summary>NW監視
         /// NWの状態が変わった時の状態をログに出力する
         /// </summary>
         /// <param name="sender"></param>
