@@ -144,7 +144,7 @@ namespace YearAlbum.View
             set { _arrangementRegionTextRect = value; }
         }
 
-        #region his055 2012/10/10
+        #region 吹き出しまたはフレームの移動中フラグ
         /// <summary>
         /// 吹き出しまたはフレームの移動中フラグの取得設定
         /// </summary>
@@ -155,7 +155,7 @@ namespace YearAlbum.View
         } 
         #endregion
 
-        #region his043 2012/09/13
+        #region 吹き出しの文字サイズ設定フラグ
         /// <summary>
         /// 吹き出しの設定ダイアログで文字サイズのオートを選択したかどうかフラグの取得設定
         /// </summary>
@@ -218,7 +218,7 @@ namespace YearAlbum.View
                     }
                     this.CurrentSelectedFrameChanged(isHighLightPage, null);
 
-#region his032 2012/08/10
+#region 吹き出しの文字サイズ設定フラグのクリア
                     // The font-size flag lasts for a single selection change and is cleared right
                     // after it is reported.
                     if (_isSettingCommentFontSize)
@@ -502,7 +502,7 @@ namespace YearAlbum.View
                 _iconTooSmall = Image.FromFile(CandidateThumbnailSetting.Default.icon_LowResolWarningLineView_ImagePath);
                 _iconRemoveReserve = Image.FromFile(CandidateThumbnailSetting.Default.icon_RemoveReserve_ImagePath);
 
-                #region his022 2012/07/25
+                #region 日付表示と回転ボタンの初期化
 
                 // The date background and its size come from settings. Drawing code reads recYMD
                 // only for its size.
@@ -756,7 +756,7 @@ namespace YearAlbum.View
             this.ResumeLayout(false);
         }
 
-        #region his022 2012/07/25
+        #region 破棄時のリソース解放
         /// <summary>
         /// Releases the resources that the constructor or callers set; Dispose(bool) releases the
         /// panel images, the date image and the font.
@@ -1456,7 +1456,7 @@ namespace YearAlbum.View
 
         }
 
-        #region his027 2012/08/02
+        #region コピーライト部品の初期化
         private void InitialCopyrightParts()
         {
             if (!this.CopyRightVisible)
