@@ -820,7 +820,7 @@ namespace YearAlbum.View
             DrawBorder(e.Graphics);
             DrawWarngingIcon(e.Graphics); 
             DrawCopyright(e.Graphics);
-            DrawDateIfNeed(e.Graphics);//his022 2012/07/25
+            DrawDateIfNeed(e.Graphics);
             DrawOpeationPanel(e.Graphics);
             DrawSimplePanel(e.Graphics);
             DrawDragImage(e.Graphics);
