@@ -222,7 +222,7 @@ namespace YearAlbum.View
                 //編集画面（目次）リスタートフラグ初期化
                 Model.ServiceData.GetInstance().CommonData.ScreenData.IsRestartAlbum = false;
 
-                #region AAA0586_型紙に載っているA4テンプレート名称取得（①②）
+                #region 型紙に載っているA4テンプレート名称取得（①②）
 
                 //商品価格情報取得
                 try
@@ -240,7 +240,7 @@ namespace YearAlbum.View
                     return;
                 }
 
-                #endregion AAA0586_型紙に載っているA4テンプレート名称取得（①②）
+                #endregion 型紙に載っているA4テンプレート名称取得（①②）
 
 
 
