@@ -35,7 +35,7 @@ namespace ServiceApp.Common.Controller
 
         public void Write(ServiceLogInfo info)
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
             try
             {
                 NorsaVex.Log.LogWriterCS.Instance.WriteServiceLog(info.receptionID, info.serviceName, info.orderName, info.receptionFolderPath, info.frameNumber,
@@ -43,7 +43,7 @@ namespace ServiceApp.Common.Controller
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.End);
             }
         }
     }

@@ -41,7 +41,7 @@ namespace ServiceApp.Common.Controller
 
         public void WriteSystemInfoFile()
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0,(NorsaVex.Interfaces.LogMessage) 0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace,NorsaVex.Interfaces.LogMessage.Start);
             try
             {
                 // SystemInformation must be set before calling; a null value is logged and raised
@@ -49,7 +49,7 @@ namespace ServiceApp.Common.Controller
                 if (this._systemInformation == null)
                 {
                     string errorStr = "SystemInformation Error ( SystemInformation is null )";
-                    NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, errorStr);
+                    NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, errorStr);
 
                     throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.SystemInfo);
                 }
@@ -109,14 +109,14 @@ namespace ServiceApp.Common.Controller
             catch (System.Exception e)
             {
                 string errorStr = "WriteSystemInfoFile Error";
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, errorStr);
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, e.ToString());
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, errorStr);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
 
                 throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.SystemInfo,errorStr, e);
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0,(NorsaVex.Interfaces.LogMessage) 1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace,NorsaVex.Interfaces.LogMessage.End);
             }
         }
     }

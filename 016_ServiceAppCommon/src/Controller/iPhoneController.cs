@@ -47,8 +47,8 @@ namespace ServiceApp.Common.Controller
             catch (System.Exception e)
             {
                 string msg = "iPhoneController initialize error.";
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, msg);
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, e.ToString());
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, msg);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
                 throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.Initialize, msg, e);
             }
         }
@@ -73,7 +73,7 @@ namespace ServiceApp.Common.Controller
         /// </summary>
         public void EjectMedia()     //テンポラリを掃除する
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
             try{
                 try
                 {
@@ -90,21 +90,21 @@ namespace ServiceApp.Common.Controller
                 catch (System.Exception e)
                 {
                     string errorStr = "iPhone tempfile remove error.";
-                    NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, errorStr);
-                    NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, e.ToString());
+                    NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, errorStr);
+                    NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
                     throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.Argument, errorStr, e);
                 }
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.End);
             }
         }
         public EjectMediaCompletedDelegate EjectMediaCompleted { get; set; }
 
         public void GetFileList(ImageDataList imageList, params string[] searchExtentions)
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
             try
             {
                 if (imageList == null) throw new NullReferenceException();
@@ -124,7 +124,7 @@ namespace ServiceApp.Common.Controller
 
                         if (!info.Exists)
                         {
-                            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, String.Format("image file not found. [{0}]", filepath));
+                            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, String.Format("image file not found. [{0}]", filepath));
                             continue;
                         }
                         // With no extensions given every file is taken; otherwise the match
@@ -149,15 +149,15 @@ namespace ServiceApp.Common.Controller
                     }
                     catch (System.Exception e)
                     {
-                        NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, e.ToString());
+                        NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, e.ToString());
                     }
                 }
             }
             catch (System.Exception e)
             {
                 string errorStr = "Get iPhone image file list error";
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, errorStr);
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)3, e.ToString());
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, errorStr);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
                 // Folder-level failures become Fatal; FileNotFoundException maps to
                 // FileNothingFound and anything else to FileCannotAccess.
                 ErrorCode errorCode = (e is FileNotFoundException) ? ErrorCode.FileNothingFound : ErrorCode.FileCannotAccess;
@@ -165,7 +165,7 @@ namespace ServiceApp.Common.Controller
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.End);
             }
         }
 
@@ -179,14 +179,14 @@ namespace ServiceApp.Common.Controller
         /// </summary>
         public void TemporaryCleanup()
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
             try
             {
                 this.DeleteAllTempFile();
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.End);
             }
         }
 
@@ -201,7 +201,7 @@ namespace ServiceApp.Common.Controller
         /// <returns>正常取得した枚数 / -1等(異常時)</returns>
         public int StartReadWiaImage(String receptionNo, DateTime acceptanceStart, int timeout, String startYMD, String endYMD)
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
 
             try
             {
@@ -226,7 +226,7 @@ namespace ServiceApp.Common.Controller
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.End);
             }
         }
 
@@ -236,7 +236,7 @@ namespace ServiceApp.Common.Controller
         /// <returns></returns>
         private int GetCurrentDriveIndex(ImageDataList imageList)
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
             try
             {
                 // Returns 0 for a missing or empty list, so the first batch gets DriveIndex 1.
@@ -250,7 +250,7 @@ namespace ServiceApp.Common.Controller
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.End);
             }
         }
 
@@ -286,7 +286,7 @@ namespace ServiceApp.Common.Controller
         /// <returns></returns>
         public int StartReadWifiImage(string[] argument, String iniFilePath)
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.Start);
             try
             {
                 // Cleared first for the same reason as the cable receive, so this transfer lands
@@ -303,7 +303,7 @@ namespace ServiceApp.Common.Controller
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0, (NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace, NorsaVex.Interfaces.LogMessage.End);
             }
 
         }

@@ -17,7 +17,7 @@ namespace ServiceApp.YAHomePC.Controller
 
         public static void Create(String outDirPath,String id,String productID,String titleText)
         {
-            NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0,(NorsaVex.Interfaces.LogMessage)0);
+            NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace,NorsaVex.Interfaces.LogMessage.Start);
             try
             {
                 SelectOrderInfo info = new SelectOrderInfo();
@@ -38,7 +38,7 @@ namespace ServiceApp.YAHomePC.Controller
 
                 if (File.Exists(completeFilePath))
                 {
-                    NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)1, String.Format("CompleteFile({0}) is already exists.",completeFilePath));
+                    NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Info, String.Format("CompleteFile({0}) is already exists.",completeFilePath));
                     File.Delete(completeFilePath);
                 }
                 // File.Move fails if the target exists, so an earlier .complete for the same id is
@@ -47,7 +47,7 @@ namespace ServiceApp.YAHomePC.Controller
             }
             finally
             {
-                NorsaVex.Log.LogWriterCS.Instance.WriteLog((NorsaVex.Interfaces.LogLevel)0,(NorsaVex.Interfaces.LogMessage)1);
+                NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Trace,NorsaVex.Interfaces.LogMessage.End);
             }
         }
         /// <summary>
