@@ -80,17 +80,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -125,17 +125,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -169,17 +169,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -227,17 +227,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -266,17 +266,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -309,17 +309,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -367,17 +367,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -422,17 +422,17 @@ namespace ServiceApp.Common.Controller
             catch (IOException e)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, e.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, e.Message, e);
             }
             catch (UnauthorizedAccessException ua)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, ua.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.IO, ua.Message, ua);
             }
             catch (OutOfMemoryException oe)
             {
                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
             }
             catch (ServiceAppException)
             {
@@ -659,7 +659,7 @@ namespace ServiceApp.Common.Controller
                             catch (OutOfMemoryException oe)
                             {
                                 LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Error, oe.ToString());
-                                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe as System.Exception);
+                                throw new ServiceAppException(Errorlevel.Fatal, ErrorCode.OutOfMemory, oe.Message, oe);
                             }
                             catch (System.Exception e)
                             {
