@@ -65,9 +65,9 @@ namespace YearAlbum.View
             this.btnSingleMiddle.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.panelBgPleaseWait.Anchor = AnchorStyles.None;
             this.panelBgPleaseWait.BackColor = Color.Transparent;
-            this.panelBgPleaseWait.Controls.Add((System.Windows.Forms.Control)this.axShockwaveFlash1);
-            this.panelBgPleaseWait.Controls.Add((System.Windows.Forms.Control)this.picPleasewait);
-            this.panelBgPleaseWait.Controls.Add((System.Windows.Forms.Control)this.picAnimation);
+            this.panelBgPleaseWait.Controls.Add(this.axShockwaveFlash1);
+            this.panelBgPleaseWait.Controls.Add(this.picPleasewait);
+            this.panelBgPleaseWait.Controls.Add(this.picAnimation);
             this.panelBgPleaseWait.Location = new Point(12, 85);
             this.panelBgPleaseWait.Name = "panelBgPleaseWait";
             this.panelBgPleaseWait.Size = new Size(986, 530);
@@ -82,16 +82,16 @@ namespace YearAlbum.View
             this.axShockwaveFlash1.MinimumSize = Popup0402Setting.Default.pic_Animation_Size;
             this.axShockwaveFlash1.TabIndex = 7;
             this.picPleasewait.Anchor = Popup0402Setting.Default.pic_PleaseWait_Anchor;
-            this.picPleasewait.ErrorImage = (Image)null;
-            this.picPleasewait.InitialImage = (Image)null;
+            this.picPleasewait.ErrorImage = null;
+            this.picPleasewait.InitialImage = null;
             this.picPleasewait.Location = Popup0402Setting.Default.pic_PleaseWait_Location;
             this.picPleasewait.Name = "picPleasewait";
             this.picPleasewait.Size = Popup0402Setting.Default.pic_PleaseWait_Size;
             this.picPleasewait.TabIndex = 1;
             this.picPleasewait.TabStop = false;
             this.picAnimation.Anchor = Popup0402Setting.Default.pic_Animation_Anchor;
-            this.picAnimation.ErrorImage = (Image)null;
-            this.picAnimation.InitialImage = (Image)null;
+            this.picAnimation.ErrorImage = null;
+            this.picAnimation.InitialImage = null;
             this.picAnimation.Location = Popup0402Setting.Default.pic_Animation_Location;
             this.picAnimation.Name = "picAnimation";
             this.picAnimation.Size = Popup0402Setting.Default.pic_Animation_Size;
@@ -99,12 +99,12 @@ namespace YearAlbum.View
             this.picAnimation.TabStop = false;
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((System.Windows.Forms.Control)this.panelBgPleaseWait);
+            this.Controls.Add(this.panelBgPleaseWait);
             this.Name = "Popup0402";
-            this.Controls.SetChildIndex((System.Windows.Forms.Control)this.picPopupFooter, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control)this.picPopupTitleName, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control)this.picPopupTitleLine, 0);
-            this.Controls.SetChildIndex((System.Windows.Forms.Control)this.panelBgPleaseWait, 0);
+            this.Controls.SetChildIndex(this.picPopupFooter, 0);
+            this.Controls.SetChildIndex(this.picPopupTitleName, 0);
+            this.Controls.SetChildIndex(this.picPopupTitleLine, 0);
+            this.Controls.SetChildIndex(this.panelBgPleaseWait, 0);
             this.picPopupTitleName.EndInit();
             this.picPopupTitleLine.EndInit();
             this.picPopupFooter.EndInit();
@@ -125,17 +125,17 @@ namespace YearAlbum.View
             if (this.picPleasewait.BackgroundImage != null)
             {
                 this.picPleasewait.BackgroundImage.Dispose();
-                this.picPleasewait.BackgroundImage = (Image)null;
+                this.picPleasewait.BackgroundImage = null;
             }
             if (this.picAnimation.Image != null)
             {
                 this.picAnimation.Image.Dispose();
-                this.picAnimation.Image = (Image)null;
+                this.picAnimation.Image = null;
             }
             if (this.axShockwaveFlash1 == null)
                 return;
             this.axShockwaveFlash1.Dispose();
-            this.axShockwaveFlash1 = (AxShockwaveFlash)null;
+            this.axShockwaveFlash1 = null;
         }
 
         public override string ScreenID
