@@ -128,9 +128,9 @@ namespace YearAlbum.View
             // shutdown does not call back into a disposed popup.
             if (_thumbSelector != null)
             {
-                ((ThumbnailSelector4FullScreen)_thumbSelector).UnLoadImageEventHandler();
-                ((ThumbnailSelector4FullScreen)_thumbSelector).UnLoadThreadEventHandler();
-                ((ThumbnailSelector4FullScreen)_thumbSelector).CloseAllThread();
+                _thumbSelector.UnLoadImageEventHandler();
+                _thumbSelector.UnLoadThreadEventHandler();
+                _thumbSelector.CloseAllThread();
             }
         }
 
@@ -163,7 +163,7 @@ namespace YearAlbum.View
             _imageDataList = imagedataList;
             _thumbSelector.DataList = _imageDataList;
 
-            ((ThumbnailSelector4FullScreen)_thumbSelector).StartIndex = _imageDataList.IndexOf(imageData);
+            _thumbSelector.StartIndex = _imageDataList.IndexOf(imageData);
         }
 
         #region 戻るボタンの状態切り替え
@@ -172,7 +172,7 @@ namespace YearAlbum.View
         /// </Summary>
         private void UpdatePreviousNextButtonEnableStatus()
         {
-            ThumbnailSelector4FullScreen select = (ThumbnailSelector4FullScreen)_thumbSelector;
+            ThumbnailSelector4FullScreen select = _thumbSelector;
 
             // The next button is off only when the current index is the last one, and the previous
             // button only at index 0. With one photo both are off.
@@ -201,7 +201,7 @@ namespace YearAlbum.View
         /// </Summary>
         public ImageData GetCurrentImageData()
         {
-            return ((ThumbnailSelector4FullScreen)_thumbSelector).GetCurrentImageData();
+            return _thumbSelector.GetCurrentImageData();
 
         }
 
@@ -250,7 +250,7 @@ namespace YearAlbum.View
                 LogWriterCS.Instance.WriteLog(LogLevel.Method, LogMessage.Method_Start);
 
                 //前ページに移動
-                ((ThumbnailSelector4FullScreen)_thumbSelector).GoToPreviousPage();
+                _thumbSelector.GoToPreviousPage();
 
                 //戻る。次の有効無効を更新
                 UpdatePreviousNextButtonEnableStatus();
@@ -285,7 +285,7 @@ namespace YearAlbum.View
                 LogWriterCS.Instance.WriteLog(LogLevel.Method, LogMessage.Method_Start);
 
                 //次ページに移動
-                ((ThumbnailSelector4FullScreen)_thumbSelector).GoToNextPage();
+                _thumbSelector.GoToNextPage();
                 //戻る。次の有効無効を更新
                 UpdatePreviousNextButtonEnableStatus();
 
@@ -402,7 +402,7 @@ namespace YearAlbum.View
             set
             {
                 _isSingleSelectMode = value;
-                ((ThumbnailSelector4FullScreen)_thumbSelector).SingleSelectMode = this._isSingleSelectMode;
+                _thumbSelector.SingleSelectMode = this._isSingleSelectMode;
             }
             get
             {
@@ -422,7 +422,7 @@ namespace YearAlbum.View
             set
             {
                 _btnRotateVisible = value;
-                ((ThumbnailSelector4FullScreen)_thumbSelector).BtnRotateVisible = this._btnRotateVisible;
+                _thumbSelector.BtnRotateVisible = this._btnRotateVisible;
             }
         }
         /// <Summary>
