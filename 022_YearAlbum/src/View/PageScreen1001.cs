@@ -413,7 +413,7 @@ namespace YearAlbum.View
 
               // 編集時使用データクリアのメソッド呼び出し
               if (this._orderController4NetGlobal != null)
-                (this._orderController4NetGlobal as OrderController4Net).ClearDataInstance();
+                this._orderController4NetGlobal.ClearDataInstance();
             }
           }
           GotoBack();
@@ -435,7 +435,7 @@ namespace YearAlbum.View
 
               // 編集時使用データクリアのメソッド呼び出し
               if (this._orderController4NetGlobal != null)
-                (this._orderController4NetGlobal as OrderController4Net).ClearDataInstance();
+                this._orderController4NetGlobal.ClearDataInstance();
             }
           }
           GotoBack();
@@ -457,7 +457,7 @@ namespace YearAlbum.View
 
               // 編集時使用データクリアのメソッド呼び出し
               if (this._orderController4NetGlobal != null)
-                (this._orderController4NetGlobal as OrderController4Net).ClearDataInstance();
+                this._orderController4NetGlobal.ClearDataInstance();
             }
           }
           // Closing is skipped once the form is gone, so the container is never asked to close a
@@ -477,7 +477,7 @@ namespace YearAlbum.View
 
           // 編集時使用データクリアのメソッド呼び出し
           if (this._orderController4NetGlobal != null)
-            (this._orderController4NetGlobal as OrderController4Net).ClearDataInstance();
+            this._orderController4NetGlobal.ClearDataInstance();
 
           throw serviceAppException;
         }
