@@ -145,7 +145,7 @@ namespace YearAlbum.View
                 Image image;
                 using (Bitmap loaded = new Bitmap(pageImage))
                 {
-                    image = (Image)new Bitmap(loaded);
+                    image = new Bitmap(loaded);
                 }
                 _pageImages.Add(image);
                 pageImage.Close();
