@@ -267,11 +267,11 @@ namespace YearAlbum.View
                 {
                     case 999:
                         //「追加」ボタンを表示させる
-                        e.Graphics.DrawImage(this.addImage, 6, ICON_Y_POINT, this.addImage.Width, this.addImage.Height);
+                        e.Graphics.DrawImage(this.addImage, ICON_X_POINT, ICON_Y_POINT, this.addImage.Width, this.addImage.Height);
                         return;
                     case 9999:
                         //「日付を指定しない」ボタンを表示させる
-                        e.Graphics.DrawImage(this.notDateImage, 6, ICON_Y_POINT, this.notDateImage.Width, this.notDateImage.Height);
+                        e.Graphics.DrawImage(this.notDateImage, ICON_X_POINT, ICON_Y_POINT, this.notDateImage.Width, this.notDateImage.Height);
                         return;
                     default :
                         // A name that is empty or null leaves the button with only its base image.
@@ -330,13 +330,13 @@ namespace YearAlbum.View
                                     {
                                         float selectivebookMarkPosX = (ICON_WIDTH - this.selectiveBookMarkIconImage.Width) / 2; //ブックマークアイコン描画位置X座標
                                         float selectivebookMarkPosY = (ICON_HEIGHT - this.selectiveBookMarkIconImage.Height) / 2; //ブックマークアイコン描画位置Y座標
-                                        e.Graphics.DrawImage(this.selectiveBookMarkIconImage, selectivebookMarkPosX + 6, selectivebookMarkPosY + 10, this.selectiveBookMarkIconImage.Width, this.selectiveBookMarkIconImage.Height);
+                                        e.Graphics.DrawImage(this.selectiveBookMarkIconImage, selectivebookMarkPosX + ICON_X_POINT, selectivebookMarkPosY + ICON_Y_POINT, this.selectiveBookMarkIconImage.Width, this.selectiveBookMarkIconImage.Height);
                                     }
                                     else
                                     {
                                         float nonSelectivebookMarkPosX = (ICON_WIDTH - this.NonSelectiveBookMarkIconImage.Width) / 2; //ブックマークアイコン描画位置X座標
                                         float nonSelectivebookMarkPosY = (ICON_HEIGHT - this.NonSelectiveBookMarkIconImage.Height) / 2; //ブックマークアイコン描画位置Y座標
-                                        e.Graphics.DrawImage(this.NonSelectiveBookMarkIconImage, nonSelectivebookMarkPosX + 6, nonSelectivebookMarkPosY + 10, this.NonSelectiveBookMarkIconImage.Width, this.NonSelectiveBookMarkIconImage.Height);
+                                        e.Graphics.DrawImage(this.NonSelectiveBookMarkIconImage, nonSelectivebookMarkPosX + ICON_X_POINT, nonSelectivebookMarkPosY + ICON_Y_POINT, this.NonSelectiveBookMarkIconImage.Width, this.NonSelectiveBookMarkIconImage.Height);
                                     }
                                 }
 
