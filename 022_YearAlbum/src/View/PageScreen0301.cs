@@ -553,8 +553,8 @@ namespace YearAlbum.View {
                 this._startYearPicker.SetSelectItem(this.sYear);
                 this._endYearPicker.AddItems(list);
                 this._endYearPicker.SetSelectItem(this.eYear);
-                list = new System.Collections.Generic.List<NumberItem>(12);
-                for (int m = 1; m <= 12; m++) {
+                list = new System.Collections.Generic.List<NumberItem>(MAX_MONTH);
+                for (int m = MIN_MONTH; m <= MAX_MONTH; m++) {
                     list.Add(new NumberItem {
                         DisplayLabel = this.GetMonthString(m), 
                         Value = m
@@ -566,8 +566,8 @@ namespace YearAlbum.View {
                 this._endMonthPicker.SetSelectItem(this.eMonth);
                 // Every month offers days 1 to 31. An impossible pick such as 2/30 is only
                 // rejected later, when CheckDate parses the date.
-                list = new System.Collections.Generic.List<NumberItem>(31);
-                for (int d = 1; d <= 31; d++) {
+                list = new System.Collections.Generic.List<NumberItem>(TARM_DAYS);
+                for (int d = 1; d <= TARM_DAYS; d++) {
                     list.Add(new NumberItem {
                         DisplayLabel = d.ToString(), 
                         Value = d
