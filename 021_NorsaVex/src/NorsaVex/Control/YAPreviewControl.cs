@@ -1240,23 +1240,23 @@ namespace NorsaVex.Control
     private bool CanFlipNext()
     {
       this._log.WriteLog(LogLevel.DEBUG, LogMessage.METHOD_START);
-      bool flag = false;
+      bool canFlip = false;
       // The last position that can still turn forward. A two-sided book counts list indexes. A
       // single-sided book counts spreads, rounded up. For example, _endPage 9 gives 5.
-      int num = this._isTwoSideProduct ? this._endPage : (this._endPage % 2 == 0 ? this._endPage / 2 : this._endPage / 2 + 1);
+      int lastFlipPosition = this._isTwoSideProduct ? this._endPage : (this._endPage % 2 == 0 ? this._endPage / 2 : this._endPage / 2 + 1);
       if (this._currentPage == -1)
       {
         string path = System.IO.Path.Combine(this._spoolPath, this._pageFileList.First<PageInfo>().FileName);
-        flag = this.CheckFileExist(path);
+        canFlip = this.CheckFileExist(path);
       }
-      else if (this._currentPage < num)
+      else if (this._currentPage < lastFlipPosition)
       {
         string path1 = string.Empty;
         string path2 = string.Empty;
         if (this._isTwoSideProduct)
         {
           path1 = System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage + 1].FileName);
-          flag = this.CheckFileExist(path1);
+          canFlip = this.CheckFileExist(path1);
         }
         else
         {
@@ -1268,10 +1268,10 @@ namespace NorsaVex.Control
           if (this._currentPage * 2 + 2 <= this._pageFileList.Count - 1)
           {
             path2 = System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage * 2 + 2].FileName);
-            flag = this.CheckFileExist(path1) && this.CheckFileExist(path2);
+            canFlip = this.CheckFileExist(path1) && this.CheckFileExist(path2);
           }
           else
-            flag = this.CheckFileExist(path1);
+            canFlip = this.CheckFileExist(path1);
         }
       }
       else if (this._mode.Equals((object) PreviewMode.Manual))
@@ -1280,62 +1280,62 @@ namespace NorsaVex.Control
         // to the spine image.
         if (!this._hasSpine)
         {
-          flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[0].FileName));
+          canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[0].FileName));
         }
         else
         {
           if (!string.IsNullOrEmpty(this._spinePage.FileName))
-            flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._spinePage.FileName));
+            canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._spinePage.FileName));
           else
-            flag = true;
+            canFlip = true;
         }
       }
       this._log.WriteLog(LogLevel.DEBUG, LogMessage.METHOD_END);
-      return flag;
+      return canFlip;
     }
 
     private bool CheckFileExist(string filePath)
     {
-      bool flag = false;
+      bool exists = false;
       if (!File.Exists(filePath))
       {
-        flag = false;
+        exists = false;
       }
       else
       {
         try
         {
           using (Image.FromFile(filePath))
-            flag = true;
+            exists = true;
         }
         catch (OutOfMemoryException)
         {
           this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) filePath));
-          flag = false;
+          exists = false;
         }
         catch (IOException)
         {
           this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) filePath));
-          flag = false;
+          exists = false;
         }
       }
-      return flag;
+      return exists;
     }
 
     private bool CanFlipPrev()
     {
       this._log.WriteLog(LogLevel.DEBUG, LogMessage.METHOD_START);
-      bool flag = false;
-      int num = this._startPage;
+      bool canFlip = false;
+      int firstPage = this._startPage;
       if (this._currentPage == -1)
       {
-        flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList.Last<PageInfo>().FileName));
+        canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList.Last<PageInfo>().FileName));
       }
-      else if (this._currentPage > num)
+      else if (this._currentPage > firstPage)
       {
         if (this._isTwoSideProduct)
         {
-          flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage - 1].FileName));
+          canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage - 1].FileName));
         }
         else
         {
@@ -1343,24 +1343,24 @@ namespace NorsaVex.Control
           // 4 and 3. Spread 1 needs only entry 0. Unlike CanFlipNext, this checks existence only
           // and does not decode the image.
           if (this._currentPage > 1)
-            flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage * 2 - 2].FileName)) && File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage * 2 - 3].FileName));
+            canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage * 2 - 2].FileName)) && File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage * 2 - 3].FileName));
           else
-            flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage * 2 - 2].FileName));
+            canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._currentPage * 2 - 2].FileName));
         }
       }
       else if (!this._hasSpine || !(this._spinePage.FileName != string.Empty))
       {
-        flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._pageFileList.Count - 1].FileName));
+        canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._pageFileList.Count - 1].FileName));
       }
       else
       {
         if (string.IsNullOrEmpty(this._spinePage.FileName))
-          flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._endPage].FileName));
+          canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._endPage].FileName));
         else
-          flag = File.Exists(System.IO.Path.Combine(this._spoolPath, this._spinePage.FileName)) & File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._endPage].FileName));
+          canFlip = File.Exists(System.IO.Path.Combine(this._spoolPath, this._spinePage.FileName)) & File.Exists(System.IO.Path.Combine(this._spoolPath, this._pageFileList[this._endPage].FileName));
       }
       this._log.WriteLog(LogLevel.DEBUG, LogMessage.METHOD_END);
-      return flag;
+      return canFlip;
     }
 
     private void setAutoButtonImage()
