@@ -390,7 +390,7 @@ namespace NorsaVex.Control
       {
         this._mode = value;
         // This logs through _log, so Log must be set before Mode.
-        this._log.WriteLog(LogLevel.INFO, string.Format("PreviewMode[{0}]", (object) value));
+        this._log.WriteLog(LogLevel.INFO, string.Format("PreviewMode[{0}]", value));
       }
     }
 
@@ -627,12 +627,12 @@ namespace NorsaVex.Control
       }
       catch (OutOfMemoryException ex)
       {
-        this._log.WriteLog(LogLevel.ERROR, string.Format("Out of memory.[{0}]", (object) ex.Message));
+        this._log.WriteLog(LogLevel.ERROR, string.Format("Out of memory.[{0}]", ex.Message));
         throw new YAPreviewControlException(ex.Message, ex.InnerException);
       }
       catch (Exception ex)
       {
-        this._log.WriteLog(LogLevel.ERROR, string.Format("Initialization failed[{0}].", (object) ex.Message));
+        this._log.WriteLog(LogLevel.ERROR, string.Format("Initialization failed[{0}].", ex.Message));
         throw new YAPreviewControlException(ex.Message, ex.InnerException);
       }
       finally
@@ -791,7 +791,7 @@ namespace NorsaVex.Control
         if (File.Exists(System.IO.Path.Combine(this.swfBaseDir, YAPreviewControlSettings.Default.swf_Path)) && File.Exists(System.IO.Path.Combine(this.swfBaseDir, YAPreviewControlSettings.Default.swf_SettingPath)))
           this.axShockwaveFlash1.LoadMovie(0, System.IO.Path.GetFullPath(System.IO.Path.Combine(this.swfBaseDir, YAPreviewControlSettings.Default.swf_Path)));
         else
-          this._log.WriteLog(LogLevel.ERROR, string.Format("not found file {0} {1}", (object) YAPreviewControlSettings.Default.swf_Path, (object) YAPreviewControlSettings.Default.swf_SettingPath));
+          this._log.WriteLog(LogLevel.ERROR, string.Format("not found file {0} {1}", YAPreviewControlSettings.Default.swf_Path, YAPreviewControlSettings.Default.swf_SettingPath));
         this._timer.Interval = YAPreviewControlSettings.Default.PreviewIntervalMilliSecond;
         this._timer.Start();
       }
@@ -843,7 +843,7 @@ namespace NorsaVex.Control
           string path = System.IO.Path.Combine(this._spoolPath, this._pageFileList[index].FileName);
           if (!File.Exists(path))
           {
-            this._log.WriteLog(LogLevel.INFO, string.Format("Waiting for creating {0}", (object) this._pageFileList[index].FileName));
+            this._log.WriteLog(LogLevel.INFO, string.Format("Waiting for creating {0}", this._pageFileList[index].FileName));
             --index;
             System.Threading.Thread.Sleep(500);
           }
@@ -854,17 +854,17 @@ namespace NorsaVex.Control
               // Image.FromFile throws OutOfMemoryException for a file it cannot decode, such as
               // one that is still being written. That case is treated as not ready yet.
               using (Image.FromFile(path))
-                this._log.WriteLog(LogLevel.DEBUG, string.Format("Image is valid: {0}", (object) this._pageFileList[index].FileName));
+                this._log.WriteLog(LogLevel.DEBUG, string.Format("Image is valid: {0}", this._pageFileList[index].FileName));
             }
             catch (OutOfMemoryException)
             {
-              this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) this._pageFileList[index].FileName));
+              this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", this._pageFileList[index].FileName));
               --index;
               System.Threading.Thread.Sleep(500);
             }
             catch (IOException)
             {
-              this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) this._pageFileList[index].FileName));
+              this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", this._pageFileList[index].FileName));
               --index;
               System.Threading.Thread.Sleep(500);
             }
@@ -1041,7 +1041,7 @@ namespace NorsaVex.Control
             // longer handled. Only IsError reflects the failure. Arguments[0] must be a string, or
             // the cast throws.
             this._proxy.ExternalInterfaceCall -= new ExternalInterfaceCallEventHandler(this._proxy_ExternalInterfaceCall);
-            string message = string.Format("SWF Internal error[{0}]", (object) (string) e.FunctionCall.Arguments[0]);
+            string message = string.Format("SWF Internal error[{0}]", (string) e.FunctionCall.Arguments[0]);
             this._log.WriteLog(LogLevel.ERROR, message);
             this._isError = true;
           }
@@ -1310,12 +1310,12 @@ namespace NorsaVex.Control
         }
         catch (OutOfMemoryException)
         {
-          this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) filePath));
+          this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", filePath));
           exists = false;
         }
         catch (IOException)
         {
-          this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", (object) filePath));
+          this._log.WriteLog(LogLevel.WARN, string.Format("Image is invalid: {0}", filePath));
           exists = false;
         }
       }
