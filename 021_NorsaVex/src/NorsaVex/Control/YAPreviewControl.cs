@@ -96,23 +96,23 @@ namespace NorsaVex.Control
       {
         this.components.Dispose();
         this.axShockwaveFlash1.Dispose();
-        this._proxy = (ExternalInterfaceProxy) null;
+        this._proxy = null;
         if (this._pageFileList != null)
         {
           this._pageFileList.Clear();
-          this._pageFileList = (List<PageInfo>) null;
+          this._pageFileList = null;
         }
         if (this._timer != null)
         {
           this._timer.Stop();
           this._timer.Dispose();
-          this._timer = (Timer) null;
+          this._timer = null;
         }
         if (this._proxy != null)
         {
           this._proxy.ExternalInterfaceCall -= new ExternalInterfaceCallEventHandler(this._proxy_ExternalInterfaceCall);
           this._proxy.Dispose();
-          this._proxy = (ExternalInterfaceProxy) null;
+          this._proxy = null;
         }
       }
       base.Dispose(disposing);
@@ -482,7 +482,7 @@ namespace NorsaVex.Control
         {
           string message = "Require properties are not set.";
           this._log.WriteLog(LogLevel.ERROR, message);
-          throw new YAPreviewControlException(message, (Exception) null);
+          throw new YAPreviewControlException(message, null);
         }
         else
         {
@@ -495,7 +495,7 @@ namespace NorsaVex.Control
           {
             string message = "invalid PageDataList";
             this._log.WriteLog(LogLevel.ERROR, message);
-            throw new YAPreviewControlException(message, (Exception) null);
+            throw new YAPreviewControlException(message, null);
           }
           else
           {
@@ -1084,7 +1084,7 @@ namespace NorsaVex.Control
       this._splitContainer.Panel1.Controls.Remove(this.axShockwaveFlash1);
       this.axShockwaveFlash1.Dispose();
       this._proxy.ExternalInterfaceCall -= new ExternalInterfaceCallEventHandler(this._proxy_ExternalInterfaceCall);
-      this._proxy = (ExternalInterfaceProxy) null;
+      this._proxy = null;
       this._ready = false;
       this.axShockwaveFlash1 = new AxShockwaveFlashObjects.AxShockwaveFlash();
       this.axShockwaveFlash1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
