@@ -489,7 +489,7 @@ namespace NorsaVex.Control
           // The spread flag of the first Middle page decides the product layout. With no Middle
           // page, First throws, and the general catch below rewraps that as a
           // YAPreviewControlException.
-          this._isTwoSideProduct = this._pageFileList.First<PageInfo>((Func<PageInfo, bool>) (p => p.Type == PageType.Middle)).SpreadPage;
+          this._isTwoSideProduct = this._pageFileList.First<PageInfo>(p => p.Type == PageType.Middle).SpreadPage;
           this.SetResource(this._resourcePath);
           if (!this.CheckPageDataList())
           {
@@ -536,15 +536,15 @@ namespace NorsaVex.Control
                 this.SetBackImage();
               // In auto mode the turning range spans only Middle pages, so the dummy covers stay
               // outside it. In manual mode it runs from the front cover to the last back cover.
-              this._startPage = this._pageFileList.FindIndex((Predicate<PageInfo>) (p => p.Type == PageType.Middle));
-              this._endPage = this._pageFileList.FindLastIndex((Predicate<PageInfo>) (p => p.Type == PageType.Middle));
+              this._startPage = this._pageFileList.FindIndex(p => p.Type == PageType.Middle);
+              this._endPage = this._pageFileList.FindLastIndex(p => p.Type == PageType.Middle);
             }
             else if (this._mode == PreviewMode.Manual)
             {
               if (!this._isTwoSideProduct)
                 this.SetBackImage();
-              this._startPage = this._pageFileList.IndexOf(this._pageFileList.First<PageInfo>((Func<PageInfo, bool>) (p => p.Type == PageType.FrontCover)));
-              this._endPage = this._pageFileList.IndexOf(this._pageFileList.Last<PageInfo>((Func<PageInfo, bool>) (p => p.Type == PageType.BackCover)));
+              this._startPage = this._pageFileList.IndexOf(this._pageFileList.First<PageInfo>(p => p.Type == PageType.FrontCover));
+              this._endPage = this._pageFileList.IndexOf(this._pageFileList.Last<PageInfo>(p => p.Type == PageType.BackCover));
             }
             // A negative index, such as the -1 from Initialize(), opens at _startPage.
             this._currentPage = defaultOpenedPageDataIndex >= 0 ? defaultOpenedPageDataIndex : this._startPage;
@@ -643,8 +643,8 @@ namespace NorsaVex.Control
 
     private bool CheckPageDataList()
     {
-      PageInfo pageInfo1 = this._pageFileList.FirstOrDefault<PageInfo>((Func<PageInfo, bool>) (info => info.Type == PageType.FrontCover));
-      PageInfo pageInfo2 = this._pageFileList.FirstOrDefault<PageInfo>((Func<PageInfo, bool>) (info => info.Type == PageType.BackCover));
+      PageInfo pageInfo1 = this._pageFileList.FirstOrDefault<PageInfo>(info => info.Type == PageType.FrontCover);
+      PageInfo pageInfo2 = this._pageFileList.FirstOrDefault<PageInfo>(info => info.Type == PageType.BackCover);
       // Auto mode adds its own dummy covers, so supplied covers are rejected there. Manual mode
       // requires both. A missing entry is detected by an empty FileName.
       if (this._mode.Equals((object) PreviewMode.Manual))
@@ -667,7 +667,7 @@ namespace NorsaVex.Control
       }
       else
       {
-        PageInfo pageInfo3 = this._pageFileList.FirstOrDefault<PageInfo>((Func<PageInfo, bool>) (info => info.Type == PageType.Middle));
+        PageInfo pageInfo3 = this._pageFileList.FirstOrDefault<PageInfo>(info => info.Type == PageType.Middle);
         if (string.IsNullOrEmpty(pageInfo3.FileName))
         {
           this._log.WriteLog(LogLevel.ERROR, "Middle pageinfo must exist at least one.");
