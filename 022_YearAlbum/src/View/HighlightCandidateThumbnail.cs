@@ -225,12 +225,12 @@ namespace YearAlbum.View
             if (image != null)
             {
                 // Uses float division so small ratios are not truncated to zero.
-                float val = ((float) w) / ((float) image.Width);
-                float num2 = ((float) h) / ((float) image.Height);
-                float num3 = Math.Min(val, num2);
-                val = image.Width * num3;
-                num2 = image.Height * num3;
-                g.DrawImage(image, x + (((((float) w) - val) / 2f)), y + (((((float) h) - num2) / 2f)), val, num2);
+                float drawWidth = ((float) w) / ((float) image.Width);
+                float drawHeight = ((float) h) / ((float) image.Height);
+                float scale = Math.Min(drawWidth, drawHeight);
+                drawWidth = image.Width * scale;
+                drawHeight = image.Height * scale;
+                g.DrawImage(image, x + (((((float) w) - drawWidth) / 2f)), y + (((((float) h) - drawHeight) / 2f)), drawWidth, drawHeight);
             }
         }
 
