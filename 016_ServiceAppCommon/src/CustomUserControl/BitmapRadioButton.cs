@@ -596,23 +596,22 @@ namespace ServiceApp.Common.CustomUserControl
 
 			Point pt = e.Location;
 			Point ptSize;
-			bool IsOutSide;
+			bool isInside;
 			ptSize = new Point();
 
 			//マウスがコントロールの外ならば、ボタンの状態をPUSHにしない
 			ptSize.X = this.Size.Width;
 			ptSize.Y = this.Size.Height;
-			IsOutSide = false;
-			// Despite its name, IsOutSide is true when the pointer is strictly inside the control;
-			// a point on the edge counts as outside.
+			isInside = false;
+			// A point on the edge counts as outside.
 			if (0 < pt.X && pt.X < ptSize.X
 				&& 0 < pt.Y && pt.Y < ptSize.Y) {
-				IsOutSide = true;
+				isInside = true;
 			}
 
 			// While the left button is held, moving back inside shows the pressed image again, and
 			// moving out shows the normal image.
-			if (IsOutSide) {
+			if (isInside) {
 				if (_mousePushed) {
 					ToPush();
 				}
