@@ -673,10 +673,10 @@ namespace ServiceApp.Common.CustomUserControl
             System.Drawing.Point ptn = e.Location;
             System.Drawing.Point pt1;
             pt1 = default(System.Drawing.Point);
-            bool bColor;
+            bool isInside;
             pt1.X = this.Size.Width;
             pt1.Y = this.Size.Height;
-            bColor = false;
+            isInside = false;
 
             // Strict bounds: a pointer on column 0 or row 0, or at Width or Height, counts as
             // outside and reverts to the wait image.
@@ -684,10 +684,10 @@ namespace ServiceApp.Common.CustomUserControl
             {
                 if (0 < ptn.Y && ptn.Y < pt1.Y)
                 {
-                    bColor = true;
+                    isInside = true;
                 }
             }
-            if (bColor == true)
+            if (isInside == true)
             {
                 // mouseが押されていたらPushにする
                 if (this._mousePushed == true)
