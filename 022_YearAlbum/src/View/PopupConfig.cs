@@ -59,22 +59,22 @@ namespace YearAlbum.View
             this.btn_ok = new System.Windows.Forms.Button();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.groupCache = new System.Windows.Forms.GroupBox();
             this.btn_DeleteCash = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.labelCache = new System.Windows.Forms.Label();
+            this.groupSave = new System.Windows.Forms.GroupBox();
             this.cmb_Save = new System.Windows.Forms.ComboBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelSave = new System.Windows.Forms.Label();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.check_autoLogin = new System.Windows.Forms.CheckBox();
-            this.label5 = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.labelPassword = new System.Windows.Forms.Label();
+            this.labelMail = new System.Windows.Forms.Label();
+            this.labelLogin = new System.Windows.Forms.Label();
             this.tabPage3 = new System.Windows.Forms.TabPage();
-            this.label10 = new System.Windows.Forms.Label();
-            this.label9 = new System.Windows.Forms.Label();
+            this.labelPort = new System.Windows.Forms.Label();
+            this.labelHost = new System.Windows.Forms.Label();
             this.check_Proxy = new System.Windows.Forms.CheckBox();
-            this.label8 = new System.Windows.Forms.Label();
+            this.labelNetwork = new System.Windows.Forms.Label();
             this.tabPage4 = new System.Windows.Forms.TabPage();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
             this.btn_oss = new System.Windows.Forms.Button();
@@ -91,8 +91,8 @@ namespace YearAlbum.View
             this.text_host = new OneByteCharacterTextBox();
             this.tabControl.SuspendLayout();
             this.tabPage1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.groupCache.SuspendLayout();
+            this.groupSave.SuspendLayout();
             this.tabPage2.SuspendLayout();
             this.tabPage3.SuspendLayout();
             this.tabPage4.SuspendLayout();
@@ -148,8 +148,8 @@ namespace YearAlbum.View
             // 
             // tabPage1
             // 
-            this.tabPage1.Controls.Add(this.groupBox2);
-            this.tabPage1.Controls.Add(this.groupBox1);
+            this.tabPage1.Controls.Add(this.groupCache);
+            this.tabPage1.Controls.Add(this.groupSave);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
@@ -158,16 +158,16 @@ namespace YearAlbum.View
             this.tabPage1.Text = Setting.Default.tab1_text;
             this.tabPage1.UseVisualStyleBackColor = true;
             // 
-            // groupBox2
+            // groupCache
             // 
-            this.groupBox2.Controls.Add(this.btn_DeleteCash);
-            this.groupBox2.Controls.Add(this.label2);
-            this.groupBox2.Location = new System.Drawing.Point(25, 107);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(378, 84);
-            this.groupBox2.TabIndex = 1;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = Setting.Default.group_Cache_text;
+            this.groupCache.Controls.Add(this.btn_DeleteCash);
+            this.groupCache.Controls.Add(this.labelCache);
+            this.groupCache.Location = new System.Drawing.Point(25, 107);
+            this.groupCache.Name = "groupCache";
+            this.groupCache.Size = new System.Drawing.Size(378, 84);
+            this.groupCache.TabIndex = 1;
+            this.groupCache.TabStop = false;
+            this.groupCache.Text = Setting.Default.group_Cache_text;
             // 
             // btn_DeleteCash
             // 
@@ -179,25 +179,25 @@ namespace YearAlbum.View
             this.btn_DeleteCash.UseVisualStyleBackColor = true;
             this.btn_DeleteCash.Click += new System.EventHandler(this.btn_DeleteCash_Click);
             // 
-            // label2
+            // labelCache
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(33, 30);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(223, 12);
-            this.label2.TabIndex = 0;
-            this.label2.Text = Setting.Default.label_Cashe_text;
+            this.labelCache.AutoSize = true;
+            this.labelCache.Location = new System.Drawing.Point(33, 30);
+            this.labelCache.Name = "labelCache";
+            this.labelCache.Size = new System.Drawing.Size(223, 12);
+            this.labelCache.TabIndex = 0;
+            this.labelCache.Text = Setting.Default.label_Cashe_text;
             // 
-            // groupBox1
+            // groupSave
             // 
-            this.groupBox1.Controls.Add(this.cmb_Save);
-            this.groupBox1.Controls.Add(this.label1);
-            this.groupBox1.Location = new System.Drawing.Point(25, 17);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(378, 76);
-            this.groupBox1.TabIndex = 0;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = Setting.Default.group_Save_text;
+            this.groupSave.Controls.Add(this.cmb_Save);
+            this.groupSave.Controls.Add(this.labelSave);
+            this.groupSave.Location = new System.Drawing.Point(25, 17);
+            this.groupSave.Name = "groupSave";
+            this.groupSave.Size = new System.Drawing.Size(378, 76);
+            this.groupSave.TabIndex = 0;
+            this.groupSave.TabStop = false;
+            this.groupSave.Text = Setting.Default.group_Save_text;
             // 
             // cmb_Save
             // 
@@ -208,22 +208,22 @@ namespace YearAlbum.View
             this.cmb_Save.Size = new System.Drawing.Size(121, 20);
             this.cmb_Save.TabIndex = 1;
             // 
-            // label1
+            // labelSave
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(33, 37);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(113, 12);
-            this.label1.TabIndex = 0;
-            this.label1.Text = Setting.Default.label_Save_text;
+            this.labelSave.AutoSize = true;
+            this.labelSave.Location = new System.Drawing.Point(33, 37);
+            this.labelSave.Name = "labelSave";
+            this.labelSave.Size = new System.Drawing.Size(113, 12);
+            this.labelSave.TabIndex = 0;
+            this.labelSave.Text = Setting.Default.label_Save_text;
             // 
             // tabPage2
             // 
             this.tabPage2.Controls.Add(this.text_password);
             this.tabPage2.Controls.Add(this.check_autoLogin);
-            this.tabPage2.Controls.Add(this.label5);
-            this.tabPage2.Controls.Add(this.label4);
-            this.tabPage2.Controls.Add(this.label3);
+            this.tabPage2.Controls.Add(this.labelPassword);
+            this.tabPage2.Controls.Add(this.labelMail);
+            this.tabPage2.Controls.Add(this.labelLogin);
             this.tabPage2.Controls.Add(this.text_mail);
             this.tabPage2.Location = new System.Drawing.Point(4, 22);
             this.tabPage2.Name = "tabPage2";
@@ -243,41 +243,41 @@ namespace YearAlbum.View
             this.check_autoLogin.Text = Setting.Default.check_autoLogin_text;
             this.check_autoLogin.UseVisualStyleBackColor = true;
             // 
-            // label5
+            // labelPassword
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(48, 111);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(52, 12);
-            this.label5.TabIndex = 2;
-            this.label5.Text = Setting.Default.label_password_text;
+            this.labelPassword.AutoSize = true;
+            this.labelPassword.Location = new System.Drawing.Point(48, 111);
+            this.labelPassword.Name = "labelPassword";
+            this.labelPassword.Size = new System.Drawing.Size(52, 12);
+            this.labelPassword.TabIndex = 2;
+            this.labelPassword.Text = Setting.Default.label_password_text;
             // 
-            // label4
+            // labelMail
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(48, 56);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(69, 12);
-            this.label4.TabIndex = 1;
-            this.label4.Text = Setting.Default.label_mail_text;
+            this.labelMail.AutoSize = true;
+            this.labelMail.Location = new System.Drawing.Point(48, 56);
+            this.labelMail.Name = "labelMail";
+            this.labelMail.Size = new System.Drawing.Size(69, 12);
+            this.labelMail.TabIndex = 1;
+            this.labelMail.Text = Setting.Default.label_mail_text;
             // 
-            // label3
+            // labelLogin
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(23, 21);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(174, 12);
-            this.label3.TabIndex = 0;
-            this.label3.Text = Setting.Default.label_login_text;
+            this.labelLogin.AutoSize = true;
+            this.labelLogin.Location = new System.Drawing.Point(23, 21);
+            this.labelLogin.Name = "labelLogin";
+            this.labelLogin.Size = new System.Drawing.Size(174, 12);
+            this.labelLogin.TabIndex = 0;
+            this.labelLogin.Text = Setting.Default.label_login_text;
             // 
             // tabPage3
             // 
             this.tabPage3.Controls.Add(this.text_port);
             this.tabPage3.Controls.Add(this.text_host);
-            this.tabPage3.Controls.Add(this.label10);
-            this.tabPage3.Controls.Add(this.label9);
+            this.tabPage3.Controls.Add(this.labelPort);
+            this.tabPage3.Controls.Add(this.labelHost);
             this.tabPage3.Controls.Add(this.check_Proxy);
-            this.tabPage3.Controls.Add(this.label8);
+            this.tabPage3.Controls.Add(this.labelNetwork);
             this.tabPage3.Location = new System.Drawing.Point(4, 22);
             this.tabPage3.Name = "tabPage3";
             this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
@@ -286,23 +286,23 @@ namespace YearAlbum.View
             this.tabPage3.Text = Setting.Default.tab3_text;
             this.tabPage3.UseVisualStyleBackColor = true;
             // 
-            // label10
+            // labelPort
             // 
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(82, 128);
-            this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(33, 12);
-            this.label10.TabIndex = 3;
-            this.label10.Text = Setting.Default.label_port_text;
+            this.labelPort.AutoSize = true;
+            this.labelPort.Location = new System.Drawing.Point(82, 128);
+            this.labelPort.Name = "labelPort";
+            this.labelPort.Size = new System.Drawing.Size(33, 12);
+            this.labelPort.TabIndex = 3;
+            this.labelPort.Text = Setting.Default.label_port_text;
             // 
-            // label9
+            // labelHost
             // 
-            this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(82, 74);
-            this.label9.Name = "label9";
-            this.label9.Size = new System.Drawing.Size(41, 12);
-            this.label9.TabIndex = 2;
-            this.label9.Text = Setting.Default.label_host_text;
+            this.labelHost.AutoSize = true;
+            this.labelHost.Location = new System.Drawing.Point(82, 74);
+            this.labelHost.Name = "labelHost";
+            this.labelHost.Size = new System.Drawing.Size(41, 12);
+            this.labelHost.TabIndex = 2;
+            this.labelHost.Text = Setting.Default.label_host_text;
             // 
             // check_Proxy
             // 
@@ -315,14 +315,14 @@ namespace YearAlbum.View
             this.check_Proxy.UseVisualStyleBackColor = true;
             this.check_Proxy.CheckedChanged += new System.EventHandler(this.check_Proxy_CheckedChanged);
             // 
-            // label8
+            // labelNetwork
             // 
-            this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(37, 27);
-            this.label8.Name = "label8";
-            this.label8.Size = new System.Drawing.Size(126, 12);
-            this.label8.TabIndex = 0;
-            this.label8.Text = Setting.Default.label_network_text;
+            this.labelNetwork.AutoSize = true;
+            this.labelNetwork.Location = new System.Drawing.Point(37, 27);
+            this.labelNetwork.Name = "labelNetwork";
+            this.labelNetwork.Size = new System.Drawing.Size(126, 12);
+            this.labelNetwork.TabIndex = 0;
+            this.labelNetwork.Text = Setting.Default.label_network_text;
             // 
             // tabPage4
             // 
@@ -484,10 +484,10 @@ namespace YearAlbum.View
             this.Load += new System.EventHandler(this.PopupConfig_Load);
             this.tabControl.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.groupCache.ResumeLayout(false);
+            this.groupCache.PerformLayout();
+            this.groupSave.ResumeLayout(false);
+            this.groupSave.PerformLayout();
             this.tabPage2.ResumeLayout(false);
             this.tabPage2.PerformLayout();
             this.tabPage3.ResumeLayout(false);
@@ -509,24 +509,24 @@ namespace YearAlbum.View
         private Button btn_ok;
         private Button btn_cancel;
         private Button btn_accept;
-        private GroupBox groupBox2;
-        private GroupBox groupBox1;
-        private Label label1;
-        private Label label2;
+        private GroupBox groupCache;
+        private GroupBox groupSave;
+        private Label labelSave;
+        private Label labelCache;
         private Button btn_DeleteCash;
         private ComboBox cmb_Save;
-        private Label label3;
-        private Label label4;
-        private Label label5;
+        private Label labelLogin;
+        private Label labelMail;
+        private Label labelPassword;
         private GroupBox groupBox3;
         private GroupBox groupBox4;
         private Button btn_oss;
         private Label label7;
         private Label label6;
-        private Label label10;
-        private Label label9;
+        private Label labelPort;
+        private Label labelHost;
         private CheckBox check_Proxy;
-        private Label label8;
+        private Label labelNetwork;
         private CheckBox check_autoLogin;
         private Label lbl_SoftwareVersion;
         private TabPage tabPage5;
