@@ -31,7 +31,7 @@ namespace YearAlbum.View
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageScreen0401));
             this.axShockwaveFlash1 = new AxShockwaveFlashObjects.AxShockwaveFlash();
-            this.ioAnalysisIndicator1 = new YearAlbum.View.IOAnalysisIndicator();
+            this.ioAnalysisIndicator = new YearAlbum.View.IOAnalysisIndicator();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.axShockwaveFlash1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -47,17 +47,17 @@ namespace YearAlbum.View
             this.axShockwaveFlash1.Size = new System.Drawing.Size(725, 395);
             this.axShockwaveFlash1.TabIndex = 0;
             // 
-            // ioAnalysisIndicator1
+            // ioAnalysisIndicator
             // 
-            this.ioAnalysisIndicator1.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.ioAnalysisIndicator1.BackgroundImage = System.Drawing.Image.FromFile(UDE.CAMERAIMG3.Settings.IOAnalysisIndicatorSetting.Default.bg_ImagePath);
-            this.ioAnalysisIndicator1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.ioAnalysisIndicator1.Location = new System.Drawing.Point(116, 510);
-            this.ioAnalysisIndicator1.Name = "ioAnalysisIndicator1";
-            this.ioAnalysisIndicator1.Percent = 0;
-            this.ioAnalysisIndicator1.RemainingTime = 0;
-            this.ioAnalysisIndicator1.Size = new System.Drawing.Size(776, 82);
-            this.ioAnalysisIndicator1.TabIndex = 1;
+            this.ioAnalysisIndicator.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.ioAnalysisIndicator.BackgroundImage = System.Drawing.Image.FromFile(UDE.CAMERAIMG3.Settings.IOAnalysisIndicatorSetting.Default.bg_ImagePath);
+            this.ioAnalysisIndicator.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.ioAnalysisIndicator.Location = new System.Drawing.Point(116, 510);
+            this.ioAnalysisIndicator.Name = "ioAnalysisIndicator";
+            this.ioAnalysisIndicator.Percent = 0;
+            this.ioAnalysisIndicator.RemainingTime = 0;
+            this.ioAnalysisIndicator.Size = new System.Drawing.Size(776, 82);
+            this.ioAnalysisIndicator.TabIndex = 1;
             // 
             // pictureBox1
             // 
@@ -76,7 +76,7 @@ namespace YearAlbum.View
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.Controls.Add(this.pictureBox1);
-            this.Controls.Add(this.ioAnalysisIndicator1);
+            this.Controls.Add(this.ioAnalysisIndicator);
             this.Controls.Add(this.axShockwaveFlash1);
             this.Name = "PageScreen0401";
             this.Size = new System.Drawing.Size(1024, 622);
@@ -90,7 +90,7 @@ namespace YearAlbum.View
         #endregion
 
         private AxShockwaveFlashObjects.AxShockwaveFlash axShockwaveFlash1;
-        private IOAnalysisIndicator ioAnalysisIndicator1;
+        private IOAnalysisIndicator ioAnalysisIndicator;
         private System.Windows.Forms.PictureBox pictureBox1;
     }
 }

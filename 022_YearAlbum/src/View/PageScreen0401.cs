@@ -93,10 +93,10 @@ namespace YearAlbum.View
 				axShockwaveFlash1.Quality = ServiceData.GetInstance().Config.FlashQuality;
 
 				// プログレスバー情報init
-				this.ioAnalysisIndicator1.Location = PageScreen0401Setting.Default.progressBar_Location;
-				this.ioAnalysisIndicator1.Anchor = PageScreen0401Setting.Default.progressBar_Anchor;
-				this.ioAnalysisIndicator1.Size = PageScreen0401Setting.Default.progressBar_Size;
-				this.ioAnalysisIndicator1.OnReadClick += new EventHandler(ioAnalysisIndicator1_OnReadClick);
+				this.ioAnalysisIndicator.Location = PageScreen0401Setting.Default.progressBar_Location;
+				this.ioAnalysisIndicator.Anchor = PageScreen0401Setting.Default.progressBar_Anchor;
+				this.ioAnalysisIndicator.Size = PageScreen0401Setting.Default.progressBar_Size;
+				this.ioAnalysisIndicator.OnReadClick += new EventHandler(ioAnalysisIndicator_OnReadClick);
 
 				//文字帯の位置init
 				this.pictureBox1.Anchor = PageScreen0401Setting.Default.img_HeaderTitle_Anchor;
@@ -215,7 +215,7 @@ namespace YearAlbum.View
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		void ioAnalysisIndicator1_OnReadClick(object sender, EventArgs e)
+		void ioAnalysisIndicator_OnReadClick(object sender, EventArgs e)
 		{
 			// ユーザにより読込中キャンセルした場合、AnalyzeImages に保存されている画像データは不正（つまり、表示と内部が一致していないため）。
 			// 再遷移時に AnalyzeImages がクリアされずに画像解析が行われると画像を２重にappendしてしまうので、
@@ -274,16 +274,16 @@ namespace YearAlbum.View
 				// The task list is built from display data (broken and missing images excluded),
 				// and ImageCount is taken from the same list.
 				analyzeCtrl.AddImageAnalyzeTaskList(imageData, true);
-				this.ioAnalysisIndicator1.ImageCount = imageData.Count;
+				this.ioAnalysisIndicator.ImageCount = imageData.Count;
 
-				this.ioAnalysisIndicator1.Percent = 0;
-				this.ioAnalysisIndicator1.RemainingTime = this.analyzeCtrl.GetAnalyzeRemainingTime();
-				this.ioAnalysisIndicator1.UpdateNecessary();
+				this.ioAnalysisIndicator.Percent = 0;
+				this.ioAnalysisIndicator.RemainingTime = this.analyzeCtrl.GetAnalyzeRemainingTime();
+				this.ioAnalysisIndicator.UpdateNecessary();
 
 				analyzeCtrl.OpenProcess(isFaceDetectedImageOnly);
-				this.ioAnalysisIndicator1.Disable = false;
+				this.ioAnalysisIndicator.Disable = false;
 
-				this.ioAnalysisIndicator1.Refresh();
+				this.ioAnalysisIndicator.Refresh();
 			}
 			finally
 			{
@@ -333,12 +333,12 @@ namespace YearAlbum.View
 
 				// The indicator is only redrawn when either shown value actually changes, so
 				// repeated identical reports cost nothing.
-				if (ioAnalysisIndicator1.Percent != visibleIoAnalizeProgress || ioAnalysisIndicator1.RemainingTime != analyzeInfo.RemainingTime)
+				if (ioAnalysisIndicator.Percent != visibleIoAnalizeProgress || ioAnalysisIndicator.RemainingTime != analyzeInfo.RemainingTime)
 				{
 
-					this.ioAnalysisIndicator1.Percent = visibleIoAnalizeProgress;
-					this.ioAnalysisIndicator1.RemainingTime = analyzeInfo.RemainingTime;
-					this.ioAnalysisIndicator1.UpdateNecessary();
+					this.ioAnalysisIndicator.Percent = visibleIoAnalizeProgress;
+					this.ioAnalysisIndicator.RemainingTime = analyzeInfo.RemainingTime;
+					this.ioAnalysisIndicator.UpdateNecessary();
 				}
 				
 			}
@@ -380,8 +380,8 @@ namespace YearAlbum.View
 					NorsaVex.Log.LogWriterCS.Instance.WriteLog(NorsaVex.Interfaces.LogLevel.Debug, "Event Invoked");
 					return;
 				}
-				this.ioAnalysisIndicator1.Disable = true;
-				this.ioAnalysisIndicator1.Refresh();
+				this.ioAnalysisIndicator.Disable = true;
+				this.ioAnalysisIndicator.Refresh();
 
 				if (this.HasThreadException(analyzeCtrl.ThreadError))
 				{
@@ -392,9 +392,9 @@ namespace YearAlbum.View
 				// otherwise. In the second case the last 10 is left for
 				// NewCreateBookThreadCompleted, which sets 100.
 				int ProgressBarMaxValue = (ServiceData.GetInstance().CommonData.ScreenData.IsAddMedia ? 100 : 90);
-				this.ioAnalysisIndicator1.Percent = ProgressBarMaxValue;
+				this.ioAnalysisIndicator.Percent = ProgressBarMaxValue;
 
-				this.ioAnalysisIndicator1.UpdateNecessary();
+				this.ioAnalysisIndicator.UpdateNecessary();
 
 				// A restarted album skips the total-count check and book creation, and goes
 				// straight to the next screen once the layout check passes.
@@ -909,8 +909,8 @@ namespace YearAlbum.View
 					return;
 				}
 
-				this.ioAnalysisIndicator1.Percent = 100;
-				this.ioAnalysisIndicator1.UpdateNecessary();
+				this.ioAnalysisIndicator.Percent = 100;
+				this.ioAnalysisIndicator.UpdateNecessary();
 				
 				ServiceData.GetInstance().CommonData.ScreenData.IsFaceDetectedImageOnly = isFaceDetectedImageOnly;
 				ServiceData.GetInstance().CommonData.ScreenData.PrevScreenIDForPreviewer = ScreenID;
