@@ -32,9 +32,9 @@ namespace YearAlbum.View
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageScreen0401));
             this.axShockwaveFlash1 = new AxShockwaveFlashObjects.AxShockwaveFlash();
             this.ioAnalysisIndicator = new YearAlbum.View.IOAnalysisIndicator();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.picHeadTitle = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.axShockwaveFlash1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picHeadTitle)).BeginInit();
             this.SuspendLayout();
             // 
             // axShockwaveFlash1
@@ -59,30 +59,30 @@ namespace YearAlbum.View
             this.ioAnalysisIndicator.Size = new System.Drawing.Size(776, 82);
             this.ioAnalysisIndicator.TabIndex = 1;
             // 
-            // pictureBox1
+            // picHeadTitle
             // 
-            this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.picHeadTitle.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictureBox1.Location = new System.Drawing.Point(0, 31);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(1008, 52);
-            this.pictureBox1.TabIndex = 2;
-            this.pictureBox1.TabStop = false;
-            this.pictureBox1.WaitOnLoad = true;
+            this.picHeadTitle.Location = new System.Drawing.Point(0, 31);
+            this.picHeadTitle.Name = "picHeadTitle";
+            this.picHeadTitle.Size = new System.Drawing.Size(1008, 52);
+            this.picHeadTitle.TabIndex = 2;
+            this.picHeadTitle.TabStop = false;
+            this.picHeadTitle.WaitOnLoad = true;
             // 
             // PageScreen0401
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Control;
-            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.picHeadTitle);
             this.Controls.Add(this.ioAnalysisIndicator);
             this.Controls.Add(this.axShockwaveFlash1);
             this.Name = "PageScreen0401";
             this.Size = new System.Drawing.Size(1024, 622);
             this.Load += new System.EventHandler(this.PageScreen0401_Load);
             ((System.ComponentModel.ISupportInitialize)(this.axShockwaveFlash1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picHeadTitle)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -91,6 +91,6 @@ namespace YearAlbum.View
 
         private AxShockwaveFlashObjects.AxShockwaveFlash axShockwaveFlash1;
         private IOAnalysisIndicator ioAnalysisIndicator;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picHeadTitle;
     }
 }

@@ -99,10 +99,10 @@ namespace YearAlbum.View
 				this.ioAnalysisIndicator.OnReadClick += new EventHandler(ioAnalysisIndicator_OnReadClick);
 
 				//文字帯の位置init
-				this.pictureBox1.Anchor = PageScreen0401Setting.Default.img_HeaderTitle_Anchor;
-				this.pictureBox1.Location = PageScreen0401Setting.Default.img_HeaderTitle_Location;
-				this.pictureBox1.Size = PageScreen0401Setting.Default.img_HeaderTitle_Size;
-				this.pictureBox1.ImageLocation = PageScreen0401Setting.Default.img_HeaderTitle_ImagePath;
+				this.picHeadTitle.Anchor = PageScreen0401Setting.Default.img_HeaderTitle_Anchor;
+				this.picHeadTitle.Location = PageScreen0401Setting.Default.img_HeaderTitle_Location;
+				this.picHeadTitle.Size = PageScreen0401Setting.Default.img_HeaderTitle_Size;
+				this.picHeadTitle.ImageLocation = PageScreen0401Setting.Default.img_HeaderTitle_ImagePath;
 				
 				ServiceApp.Common.Data.CommonData.GetInstance().ScreenData.IsLayoutWithJFIFImage = false;
 			}
