@@ -67,8 +67,6 @@ namespace YearAlbum.Controller
             //写真数が全体の最小値未満のとき
             if (imageCount < imageCountMinTotal)
             {
-                // boot006 is read here but never used in this branch.
-                BootData boot006 = Model.ServiceData.GetInstance().CommonData.BootData;
                 //写真が足りないよ！
                 ShowInformationDialog(YearAlbum.View.PopupI001.InformationType.Info001);
                 return PageCountCheckResultValue.PageRangeOver;
