@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Security.Cryptography;
 
-internal class Module1
+internal class CopyrightEncryption
 {
 	internal static byte[] EncryptBytes(byte[] source, byte[] Key, byte[] IV)
 	{
@@ -337,4 +337,4 @@ internal class Module1
 		}
 	}//MTD_FileReadBMPFunc
 
-}//Module1
+}//CopyrightEncryption
