@@ -101,25 +101,25 @@ internal class CopyrightEncryption
 		try
 		{
 			FileStream fileStream = new FileStream(new string(pInputFilename), FileMode.Open, FileAccess.Read);
-			int num = (int)fileStream.Length;
-			int num2 = num % 16;
-			int num3;
-			if (num2 != 0)
+			int fileLength = (int)fileStream.Length;
+			int remainder = fileLength % 16;
+			int paddedLength;
+			if (remainder != 0)
 			{
-				num3 = num - num2 + 16;
+				paddedLength = fileLength - remainder + 16;
 			}
 			else
 			{
-				num3 = num;
+				paddedLength = fileLength;
 			}
-			num = num3;
-			byte[] array = new byte[num3];
-			fileStream.Read(array, 0, num3);
+			fileLength = paddedLength;
+			byte[] plainBytes = new byte[paddedLength];
+			fileStream.Read(plainBytes, 0, paddedLength);
 			fileStream.Close();
 			RijndaelManaged rijndaelManaged = new RijndaelManaged();
 			rijndaelManaged.KeySize = 128;
 			rijndaelManaged.GenerateKey();
-			byte[] array2 = new byte[16]
+			byte[] iv = new byte[16]
 			{
 				0,
 				1,
@@ -138,10 +138,10 @@ internal class CopyrightEncryption
 				14,
 				15
 			};
-			rijndaelManaged.IV = array2;
-			byte[] array3 = EncryptBytes(array, rijndaelManaged.Key, rijndaelManaged.IV);
+			rijndaelManaged.IV = iv;
+			byte[] encryptedBytes = EncryptBytes(plainBytes, rijndaelManaged.Key, rijndaelManaged.IV);
 			fileStream = new FileStream(new string(pOutputFilename), FileMode.Create, FileAccess.Write);
-			fileStream.Write(array3, 0, array3.Length);
+			fileStream.Write(encryptedBytes, 0, encryptedBytes.Length);
 			fileStream.Close();
 			byte[] key = rijndaelManaged.Key;
 			fileStream = new FileStream(new string(pKeyFilename), FileMode.Create, FileAccess.Write);
@@ -163,7 +163,7 @@ internal class CopyrightEncryption
 	{
 		try
 		{
-			int num;
+			int i;
 			int result;
 			if (pOutputGraphStream == null)
 			{
@@ -173,24 +173,24 @@ internal class CopyrightEncryption
 			else
 			{
 				FileStream fileStream = new FileStream(new string(pInputFilename), FileMode.Open, FileAccess.Read);
-				int num2 = (int)fileStream.Length;
-				int num3 = num2 % 16;
-				int num4;
-				if (num3 != 0)
+				int fileLength = (int)fileStream.Length;
+				int remainder = fileLength % 16;
+				int paddedLength;
+				if (remainder != 0)
 				{
-					num4 = num2 - num3 + 16;
+					paddedLength = fileLength - remainder + 16;
 				}
 				else
 				{
-					num4 = num2;
+					paddedLength = fileLength;
 				}
-				num2 = num4;
-				byte[] array = new byte[num4];
-				fileStream.Read(array, 0, array.Length);
+				fileLength = paddedLength;
+				byte[] encryptedBytes = new byte[paddedLength];
+				fileStream.Read(encryptedBytes, 0, encryptedBytes.Length);
 				fileStream.Close();
 				RijndaelManaged rijndaelManaged = new RijndaelManaged();
 				rijndaelManaged.KeySize = 128;
-				byte[] array2 = new byte[16]
+				byte[] iv = new byte[16]
 				{
 					0,
 					1,
@@ -209,45 +209,45 @@ internal class CopyrightEncryption
 					14,
 					15
 				};
-				rijndaelManaged.IV = array2;
+				rijndaelManaged.IV = iv;
 				fileStream = new FileStream(new string(pKeyFilename), FileMode.Open, FileAccess.Read);
-				byte[] array3 = new byte[(int)fileStream.Length];
-				fileStream.Read(array3, 0, array3.Length);
+				byte[] key = new byte[(int)fileStream.Length];
+				fileStream.Read(key, 0, key.Length);
 				fileStream.Close();
-				rijndaelManaged.Key = array3;
-				byte[] array4 = DecryptBytes(array, rijndaelManaged.Key, rijndaelManaged.IV);
-				if (array4[0] != 66 && array4[1] != 77)
+				rijndaelManaged.Key = key;
+				byte[] decryptedBytes = DecryptBytes(encryptedBytes, rijndaelManaged.Key, rijndaelManaged.IV);
+				if (decryptedBytes[0] != 66 && decryptedBytes[1] != 77)
 				{
-					num = 0;
-					while (num < array4.Length)
+					i = 0;
+					while (i < decryptedBytes.Length)
 					{
-						pOutputGraphStream[num] = array4[num];
-						num++;
+						pOutputGraphStream[i] = decryptedBytes[i];
+						i++;
 					}
-					MemoryStream value = new MemoryStream(array4);
-					Bitmap bitmap = new Bitmap(value);
+					MemoryStream decryptedStream = new MemoryStream(decryptedBytes);
+					Bitmap bitmap = new Bitmap(decryptedStream);
 					MemoryStream memoryStream = new MemoryStream();
 					bitmap.Save(memoryStream, ImageFormat.Bmp);
-					byte[] array5 = memoryStream.ToArray();
-					if (value != null)
+					byte[] bmpBytes = memoryStream.ToArray();
+					if (decryptedStream != null)
 					{
-						value.Close();
+						decryptedStream.Close();
 					}
 					if (memoryStream != null)
 					{
 						memoryStream.Close();
 					}
-					result = -array5.Length;
+					result = -bmpBytes.Length;
 				}
 				else
 				{
-					int num5 = 0;
-					while (num5 < array4.Length)
+					int j = 0;
+					while (j < decryptedBytes.Length)
 					{
-						pOutputGraphStream[num5] = array4[num5];
-						num5++;
+						pOutputGraphStream[j] = decryptedBytes[j];
+						j++;
 					}
-					result = array4.Length;
+					result = decryptedBytes.Length;
 				}
 			}
 			return result;
@@ -272,12 +272,12 @@ internal class CopyrightEncryption
 		try
 		{
 			FileStream fileStream = new FileStream(new string(pInputFilename), FileMode.Open, FileAccess.Read);
-			byte[] array = new byte[(int)fileStream.Length];
-			fileStream.Read(array, 0, array.Length);
+			byte[] encryptedBytes = new byte[(int)fileStream.Length];
+			fileStream.Read(encryptedBytes, 0, encryptedBytes.Length);
 			fileStream.Close();
 			RijndaelManaged rijndaelManaged = new RijndaelManaged();
 			rijndaelManaged.KeySize = 128;
-			byte[] array2 = new byte[16]
+			byte[] iv = new byte[16]
 			{
 				0,
 				1,
@@ -296,36 +296,36 @@ internal class CopyrightEncryption
 				14,
 				15
 			};
-			rijndaelManaged.IV = array2;
+			rijndaelManaged.IV = iv;
 			fileStream = new FileStream(new string(pKeyFilename), FileMode.Open, FileAccess.Read);
-			byte[] array3 = new byte[(int)fileStream.Length];
-			fileStream.Read(array3, 0, array3.Length);
+			byte[] key = new byte[(int)fileStream.Length];
+			fileStream.Read(key, 0, key.Length);
 			fileStream.Close();
-			rijndaelManaged.Key = array3;
-			MemoryStream value = new MemoryStream(DecryptBytes(array, rijndaelManaged.Key, rijndaelManaged.IV));
-			Bitmap bitmap = new Bitmap(value);
+			rijndaelManaged.Key = key;
+			MemoryStream decryptedStream = new MemoryStream(DecryptBytes(encryptedBytes, rijndaelManaged.Key, rijndaelManaged.IV));
+			Bitmap bitmap = new Bitmap(decryptedStream);
 			MemoryStream memoryStream = new MemoryStream();
 			bitmap.Save(memoryStream, ImageFormat.Bmp);
-			byte[] array4 = memoryStream.ToArray();
+			byte[] bmpBytes = memoryStream.ToArray();
 			if (pOutputGraphStream == null)
 			{
-				return array4.Length;
+				return bmpBytes.Length;
 			}
-			int num = 0;
-			while (num < array4.Length)
+			int i = 0;
+			while (i < bmpBytes.Length)
 			{
-				pOutputGraphStream[num] = array4[num];
-				num++;
+				pOutputGraphStream[i] = bmpBytes[i];
+				i++;
 			}
-			if (value != null)
+			if (decryptedStream != null)
 			{
-				value.Close();
+				decryptedStream.Close();
 			}
 			if (memoryStream != null)
 			{
 				memoryStream.Close();
 			}
-			return array4.Length;
+			return bmpBytes.Length;
 		}
 		catch (Exception e)
 		{
