@@ -104,28 +104,28 @@ namespace ServiceApp.Common.Controller
                 }
                 if (composeFlg)
                 {
-                    List<Frame> list2 = targetPage.FrameList.Where<Frame>(x => x.Type == FrameType.Image).ToList<Frame>();
+                    List<Frame> imageFrames = targetPage.FrameList.Where<Frame>(x => x.Type == FrameType.Image).ToList<Frame>();
                     // A page with no image frames gets fresh clones of the selected template's
                     // image frames, matched by FilePath. Clones are used so that editing them does
                     // not change the template. This assumes the template contains a page with the
                     // same FilePath.
-                    if ((list2 == null) || (list2.Count == 0))
+                    if ((imageFrames == null) || (imageFrames.Count == 0))
                     {
                         Page page = CommonData.GetInstance().TemplateList.SelectedTemplate.PageList.FirstOrDefault<Page>(x => x.FilePath == targetPage.FilePath);
-                        List<Frame> list3 = page.FrameList.Where<Frame>(x => x.Type == FrameType.Image).ToList<Frame>();
-                        foreach (Frame frame4 in list3)
+                        List<Frame> templateImageFrames = page.FrameList.Where<Frame>(x => x.Type == FrameType.Image).ToList<Frame>();
+                        foreach (Frame templateFrame in templateImageFrames)
                         {
-                            Frame item = (Frame)frame4.Clone();
+                            Frame item = (Frame)templateFrame.Clone();
                             targetPage.FrameList.Add(item);
                         }
                     }
                 }
-                foreach (Frame frame5 in targetPage.FrameList)
+                foreach (Frame frame in targetPage.FrameList)
                 {
-                    if (frame5.Type == FrameType.Image)
+                    if (frame.Type == FrameType.Image)
                     {
-                        string str = Path.Combine(this.ComposeImageFolderPath, pageType + frame5.Id.ToString() + "_Resize.yaim");
-                        string path = Path.Combine(this.ComposeImageFolderPath, pageType + frame5.Id.ToString() + ".yaim");
+                        string resizedPath = Path.Combine(this.ComposeImageFolderPath, pageType + frame.Id.ToString() + "_Resize.yaim");
+                        string composedPath = Path.Combine(this.ComposeImageFolderPath, pageType + frame.Id.ToString() + ".yaim");
                         // Wraps back to the first photo when there are fewer photos than image
                         // frames. For example, with 3 photos and a start index of 3, the next
                         // frame reuses photo 0.
@@ -133,53 +133,53 @@ namespace ServiceApp.Common.Controller
                         {
                             randomStartIndex = 0;
                         }
-                        string filaName = this.targetImageListNew[randomStartIndex].CurFilePath;
+                        string photoPath = this.targetImageListNew[randomStartIndex].CurFilePath;
                         if (composeFlg)
                         {
-                            uint width = (uint)frame5.FrameRect.Width;
-                            uint height = (uint)frame5.FrameRect.Height;
-                            bool flag = true;
+                            uint width = (uint)frame.FrameRect.Width;
+                            uint height = (uint)frame.FrameRect.Height;
+                            bool isLandscapeFrame = true;
                             if (width < height)
                             {
-                                flag = false;
+                                isLandscapeFrame = false;
                             }
-                            bool flag2 = false;
+                            bool isRotated = false;
                             Bitmap bmp = null;
-                            string str4 = string.Empty;
-                            if (File.Exists(filaName))
+                            string sourcePath = string.Empty;
+                            if (File.Exists(photoPath))
                             {
-                                str4 = filaName;
+                                sourcePath = photoPath;
                             }
                             else
                             {
-                                str4 = this.MissingImagePath;
+                                sourcePath = this.MissingImagePath;
                             }
                             Rectangle trimArea;
-                            using (FileStream stream = File.OpenRead(str4))
+                            using (FileStream stream = File.OpenRead(sourcePath))
                             {
                                 using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream, false, false))
                                 {
                                     // A landscape frame with a portrait photo, or a portrait frame
                                     // with a landscape photo, rotates the photo by 270 degrees so
-                                    // the orientations match. flag2 remembers this so the trim
+                                    // the orientations match. isRotated remembers this so the trim
                                     // area and the rotation can be corrected afterwards.
-                                    if ((flag && (image.Width < image.Height)) || (!flag && (image.Width > image.Height)))
+                                    if ((isLandscapeFrame && (image.Width < image.Height)) || (!isLandscapeFrame && (image.Width > image.Height)))
                                     {
                                         ControllerContainer.Instance().ImageController.Rotate((Bitmap)image, 270.0);
-                                        flag2 = true;
+                                        isRotated = true;
                                     }
-                                    double num5 = 0.0;
-                                    // num5 receives the scale factor used by the trim-and-resize
+                                    double scale = 0.0;
+                                    // scale receives the scale factor used by the trim-and-resize
                                     // call below. Fit mode and fill mode give different factors.
-                                    ImageUtility.CalcFitSize(frame5.FrameRect.Size, image.Size, frame5.ImageLayout == ImageLayoutMode.Fit, ref num5);
-                                    CreateImageData(frame5, str4, (Bitmap)image);
-                                    this.CalcInitScale(frame5, frame5.ImageLayout == ImageLayoutMode.Fit);
-                                    frame5.ImageData.EditImage.Disp = (Bitmap)image;
-                                    bmp = ControllerContainer.Instance().ImageController.TrimmingAndResizeGDIplus(frame5.ImageData, num5);
-                                    bmp.Save(str);
-                                    LogWriterCS.Instance.WriteLog(LogLevel.Debug, "Saved RandomLayoutImagePath = " + str);
-                                    trimArea = frame5.ImageData.EditData.TrimArea;
-                                    if (flag2)
+                                    ImageUtility.CalcFitSize(frame.FrameRect.Size, image.Size, frame.ImageLayout == ImageLayoutMode.Fit, ref scale);
+                                    CreateImageData(frame, sourcePath, (Bitmap)image);
+                                    this.CalcInitScale(frame, frame.ImageLayout == ImageLayoutMode.Fit);
+                                    frame.ImageData.EditImage.Disp = (Bitmap)image;
+                                    bmp = ControllerContainer.Instance().ImageController.TrimmingAndResizeGDIplus(frame.ImageData, scale);
+                                    bmp.Save(resizedPath);
+                                    LogWriterCS.Instance.WriteLog(LogLevel.Debug, "Saved RandomLayoutImagePath = " + resizedPath);
+                                    trimArea = frame.ImageData.EditData.TrimArea;
+                                    if (isRotated)
                                     {
                                         // The trim area was measured on the rotated bitmap, so
                                         // width/height and X/Y are swapped to express it in the
@@ -191,47 +191,47 @@ namespace ServiceApp.Common.Controller
                             }
                             // The frame now points at the resized file on disk. FilePath, however,
                             // keeps the source photo path so the photo can be found again.
-                            CreateImageData(frame5, str, bmp);
-                            frame5.ImageData.FilePath = filaName;
-                            frame5.ImageData.EditData.TrimArea = trimArea;
+                            CreateImageData(frame, resizedPath, bmp);
+                            frame.ImageData.FilePath = photoPath;
+                            frame.ImageData.EditData.TrimArea = trimArea;
                             // The chosen trim and rotation are copied back into the shared photo
                             // list. A later call without composing can then restore them from the
                             // cached *_Resize file.
                             this.targetImageListNew[randomStartIndex].EditData.TrimArea = trimArea;
-                            if (flag2)
+                            if (isRotated)
                             {
                                 // Added rather than assigned, so any rotation the photo already
                                 // had is preserved.
-                                frame5.ImageData.EditData.ImageRotation += 270.0;
-                                this.targetImageListNew[randomStartIndex].EditData.ImageRotation = frame5.ImageData.EditData.ImageRotation;
+                                frame.ImageData.EditData.ImageRotation += 270.0;
+                                this.targetImageListNew[randomStartIndex].EditData.ImageRotation = frame.ImageData.EditData.ImageRotation;
                             }
-                            Bitmap bitmap2 = null;
+                            Bitmap rotatedBitmap = null;
                             // 0x168 is 360, so the resized image is turned by 360 minus the frame
                             // angle. For example, a frame angle of 30 gives a rotation of 330. The
                             // transparent, rotated copy is then saved as the page's composed
                             // image.
-                            if (!ImageHelper.RotateImage(ref bitmap2, str, 0x168 - frame5.Rotateangle, 0, 0, 0))
+                            if (!ImageHelper.RotateImage(ref rotatedBitmap, resizedPath, 0x168 - frame.Rotateangle, 0, 0, 0))
                             {
                                 return false;
                             }
-                            bitmap2.MakeTransparent();
-                            bitmap2.Save(path);
-                            LogWriterCS.Instance.WriteLog(LogLevel.Debug, "Saved RandomLayoutImagePath = " + path);
-                            bitmap2.Dispose();
+                            rotatedBitmap.MakeTransparent();
+                            rotatedBitmap.Save(composedPath);
+                            LogWriterCS.Instance.WriteLog(LogLevel.Debug, "Saved RandomLayoutImagePath = " + composedPath);
+                            rotatedBitmap.Dispose();
                         }
-                        else if ((frame5.ImageData == null) && File.Exists(str))
+                        else if ((frame.ImageData == null) && File.Exists(resizedPath))
                         {
-                            FileStream input = new FileStream(str, FileMode.Open, FileAccess.Read);
+                            FileStream input = new FileStream(resizedPath, FileMode.Open, FileAccess.Read);
                             Bitmap image;
                             using (Bitmap source = new Bitmap(input))
                             {
                                 image = new Bitmap(source);
                             }
                             input.Close();
-                            CreateImageData(frame5, str, image);
-                            frame5.ImageData.FilePath = filaName;
-                            frame5.ImageData.EditData.TrimArea = this.targetImageListNew[randomStartIndex].EditData.TrimArea;
-                            frame5.ImageData.EditData.ImageRotation = this.targetImageListNew[randomStartIndex].EditData.ImageRotation;
+                            CreateImageData(frame, resizedPath, image);
+                            frame.ImageData.FilePath = photoPath;
+                            frame.ImageData.EditData.TrimArea = this.targetImageListNew[randomStartIndex].EditData.TrimArea;
+                            frame.ImageData.EditData.ImageRotation = this.targetImageListNew[randomStartIndex].EditData.ImageRotation;
                         }
                         // Advances only on image frames, so text and other frames do not use up
                         // photos.
