@@ -330,8 +330,8 @@ namespace ServiceApp.Common.Controller
         private void GetColophonInfo(PhotoBook photobook, ImageLayoutMode mode, List<string> dispDateList)
         {
             string format = StringTable.GetInstance().GetString(0x12d);
-            string str2 = StringTable.GetInstance().GetString(0x12e);
-            int num = 0;
+            string dateSeparator = StringTable.GetInstance().GetString(0x12e);
+            int layoutPageCount = 0;
             foreach (Page page in photobook.PageBase)
             {
                 if (page.Type == PageType.Middle)
@@ -343,44 +343,44 @@ namespace ServiceApp.Common.Controller
                     }
                     else
                     {
-                        num++;
+                        layoutPageCount++;
                         DateTime minValue = DateTime.MinValue;
-                        DateTime time2 = DateTime.MinValue;
-                        bool flag = true;
+                        DateTime maxValue = DateTime.MinValue;
+                        bool isFirstDate = true;
                         foreach (Frame frame in page.FrameList)
                         {
                             if ((frame.Type == FrameType.Image) && frame.Modifiable)
                             {
-                                bool flag2 = false;
+                                bool hasUsableDate = false;
                                 // A date only counts when the photo has an original capture time
                                 // or JFIF layout is enabled. The value is still read for every
                                 // modifiable image frame.
                                 if (frame.ImageData.MetaData.HasDateTimeOriginal || CommonData.GetInstance().ScreenData.IsLayoutWithJFIFImage)
                                 {
-                                    flag2 = true;
+                                    hasUsableDate = true;
                                 }
-                                DateTime time3 = frame.ImageData.MetaData.DateTimeOriginal.Value;
+                                DateTime dateTaken = frame.ImageData.MetaData.DateTimeOriginal.Value;
                                 // The first counted date becomes both the minimum and the maximum.
                                 // Frames before it that have no usable date are skipped.
-                                if (flag)
+                                if (isFirstDate)
                                 {
-                                    if (flag2)
+                                    if (hasUsableDate)
                                     {
-                                        minValue = time3;
-                                        time2 = time3;
-                                        flag = false;
+                                        minValue = dateTaken;
+                                        maxValue = dateTaken;
+                                        isFirstDate = false;
                                     }
                                     continue;
                                 }
-                                if (flag2)
+                                if (hasUsableDate)
                                 {
-                                    if (time3.CompareTo(minValue) < 0)
+                                    if (dateTaken.CompareTo(minValue) < 0)
                                     {
-                                        minValue = time3;
+                                        minValue = dateTaken;
                                     }
-                                    if (time3.CompareTo(time2) > 0)
+                                    if (dateTaken.CompareTo(maxValue) > 0)
                                     {
-                                        time2 = time3;
+                                        maxValue = dateTaken;
                                     }
                                 }
                             }
@@ -390,17 +390,17 @@ namespace ServiceApp.Common.Controller
                         // label stays empty.
                         if (!DateTime.MinValue.Equals(minValue))
                         {
-                            string str3;
-                            string str4;
-                            if (minValue == time2)
+                            string endDateText;
+                            string startDateText;
+                            if (minValue == maxValue)
                             {
-                                dispDate = time2.ToString(format);
+                                dispDate = maxValue.ToString(format);
                             }
                             else
                             {
-                                str3 = time2.ToString(format);
-                                str4 = minValue.ToString(format);
-                                dispDate = str4 + str2 + str3;
+                                endDateText = maxValue.ToString(format);
+                                startDateText = minValue.ToString(format);
+                                dispDate = startDateText + dateSeparator + endDateText;
                             }
                         }
                         dispDateList.Add(dispDate);
@@ -529,45 +529,45 @@ namespace ServiceApp.Common.Controller
                     }
                 }
                 List<string> dispDateList = new List<string>();
-                List<int> list2 = new List<int>();
-                List<int> list3 = new List<int>();
+                List<int> surplusFrameIds = new List<int>();
+                List<int> noDigestFrameIds = new List<int>();
                 // Date labels are built only when there are inner-page photos to date, or when
                 // isNoImageData is not set.
                 if (!this.isNoImageData || (this.isNoImageData && (GetImageListInMiddlePage(photobook).Count != 0)))
                 {
                     this.GetColophonInfo(photobook, fit, dispDateList);
                 }
-                int num = 0;
-                int num2 = 0;
-                foreach (Frame frame2 in targetPage.FrameList)
+                int pageIndex = 0;
+                int dateIndex = 0;
+                foreach (Frame frame in targetPage.FrameList)
                 {
-                    if (frame2.Type == FrameType.Text)
+                    if (frame.Type == FrameType.Text)
                     {
                         // Date text frames take the labels in order, one per inner page. Extra
                         // date frames beyond the number of labels are left unchanged.
-                        if ((frame2.TextData.Type == TextType.Date) && (dispDateList.Count > num2))
+                        if ((frame.TextData.Type == TextType.Date) && (dispDateList.Count > dateIndex))
                         {
-                            if (frame2.TextData == null)
+                            if (frame.TextData == null)
                             {
-                                frame2.TextData = new TextData();
+                                frame.TextData = new TextData();
                             }
-                            if (frame2.TextData.EditData == null)
+                            if (frame.TextData.EditData == null)
                             {
-                                frame2.TextData.EditData = new EditTextData();
+                                frame.TextData.EditData = new EditTextData();
                             }
-                            frame2.TextData.EditData.Text = dispDateList[num2];
-                            num2++;
+                            frame.TextData.EditData.Text = dispDateList[dateIndex];
+                            dateIndex++;
                         }
                         continue;
                     }
-                    if ((frame2.Type == FrameType.Image) && frame2.Modifiable)
+                    if ((frame.Type == FrameType.Image) && frame.Modifiable)
                     {
                         // Image frames beyond the number of inner pages are queued for removal
                         // together with their child frame and any text linked to them.
-                        if (photobook.PageBase.Count<Page>(x => x.Type == PageType.Middle) <= num)
+                        if (photobook.PageBase.Count<Page>(x => x.Type == PageType.Middle) <= pageIndex)
                         {
-                            list2.Add(frame2.Id);
-                            num++;
+                            surplusFrameIds.Add(frame.Id);
+                            pageIndex++;
                         }
                         else
                         {
@@ -575,17 +575,17 @@ namespace ServiceApp.Common.Controller
                             Size size = Size.Empty;
                             if (fit == ImageLayoutMode.Fit)
                             {
-                                // This assumes the nth inner page sits at index num + 2 in
+                                // This assumes the nth inner page sits at index pageIndex + 2 in
                                 // PageBase.
-                                int digestFrameID = photobook.PageBase[num + 2].DigestFrameID;
-                                Frame fr = photobook.PageBase[num + 2].FrameList.SingleOrDefault<Frame>(f => (f.Id == digestFrameID) && (f.Type == FrameType.Image));
+                                int digestFrameID = photobook.PageBase[pageIndex + 2].DigestFrameID;
+                                Frame fr = photobook.PageBase[pageIndex + 2].FrameList.SingleOrDefault<Frame>(f => (f.Id == digestFrameID) && (f.Type == FrameType.Image));
                                 // An inner page without a usable digest picture leaves its frame
                                 // empty. That frame and its linked text are removed, but its child
                                 // frame is kept.
                                 if (((digestFrameID == 0) || (fr == null)) || (fr.ImageData.NoImage || fr.ImageData.BrokenImage))
                                 {
-                                    list3.Add(frame2.Id);
-                                    num++;
+                                    noDigestFrameIds.Add(frame.Id);
+                                    pageIndex++;
                                     continue;
                                 }
                                 inputFileFullPath = fr.ImageData.CurFilePath;
@@ -594,7 +594,7 @@ namespace ServiceApp.Common.Controller
                             }
                             else
                             {
-                                PreviewInfo info = photobook.PageBase[num + 2].PreviewInfo.SingleOrDefault<PreviewInfo>(x => x.OutputRegion == OutputRegion.Both);
+                                PreviewInfo info = photobook.PageBase[pageIndex + 2].PreviewInfo.SingleOrDefault<PreviewInfo>(x => x.OutputRegion == OutputRegion.Both);
                                 inputFileFullPath = Path.Combine(this._previewSpoolPath, info.FileName);
                                 MetaData metaData = new MetaData();
                                 Size size2 = Size.Empty;
@@ -602,42 +602,42 @@ namespace ServiceApp.Common.Controller
                                 size.Width = metaData.Width;
                                 size.Height = metaData.Height;
                             }
-                            string str3 = Path.Combine(this.ComposeImageFolderPath, "_colphon_" + num.ToString() + ".yaim");
-                            LogWriterCS.Instance.WriteLog(LogLevel.Debug, string.Format("[From]{0} [To]{1}", inputFileFullPath, str3));
+                            string copiedImagePath = Path.Combine(this.ComposeImageFolderPath, "_colphon_" + pageIndex.ToString() + ".yaim");
+                            LogWriterCS.Instance.WriteLog(LogLevel.Debug, string.Format("[From]{0} [To]{1}", inputFileFullPath, copiedImagePath));
                             // The source is copied to a working file, which is read at the fitted
                             // size and then deleted. Only the resized colophon_ file remains.
-                            File.Copy(inputFileFullPath, str3, true);
-                            Size imageOriginalSize = new Size(frame2.FrameRect.Width, frame2.FrameRect.Height);
-                            double num3 = 0.0;
-                            Size size4 = ImageUtility.CalcFitSize(imageOriginalSize, size, true, ref num3);
+                            File.Copy(inputFileFullPath, copiedImagePath, true);
+                            Size imageOriginalSize = new Size(frame.FrameRect.Width, frame.FrameRect.Height);
+                            double scale = 0.0;
+                            Size size4 = ImageUtility.CalcFitSize(imageOriginalSize, size, true, ref scale);
                             bitmap = null;
-                            ControllerContainer.Instance().ImageController.ReadMiddleImage(ref bitmap, str3, size4);
-                            string str5 = Path.Combine(this.ComposeImageFolderPath, "colphon_" + num.ToString() + ".yaim");
-                            bitmap.Save(str5);
-                            if (File.Exists(str3))
+                            ControllerContainer.Instance().ImageController.ReadMiddleImage(ref bitmap, copiedImagePath, size4);
+                            string colophonImagePath = Path.Combine(this.ComposeImageFolderPath, "colphon_" + pageIndex.ToString() + ".yaim");
+                            bitmap.Save(colophonImagePath);
+                            if (File.Exists(copiedImagePath))
                             {
-                                IOController.DeleteFile(str3);
+                                IOController.DeleteFile(copiedImagePath);
                             }
-                            CreateImageData(frame2, str5, bitmap);
-                            frame2.ImageData.FilePath = str5;
+                            CreateImageData(frame, colophonImagePath, bitmap);
+                            frame.ImageData.FilePath = colophonImagePath;
                             // In fit mode the picture inherits the digest photo's rotation and
                             // setup, so it is shown the same way as on its inner page.
                             if (fit == ImageLayoutMode.Fit)
                             {
-                                int num4 = photobook.PageBase[num + 2].DigestFrameID;
-                                Frame frame7 = photobook.PageBase[num + 2].FrameList.SingleOrDefault<Frame>(f => (f.Id == num4) && (f.Type == FrameType.Image));
-                                frame2.ImageData.EditData.ImageRotation = frame7.ImageData.EditData.ImageRotation;
-                                frame2.ImageData.EditData.ImageRotationInTrim = frame7.ImageData.EditData.ImageRotationInTrim;
-                                frame2.ImageData.IORotation = frame7.ImageData.IORotation;
-                                frame2.ImageData.EditData.AutoSetup = frame7.ImageData.EditData.AutoSetup;
+                                int digestFrameID = photobook.PageBase[pageIndex + 2].DigestFrameID;
+                                Frame digestFrame = photobook.PageBase[pageIndex + 2].FrameList.SingleOrDefault<Frame>(f => (f.Id == digestFrameID) && (f.Type == FrameType.Image));
+                                frame.ImageData.EditData.ImageRotation = digestFrame.ImageData.EditData.ImageRotation;
+                                frame.ImageData.EditData.ImageRotationInTrim = digestFrame.ImageData.EditData.ImageRotationInTrim;
+                                frame.ImageData.IORotation = digestFrame.ImageData.IORotation;
+                                frame.ImageData.EditData.AutoSetup = digestFrame.ImageData.EditData.AutoSetup;
                             }
-                            num++;
+                            pageIndex++;
                         }
                     }
                 }
                 // Removal happens after the loop, because FrameList cannot be changed while it is
                 // being enumerated.
-                foreach (int num5 in list2)
+                foreach (int num5 in surplusFrameIds)
                 {
                     FrameList<Frame> frameList = targetPage.FrameList;
                     Frame item = frameList.SingleOrDefault<Frame>(x => x.Id == num5);
@@ -649,7 +649,7 @@ namespace ServiceApp.Common.Controller
                     Frame frame5 = list6.SingleOrDefault<Frame>(x => (x.TextData != null) && (x.TextData.LinkedImageFrameId == num5));
                     targetPage.FrameList.Remove(frame5);
                 }
-                foreach (int num6 in list3)
+                foreach (int num6 in noDigestFrameIds)
                 {
                     FrameList<Frame> frameList = targetPage.FrameList;
                     Frame frame6 = frameList.SingleOrDefault<Frame>(x => x.Id == num6);
