@@ -12,7 +12,7 @@ here="$(cd "$(dirname "$0")" && pwd)"
 if [ -z "${DISPLAY:-}" ]; then
     exec env TORNEBEX_XVFB=1 xvfb-run -a -s "-screen 0 1280x1024x24" "$0" "$@"
 fi
-out="${TB_OUT:-$here/020_TorneBex/bin/Debug/net48}"
+out="${TB_OUT:-$here/TorneBex/bin/Debug/net48}"
 run="$(mktemp -d "${TMPDIR:-/tmp}/tornebex-run.XXXXXX")"
 mkdir -p "$run/registry" "$run/home/.mono/registry"
 cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"

@@ -14,7 +14,7 @@ here="$(cd "$(dirname "$0")" && pwd)"
 if [ -z "${DISPLAY:-}" ]; then
     exec env YEARALBUM_XVFB=1 xvfb-run -a -s "-screen 0 1280x1024x24" "$0" "$@"
 fi
-out="${YA_OUT:-$here/022_YearAlbum/bin/Debug/net48}"
+out="${YA_OUT:-$here/YearAlbum/bin/Debug/net48}"
 run="$(mktemp -d "${TMPDIR:-/tmp}/yearalbum-run.XXXXXX")"
 mkdir -p "$run/registry" "$run/home/.mono/registry" "$run/order"
 cp -r "$here/stubs/registry/LocalMachine" "$run/registry/"
@@ -44,7 +44,7 @@ mkdir -p /usr/share/YAPreview 2>/dev/null && cp "$out/YAPreview/PageFlipping.swf
 if [ $# -eq 4 ]; then
     args=("$(realpath "$1")" "$(realpath "$2")" "$3" "$4")
 else
-    args=("$here/022_YearAlbum/samples/PriceInfo.xml" "$run/order" "YA0000000001" "sample-password")
+    args=("$here/YearAlbum/samples/PriceInfo.xml" "$run/order" "YA0000000001" "sample-password")
 fi
 echo "YearAlbum run folder: $run (log: $run/home/.config/DRAVONOR/YearAlbum/Log)"
 if [ -n "${YEARALBUM_XVFB:-}" ]; then

@@ -17,14 +17,14 @@ namespace Tests.YearAlbum
     public class DesignChangeTests
     {
         private static readonly string Root = YearAlbumDriver.Root;
-        private static readonly string Standard = Path.Combine(Root, "022_YearAlbum/data/PhotoBookLayout/YearAlbum/H_A5_D_P/Template/Standard/Standard01");
+        private static readonly string Standard = Path.Combine(Root, "YearAlbum/data/PhotoBookLayout/YearAlbum/H_A5_D_P/Template/Standard/Standard01");
 
         /// <summary>Every PageType name is a kind the templates' pages carry; only the thin covers and the spine (printed here with the cover) have none.</summary>
         [Fact]
         public void PageTypeNames_AreKindsTheTemplatePagesCarry()
         {
             var carried = new HashSet<PageType>();
-            foreach (string info in Directory.GetFiles(Path.Combine(Root, "022_YearAlbum/data/PhotoBookLayout"), "SubCategoryInfo.xml", SearchOption.AllDirectories))
+            foreach (string info in Directory.GetFiles(Path.Combine(Root, "YearAlbum/data/PhotoBookLayout"), "SubCategoryInfo.xml", SearchOption.AllDirectories))
             {
                 foreach (XmlElement page in Xml(info).SelectNodes("/subCategory/pageList/page"))
                 {
@@ -54,7 +54,7 @@ namespace Tests.YearAlbum
             }
             book.PageBase[0].FrameList.ForEach(f => f.TextData.EditData.FontName = "DejaVu Serif");
             CommonData.GetInstance().PhotoBook = book;
-            Assembly exe = Assembly.LoadFrom(Path.Combine(Root, "022_YearAlbum/bin/Debug/net48/YearAlbum.exe"));
+            Assembly exe = Assembly.LoadFrom(Path.Combine(Root, "YearAlbum/bin/Debug/net48/YearAlbum.exe"));
             object serviceData = exe.GetType("YearAlbum.Model.ServiceData").GetMethod("GetInstance").Invoke(null, null);
             serviceData.GetType().GetProperty("CommonData").SetValue(serviceData, CommonData.GetInstance());
             Type screen = exe.GetType("YearAlbum.View.PageScreen0601");
@@ -99,7 +99,7 @@ namespace Tests.YearAlbum
         internal static Template ReadA5Templates()
         {
             CommonData common = CommonData.GetInstance();
-            common.Config.InstallPath = Path.Combine(Root, "022_YearAlbum/data");
+            common.Config.InstallPath = Path.Combine(Root, "YearAlbum/data");
             ControllerContainer container = ControllerContainer.Instance();
             container.TemplateController = new TemplateController4Net();
             container.PhotoBookController = new PhotoBookController();

@@ -27,7 +27,7 @@ namespace Tests.YearAlbum
         internal YearAlbumDriver(string password = null, string server = null)
         {
             Directory.CreateDirectory(Order);
-            string args = password == null ? string.Empty : string.Join(" ", "", Path.Combine(Root, "022_YearAlbum/samples/PriceInfo.xml"), Order, "YA1234567890", password);
+            string args = password == null ? string.Empty : string.Join(" ", "", Path.Combine(Root, "YearAlbum/samples/PriceInfo.xml"), Order, "YA1234567890", password);
             var start = new ProcessStartInfo("bash", Path.Combine(Root, "start-yearalbum.sh") + args) { UseShellExecute = false };
             start.EnvironmentVariables["TMPDIR"] = _tmp;
             if (server != null)
@@ -139,7 +139,7 @@ namespace Tests.YearAlbum
             To0312();
             string photos = Path.Combine(RunFolder, "home/Desktop/photos");
             Directory.CreateDirectory(photos);
-            foreach (string f in Directory.GetFiles(Path.Combine(Root, "022_YearAlbum/samples/photos")))
+            foreach (string f in Directory.GetFiles(Path.Combine(Root, "YearAlbum/samples/photos")))
             {
                 File.Copy(f, Path.Combine(photos, Path.GetFileName(f)));
             }

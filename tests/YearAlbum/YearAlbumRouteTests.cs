@@ -97,7 +97,7 @@ namespace Tests.YearAlbum
             {
                 string folder = Path.Combine(app.RunFolder, "media", media);
                 Directory.CreateDirectory(folder);
-                foreach (string f in Directory.GetFiles(Path.Combine(Root, "022_YearAlbum/samples/photos")).Take(7))
+                foreach (string f in Directory.GetFiles(Path.Combine(Root, "YearAlbum/samples/photos")).Take(7))
                 {
                     File.Copy(f, Path.Combine(folder, Path.GetFileName(f)));
                 }
@@ -118,7 +118,7 @@ namespace Tests.YearAlbum
             using (var app = new YearAlbumDriver())
             {
                 app.To0312();
-                string[] photos = Directory.GetFiles(Path.Combine(Root, "022_YearAlbum/samples/photos"));
+                string[] photos = Directory.GetFiles(Path.Combine(Root, "YearAlbum/samples/photos"));
                 string[] folders = { "home/Desktop/photos", "media/card", "media/cd", "media/iphone" };
                 for (int i = 0; i < photos.Length / 2; i++)
                 {
