@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts YearAlbum.exe under Mono as its launcher does, with the four arguments (price-info XML,
 # existing folder for the order ZIP, order file name, ZIP password): the samples of
-# 022_YearAlbum/samples unless four arguments are given. Each run gets a fresh folder holding a
+# YearAlbum/samples unless four arguments are given. Each run gets a fresh folder holding a
 # copy of the registry seed (stubs/registry: LocalMachine -> MONO_REGISTRY_PATH, CurrentUser ->
 # $HOME/.mono/registry), the home folder (Documents, log) and the order folder.
 # Without a DISPLAY it runs itself under xvfb-run, with the openbox window manager: Mono raises

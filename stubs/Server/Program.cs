@@ -3,23 +3,23 @@
 // uploads and order site, and TorneBex's web-order and version-update services.
 //
 // Endpoints (client setting that names it -> what this server answers):
-//   010 NorsaVexMpbStorage.dll.config "EndpoindAddress" = http://127.0.0.1:8731/wipe
+//   NorsaVexMpbStorage.dll.config "EndpoindAddress" = http://127.0.0.1:8731/wipe
 //       -> POST /wipe: startSession, login, closeSession, soGetItemContent (album tree / album photos),
-//          soGetHiResFileData, soGetItemData (META_DATA). Called by 016 StorageCommController.GetMpbData
-//          (022 screens 0320 and YATreeView).
+//          soGetHiResFileData, soGetItemData (META_DATA). Called by ServiceAppCommon's StorageCommController.GetMpbData
+//          (YearAlbum screens 0320 and YATreeView).
 //   thumbnail, album-top and hi-res URLs handed out by /wipe
 //       -> GET /photo/<album>[/<photo>]?size=ss|sm|vga|or (JPEG; "or" = the file's own bytes).
 //   TorneBex registry Storage "EndpointAddressGPboh" = http://127.0.0.1:8731/gpboh/ -> GET /gpboh/login (refused: see
 //       WebOrder.cs); "EndpointAddressZaltabex" = http://127.0.0.1:8731/zaltabex/ -> POST /zaltabex/orders/ (new order);
 //       "OrderSplitUploadAddress" / "OrderSplitUploadCompletionAddress" = http://127.0.0.1:8731/gpboh/splitUpload,
-//       /gpboh/splitUploadCompletion -> POST (multipart): each piece stored, then joined into the ZIP; called by 020 1215.
+//       /gpboh/splitUploadCompletion -> POST (multipart): each piece stored, then joined into the ZIP; called by TorneBex's 1215.
 //   "EndpointAddressGSpweb" = http://127.0.0.1:8731/gspweb/order/sessionEntry -> GET or POST /gspweb/order/<screen>:
 //       the order site of screen 1215, from sessionEntry on to the cart entry page and the pages 1215 acts on.
 //   update client stand-in VupCommWrapper, environment VUPCOMM_SERVER = http://127.0.0.1:8731/vup
 //       -> GET /vup/installer: the installer version offered (<data>/installer-version.txt).
 //   YearAlbum registry Storage\IPS "OrderIFEndpointAddress" = http://127.0.0.1:8731/pboh
 //       -> POST /pboh: loadProperty (login), getBookEditAndHistoryList, getCartItemList, getBookStatus,
-//          deleteCartItems, getNewBookID, addCartItem. Called by 016 OrderIFController (022 screens 0112,
+//          deleteCartItems, getNewBookID, addCartItem. Called by ServiceAppCommon's OrderIFController (YearAlbum screens 0112,
 //          0114, 0902, 1215 and login popup 0201).
 //   "OrderIFUploadAddress" / "OrderIFUploadThumbnailAddress" = http://127.0.0.1:8731/pboh/upload, /pboh/thumbnail
 //       -> POST (multipart: sessionId, bookId, file): the file is stored under uploads/<bookId>/.
@@ -28,8 +28,8 @@
 //       -> GET or POST /spweb/<screen>: a plain HTML page named as the screen the clients look for.
 //   YearAlbum registry URL "About", "Announcement", "ips_registorUser", "ips_forgetPassword" = http://127.0.0.1:8731/<name>
 //       -> GET /<name>: the page the system browser (stubs/browser) opens from 0112 and login popup 0201.
-// Not served: 010 "AppServerUrl" (/upload) and soCreateItem (no job uploads photos or creates albums),
-// "ConnectionCheckURLs" (no job checks), the log upload (009 names a fixed address, and its header
+// Not served: NorsaVexMpbStorage's "AppServerUrl" (/upload) and soCreateItem (no job uploads photos or creates albums),
+// "ConnectionCheckURLs" (no job checks), the log upload (ServiceApplicationLogUploader names a fixed address, and its header
 // encoding needs the hidden EncryptionTable rows, so no upload leaves the client), TorneBex's
 // "OrderUploadAddress" (its order screen uploads in pieces).
 //

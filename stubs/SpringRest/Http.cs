@@ -1,4 +1,4 @@
-// Stands in for Spring.Rest's Spring.Http types (entity, headers, method, media type, response) used by 014 RestComm.
+// Stands in for Spring.Rest's Spring.Http types (entity, headers, method, media type, response) used by RestComm.
 using System.Collections.Specialized;
 using System.Net;
 

@@ -18,7 +18,7 @@ namespace Tests.Account
     {
     }
 
-    /// <summary>Runs 016's OrderIFController (as the account and cart screens call it) against the stand-in server on a free port.</summary>
+    /// <summary>Runs ServiceAppCommon's OrderIFController (as the account and cart screens call it) against the stand-in server on a free port.</summary>
     [Collection("Account")]
     public class OrderIFControllerTests : IDisposable
     {

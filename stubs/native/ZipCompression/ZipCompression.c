@@ -1,6 +1,6 @@
-/* Stands in for ZipCompression.dll, the native ZIP library that 012 POCOZip calls: only the entry
+/* Stands in for ZipCompression.dll, the native ZIP library that POCOZip calls: only the entry
    points a job reaches (CreateArchive, AddDirectory, Save, DeleteArchive), zipping with minizip/zlib.
-   Built by 012_POCOZip/POCOZip.csproj into libZipCompression.so (needs libminizip-dev). */
+   Built by POCOZip/POCOZip.csproj into libZipCompression.so (needs libminizip-dev). */
 #include <dirent.h>
 #include <stdint.h>
 #include <stdio.h>
