@@ -192,6 +192,32 @@ namespace Tests.TorneBex
         }
 
         [Fact]
+        public void BehindTheKeyCheckARegisterLinkThatNoBrowserOpensShowsTheErrorPopup()
+        {
+            BehindTheKeyCheck();
+            string image = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorneBex/0/Image");
+            foreach (string f in new[] { "Popup0201", "PopupE001" }.SelectMany(d => Directory.GetFiles(Path.Combine(image, d))))
+            {
+                // Named by Windows paths, the error message's image by its folder's Windows path and its own name.
+                string folder = Directory.CreateDirectory(Path.Combine(_dir, "TorneBex\\0\\Image\\" + Path.GetFileName(Path.GetDirectoryName(f)))).FullName;
+                File.Copy(f, folder + "\\" + Path.GetFileName(f));
+                File.Copy(f, Path.Combine(folder, Path.GetFileName(f)));
+            }
+            // No browser stand-in is on the test's PATH, so the link cannot be opened.
+            ServiceData.GetInstance().Config.UrlIPSRegistorUser = "http://127.0.0.1:" + _port + "/ips_registorUser";
+            typeof(MainForm).GetField("_mainFormInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);   // one per run
+            using (Popup popup = new Popup("0201"))
+            using (System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 500 })
+            {
+                string shown = null;
+                close.Tick += (sender, e) => Application.OpenForms.OfType<Popup>().Where(f => f != popup).ToList().ForEach(f => { shown = f.CurrentScreen.ScreenID; f.Close(); });
+                close.Start();
+                ((SoundButton)popup.CurrentScreen.Controls.Find("btn_regist", true).Single()).DoClick(EventArgs.Empty);
+                Assert.Equal("E001", shown);
+            }
+        }
+
+        [Fact]
         public void YearAlbumsHandoffIsTakenUpAndClearedAfterTheOrder()
         {
             string spool = Path.Combine(_dir, "Spool");

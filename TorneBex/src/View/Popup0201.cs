@@ -301,6 +301,8 @@ namespace TorneBex.View
                         ((PopupE001)popup.CurrentScreen).ErrorMessage = PopupE001.ErrorMessageType.Error012;
                         break;
                     default:
+                        popup = new Popup("E001");
+                        ((PopupE001)popup.CurrentScreen).SetErrorCode(errCode);
                         break;
 
                 }
