@@ -134,6 +134,7 @@ namespace Tests.YearAlbum
                 app.Screen("0303");
                 string tail = app.LogSince("0312");
                 Assert.Contains("\tAvailable image count = 12", tail);
+                Assert.Contains("\t001\tSelected", app.LogSince("0141"));   // the operation log entry of 0141's Next (button ID 1)
                 Assert.DoesNotContain("\tERROR\t", tail);
             }
         }

@@ -55,6 +55,17 @@
         /// <param name="e">EventArgs</param>
         protected override void OnClick(EventArgs e)
         {
+            // The operation log entry is written before the base call raises Click, so it comes
+            // before the entries of the click's own handlers.
+            CommonData commonData = CommonData.GetInstance();
+            NorsaVex.Log.LogWriterCS.Instance.WriteOperationLog(
+                commonData.OrderInfo.ReceptionNo,
+                commonData.OrderInfo.OrderNo,
+                ServiceID,
+                this._screenID,
+                string.Format(BUTTONID_FORMAT, this._buttonID),
+                OPERATIONLOG_MESSAGE);
+
             base.OnClick(e);
 
             // After the base click handling runs, pending mouse messages other than left-button-up
