@@ -994,6 +994,9 @@ namespace ServiceApp.Common.Controller
                 fnt,
                 frame.FrameRect.Location,
                 format);
+            fnt.FontFamily.Dispose();
+            fnt.Dispose();
+            format.Dispose();
 
             // MeasureStringで算出されたサイズはマージンが定義されている。
             // そのため、そのマージンを例外的に補正する。
