@@ -31,6 +31,9 @@ namespace NorsaVex.XmlParser {
     // 修正済みの実体参照・文字参照を示すパターン
     private const string ENTITY_PATTERN = @"^&(?:lt|gt|quot|#[0-9]+|#x[0-9A-Fa-f]+);";
 
+    // An apostrophe outside markup: no '>' follows it before the next '<' on its line.
+    private const string APOSTROPHE_PATTERN = STR_APOSTROPHE + @"(?![^<]*>)";
+
     // 文字&と'の置き換えで使用する一時ファイルの拡張子
     private const string TEMP_FILE_EXTENTION = "tmp";
 
@@ -84,8 +87,10 @@ namespace NorsaVex.XmlParser {
 
               // 修正が必要な場合にエスケープシーケンスを置き換える
               convertText = ConvertAmpersand(convertText);
-              // Every apostrophe is replaced, whatever its context.
-              convertText = convertText.Replace(STR_APOSTROPHE, CONV_STR_APOSTROPHE);
+              // Only an apostrophe outside markup is replaced. One that a '>' follows before the
+              // next '<' on its line stands in a tag, declaration or comment, for example as the
+              // quote of a single-quoted attribute value, and is kept.
+              convertText = Regex.Replace(convertText, APOSTROPHE_PATTERN, CONV_STR_APOSTROPHE);
               convertText = convertText.Replace(STR_SETUP, CONV_STR_SETUP);
 
               // テキストデータの更新
