@@ -106,6 +106,16 @@ namespace Tests.MpbStorage
         }
 
         [Fact]
+        public void AlbumWithoutIdHasNoImagesAndAsksNothing()
+        {
+            _answers["soGetItemContent"] = "<s:Fault><faultcode>s:Server</faultcode><faultstring>no such item</faultstring></s:Fault>";
+
+            List<ImageInfo> images;
+            Assert.Equal(StorageCommError.Success, _service.GetImageList(new StorageCommAlbumInfo { Id = null }, out images));
+            Assert.Empty(images);
+        }
+
+        [Fact]
         public void LostSessionBecomesNetworkAuthErrorAndAllowsANewLogin()
         {
             _answers["soGetItemContent"] = Response("soGetItemContent", "<errorCode>5</errorCode>");

@@ -801,6 +801,8 @@ namespace NorsaVex.MpbStorage.WIPE
             {
                 result = null;
                 ret = (int)ResultCodeList.NO_ERROR;
+                albumImageList = result;
+                return ret;
             }
 
             try
