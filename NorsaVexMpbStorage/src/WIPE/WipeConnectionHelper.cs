@@ -1469,6 +1469,11 @@ namespace NorsaVex.MpbStorage.WIPE
             }
             finally
             {
+                // Closing the reader closes the response stream, which releases the connection.
+                if (recvStreamReader != null)
+                {
+                    recvStreamReader.Close();
+                }
                 LogWriterCS.Instance.WriteLog(LogLevel.Debug, LogMessage.MethodEnd);
             }
 
